@@ -1,0 +1,10 @@
+namespace MideVio.Enums;
+
+/// <summary>
+/// Unit for how long backups are kept.
+/// </summary>
+public enum KeepFor
+{
+    Day,
+    Week
+}

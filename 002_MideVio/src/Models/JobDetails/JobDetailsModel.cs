@@ -1,0 +1,11 @@
+using MideVio.Models.DTO.Key;
+
+namespace MideVio.Models.JobDetails
+{
+    /// <summary>
+    /// Has no members, so it only satisfies IJobDetailsModel.
+    /// </summary>
+    public class JobDetailsModel : IJobDetailsModel
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace MideVio.Views.Dashboard
+{
+    public interface IDashboardView
+    {
+        void Show();
+    }
+}

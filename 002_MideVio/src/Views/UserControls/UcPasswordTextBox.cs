@@ -1,0 +1,50 @@
+using MideVio.Properties;
+
+namespace MideVio.Views.UserControls;
+
+public partial class UcPasswordTextBox : UserControl
+{
+    public UcPasswordTextBox()
+    {
+        InitializeComponent();
+        Load += delegate
+        {
+            Height -= 1;
+            Height += 1; //بدلیل اینکه تصویر ریسایز نمیشه 
+        };
+
+        picPassword.Image = Images[0];
+        txtPassword.EditValueChanged += delegate
+        {
+            // Any edit masks the text again, even while the eye is held.
+            txtPassword.Properties.PasswordChar = '*';
+        };
+
+        picPassword.MouseDown += delegate
+        {
+            if (txtPassword.Properties.PasswordChar == '*')
+                txtPassword.Properties.PasswordChar = '\0';
+            var currentImageIndex = 1;
+            picPassword.Image = Images[currentImageIndex];
+        };
+        picPassword.MouseUp += delegate
+        {
+            var currentImageIndex = 0;
+            picPassword.Image = Images[currentImageIndex];
+            txtPassword.Properties.PasswordChar = '*';
+        };
+
+        Resize += delegate
+        {
+            // Keeps the icon inside the right edge of the text box; 379 − 38 − 3 gives 338.
+            var xPoint = txtPassword.Width - picPassword.Width - 3;
+            picPassword.Location = new Point(xPoint, 3);
+        };
+    }
+
+    public readonly Image[] Images =
+    {
+        Resources.show,
+        Resources.hide
+    };
+}

@@ -1,0 +1,23 @@
+using EltaZa.Service.Base;
+using System;
+using System.Collections.Generic;
+
+namespace EltaZa.Service.Ticket
+{
+    /// <summary>
+    /// Data and Result stay null when the reply omits them.
+    /// </summary>
+    public class GetFormTicketResponse : BaseResponse
+    {
+        public GetFormTicketResponseData Data { get; set; }
+    }
+    public class GetFormTicketResponseData
+    {
+        public List<FormTicketItem> Result { get; set; }
+    }
+    public class FormTicketItem
+    {
+        public Guid FormId { get; set; }
+        public string FormName { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace SelbeRio.Backup.Enums;
+
+public enum IppbxType
+{
+    Issabel = 0,
+}

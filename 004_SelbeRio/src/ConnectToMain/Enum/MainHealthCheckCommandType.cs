@@ -1,0 +1,6 @@
+namespace SelbeRio.ConnectToMain.Enum;
+
+public enum MainHealthCheckCommandType
+{
+    HealthCheck = 0,
+}

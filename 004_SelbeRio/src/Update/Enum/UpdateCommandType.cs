@@ -1,0 +1,7 @@
+namespace SelbeRio.Update.Enum;
+
+public enum UpdateCommandType
+{
+    IsVersionUpdate = 0,
+    GetSetup = 1,
+}
