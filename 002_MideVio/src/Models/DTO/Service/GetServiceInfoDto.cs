@@ -1,5 +1,5 @@
 using MideVio.Models.DTO.Base;
-using MideVio.Presenters.Common.CryptoData;
+using static MideVio.Presenters.Common.CryptoData;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
 

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using MideVio.Models.DTO.Base;
-using MideVio.Presenters.Common.CryptoData;
+using static MideVio.Presenters.Common.CryptoData;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
 

@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using MideVio.Models.DTO.Base;
-using MideVio.Presenters.Common.CryptoData;
+using static MideVio.Presenters.Common.CryptoData;
 using MideVio.Views.UserControls.Source.Database;
 using EltaZa.Backup.Esxi;
 

@@ -1,0 +1,6 @@
+namespace MideVio.Models.DTO.Destination;
+
+public class GetDestinationUserNameDto
+{
+    public string? Username { get; set; }
+}
