@@ -29,7 +29,7 @@ public interface IBaseModel
     Task<bool> CreateDirectory(ITransferFacade transferFacade, string directoryPath);
 
     Task<bool> DeleteFileOrDirectoryOnServerAsync(ITransferFacade transferFacade, DeleteAction deleteAction,
-        string path, CancellationToken cancellationToken);
+        string path, CancellationToken cancellationToken = default);
 
     Task<List<TransferItem>> GetFileAndDirectoryAsync(ITransferFacade transferFacade, string pathOfJobName);
 

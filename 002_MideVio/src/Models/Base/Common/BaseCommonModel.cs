@@ -242,7 +242,7 @@ namespace MideVio.Models.Base.Common
                 {
                     client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", UtilsDesktopApp.StaticToken);
                     var apiRepository = new ApiRepository(client);
-                    var response = await apiRepository.PutAsync<UpdateLastDateChangedStorageResponse>(ApiEndPoint.UpdateLastDateChangedStorage.ReplaceIpAddressWithNameAddress() + $"?destinationId={destinationId}");
+                    var response = await apiRepository.PutAsync<UpdateLastDateChangedStorageResponse>(ApiEndPoint.UpdateLastDateChangedStorage.ReplaceIpAddressWithNameAddress() + $"?destinationId={destinationId}", new { });
                     // A null response makes this cast throw, and the failure is rethrown as
                     // PbException instead of returning false.
                     return (bool)response?.IsSuccess;
@@ -393,8 +393,8 @@ namespace MideVio.Models.Base.Common
         }
 
         /// <summary>
-        /// Uses the same settings endpoint as GetServiceInfoFromServer but sends recovery fields
-        /// only and reads the recovery response type.
+        /// Sends the recovery fields to the recovery settings endpoint and reads the recovery
+        /// response type.
         /// </summary>
         public async Task<SettingsForRecoverDesktopAppResponse> GetServerInfoForRecover(string accessKey, string secretKey, string clientPhoneNumber, string verificationCode)
         {
@@ -413,7 +413,7 @@ namespace MideVio.Models.Base.Common
                     // The header is set on the client after ApiRepository is created and before
                     // the request, so it is still sent.
                     client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", UtilsDesktopApp.StaticToken);
-                    var response = await apiRepository.PostAsync<SettingsForRecoverDesktopAppResponse>(ApiEndPoint.GetSettingsForDesktopApp.ReplaceIpAddressWithNameAddress(), request);
+                    var response = await apiRepository.PostAsync<SettingsForRecoverDesktopAppResponse>(ApiEndPoint.GetSettingsForRecoverDesktopApp.ReplaceIpAddressWithNameAddress(), request);
                     return response;
                 }
             }

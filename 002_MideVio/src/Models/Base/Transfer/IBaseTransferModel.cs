@@ -24,7 +24,7 @@ using SelbeRio.Backup.Enums;
         /// chooses between deleting a file and a directory.
         /// </summary>
         Task<bool> DeleteFileOrDirectoryOnServerAsync(ITransferFacade transferFacade, DeleteAction deleteAction,
-            string path, CancellationToken cancellationToken);
+            string path, CancellationToken cancellationToken = default);
 
         Task<List<TransferItem>> GetFileAndDirectoryAsync(ITransferFacade transferFacade, string pathOfJobName);
     }
