@@ -3,7 +3,6 @@ using EltaZa.DataAccessLayer.Database;
 using EltaZa.DataAccessLayer.Interfaces;
 using EltaZa.Domain.Emails;
 using EltaZa.Domain.Logs;
-using EltaZa.Shared;
 
 namespace EltaZa.DataAccessLayer.Repositories;
 /// <summary>

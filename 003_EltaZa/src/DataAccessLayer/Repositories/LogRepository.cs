@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using EltaZa.DataAccessLayer.Database;
 using EltaZa.DataAccessLayer.Interfaces;
 using EltaZa.Domain.Logs;
-using EltaZa.Shared;
 
 namespace EltaZa.DataAccessLayer.Repositories
 {

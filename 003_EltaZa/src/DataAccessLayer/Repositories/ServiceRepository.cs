@@ -6,7 +6,7 @@ namespace EltaZa.DataAccessLayer.Repositories;
 /// <summary>
 /// Service records use GenericRepository operations only, with nothing added here.
 /// </summary>
-public class ServiceRepository : GenericRepository<Service>, IServiceRepository
+public class ServiceRepository : GenericRepository<Domain.Services.Service>, IServiceRepository
 {
     /// <summary>
     /// Forwards the context to the base class.

@@ -82,17 +82,17 @@ public class UnitOfWork : IDisposable
             // This uses the context's own connection, not a new one, and the using block disposes
             // it when it ends.
             var opened1 = _dbContext.Database.GetDbConnection();
-            await using (opened1)
+            using (opened1)
             {
                 await opened1.OpenAsync();
                 // Single quotes are doubled so that a quote in the table name stays inside the SQL
                 // string literal.
                 var sql = $"PRAGMA table_info('{tableName?.Replace("'", "''")}');";
                 var opened = opened1.CreateCommand();
-                await using (opened)
+                using (opened)
                 {
                     opened.CommandText = sql;
-                    await using var reader = await opened.ExecuteReaderAsync();
+                    using var reader = await opened.ExecuteReaderAsync();
                     while (await reader.ReadAsync())
                     {
                         // Each table_info row describes one column. The match is ordinal and

@@ -1,0 +1,7 @@
+using EltaZa.Domain.Logs;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IActionTypeRepository : IGenericRepository<ActionType>
+{
+}

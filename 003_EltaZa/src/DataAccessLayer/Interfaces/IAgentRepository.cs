@@ -1,0 +1,7 @@
+using EltaZa.Domain.Agent;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IAgentRepository : IGenericRepository<Agent>
+{
+}

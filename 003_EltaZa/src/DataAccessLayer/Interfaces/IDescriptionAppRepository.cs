@@ -1,0 +1,7 @@
+using EltaZa.Domain.Description;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IDescriptionAppRepository : IGenericRepository<DescriptionApp>
+{
+}

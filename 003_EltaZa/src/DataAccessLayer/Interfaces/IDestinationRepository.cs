@@ -1,0 +1,7 @@
+using EltaZa.Domain.Destinations;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IDestinationRepository : IGenericRepository<Destination>
+{
+}

@@ -1,0 +1,5 @@
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IEmailRepository : IGenericRepository<Domain.Services.Email>
+{
+}

@@ -1,0 +1,7 @@
+using EltaZa.Domain.Extensions;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IExtensionGroupRepository : IGenericRepository<ExtensionGroup>
+{
+}

@@ -1,0 +1,7 @@
+using EltaZa.Domain.Jobs;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IJobDestinationRepository : IGenericRepository<JobDestination>
+{
+}

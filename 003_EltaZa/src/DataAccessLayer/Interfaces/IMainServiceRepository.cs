@@ -1,0 +1,7 @@
+using EltaZa.Domain.MainService;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IMainServiceRepository : IGenericRepository<MainService>
+{
+}

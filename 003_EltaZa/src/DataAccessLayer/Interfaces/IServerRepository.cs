@@ -1,0 +1,7 @@
+using EltaZa.Domain.Servers;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IServerRepository : IGenericRepository<ServerList>
+{
+}

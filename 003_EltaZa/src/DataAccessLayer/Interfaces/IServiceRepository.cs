@@ -1,0 +1,5 @@
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IServiceRepository : IGenericRepository<Domain.Services.Service>
+{
+}

@@ -1,0 +1,7 @@
+using EltaZa.Domain.Sources;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface ISourceRepository : IGenericRepository<Source>
+{
+}

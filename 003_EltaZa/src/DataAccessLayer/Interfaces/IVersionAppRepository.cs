@@ -1,0 +1,7 @@
+using EltaZa.Domain;
+
+namespace EltaZa.DataAccessLayer.Interfaces;
+
+public interface IVersionAppRepository : IGenericRepository<VersionApp>
+{
+}
