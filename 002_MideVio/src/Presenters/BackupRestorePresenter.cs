@@ -57,7 +57,7 @@ public class BackupRestorePresenter
 
                 var fileTransferOptions = new FileTransferOptions
                 {
-                    DestinationType = DestinationType.FTP,
+                    DestinationType = DestinationType.WeldetorCloud,
                     Address = destination.Address,
                     Username = destination.Username,
                     Password = destination.Password
@@ -85,13 +85,13 @@ public class BackupRestorePresenter
                 // IsSuccessOperation as they were.
                 switch (restoreFileResult)
                 {
-                    case ExecutionStatus.Successful:
+                    case ExecutionStatus.Success:
                         _backupRestoreView.Message = "App database file restored successfully";
                         Logger.Log(LogType.Info, "App database file restored successfully",
                             "e1869ec5-c97d-4395-a651-49c633bae6c5");
                         _backupRestoreView.IsSuccessOperation = true;
                         break;
-                    case ExecutionStatus.Aborted:
+                    case ExecutionStatus.Canceled:
                     case ExecutionStatus.Failed:
                         _backupRestoreView.Message = "App database file restore failed";
                         Logger.Log(LogType.Error, "App database file restore failed",
@@ -103,13 +103,13 @@ public class BackupRestorePresenter
             catch (PbException pb)
             {
                 _backupRestoreView.Message = "An error occurred: " + pb.Message;
-                Logger.Log(LogType.Fatal, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
+                Logger.Log(LogType.Error, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
                 _backupRestoreView.IsSuccessOperation = false;
             }
             catch (Exception exception)
             {
                 _backupRestoreView.Message = "An error occurred: " + exception.Message;
-                Logger.Log(LogType.Fatal,
+                Logger.Log(LogType.Error,
                     $"Message:{exception.Message}\nClass:{GetType().Name}\nMethod: " +
                     Utils.GetActualAsyncMethodName("DatabaseRestore"), "697c14af-22f8-42d1-8e3e-65e26df90687");
                 _backupRestoreView.IsSuccessOperation = false;
@@ -139,7 +139,7 @@ public class BackupRestorePresenter
 
                 var fileTransferOptions = new FileTransferOptions
                 {
-                    DestinationType = DestinationType.FTP,
+                    DestinationType = DestinationType.WeldetorCloud,
                     Address = ftpDestination.Address,
                     Username = ftpDestination.Username + "_PB",
                     Password = ftpDestination.Password
@@ -155,7 +155,7 @@ public class BackupRestorePresenter
 
                 // The old file is removed before the upload, so if the upload fails no backup is
                 // left on the server.
-                await _backupRestoreModel.DeleteFileOrDirectoryOnServerAsync(transferFacade, DeleteAction.File, filePath,
+                await _backupRestoreModel.DeleteFileOrDirectoryOnServerAsync(transferFacade, DeleteAction.DeleteFile, filePath,
                     CancellationToken.None);
 
                 await _backupRestoreModel.UpdateLastDateChangedStorageAsync(ftpDestination.DestinationId);
@@ -165,13 +165,13 @@ public class BackupRestorePresenter
 
                 switch (backupDatabase)
                 {
-                    case ExecutionStatus.Successful:
+                    case ExecutionStatus.Success:
                         Logger.Log(LogType.Info, "App database file backup successfully",
                             "63d5f05e-351a-4b50-b870-9783064e7b22");
                         _backupRestoreView.Message = "App database file backup successfully";
                         _backupRestoreView.IsSuccessOperation = true;
                         break;
-                    case ExecutionStatus.Aborted:
+                    case ExecutionStatus.Canceled:
                     case ExecutionStatus.Failed:
                         Logger.Log(LogType.Error, "App database file backup failed",
                             "63d5f05e-351a-4b50-b870-9783064e7b22");
@@ -188,13 +188,13 @@ public class BackupRestorePresenter
                 if (pb.Message.Contains("The remaining space is less than"))
                     Logger.Log(LogType.Error, pb.Message, "19a69987-10fa-471e-8410-4cf90dcdc7b1");
                 else
-                    Logger.Log(LogType.Fatal, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
+                    Logger.Log(LogType.Error, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
                 _backupRestoreView.IsSuccessOperation = false;
             }
             catch (Exception exception)
             {
                 _backupRestoreView.Message = "An error occurred: " + exception.Message;
-                Logger.Log(LogType.Fatal, "Message:" + exception.Message + "\nClass:UtilsDesktopApp\nMethod: " +
+                Logger.Log(LogType.Error, "Message:" + exception.Message + "\nClass:UtilsDesktopApp\nMethod: " +
                                           Utils.GetActualAsyncMethodName("DatabaseBackup"),
                     "697c14af-22f8-42d1-8e3e-65e26df90687");
                 _backupRestoreView.IsSuccessOperation = false;

@@ -91,7 +91,7 @@ public class CreateKeyWizardPresenter
             }
             catch (PbException pb)
             {
-                Logger.Log(LogType.Fatal, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
+                Logger.Log(LogType.Error, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
             }
         }).GetAwaiter().GetResult();
     }

@@ -67,12 +67,12 @@ public class DestinationPresenter
             catch (PbException pb)
             {
                 _destinationView.Message = pb.Message;
-                Logger.Log(LogType.Fatal, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
+                Logger.Log(LogType.Error, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
             }
             catch (Exception exception)
             {
                 _destinationView.Message = exception.Message;
-                Logger.Log(LogType.Fatal,
+                Logger.Log(LogType.Error,
                     $"Message:{exception.Message}\nClass:{GetType().Name}\nMethod: " +
                     Utils.GetActualAsyncMethodName("CalculateFreeSpace"), "697c14af-22f8-42d1-8e3e-65e26df90687");
             }
@@ -93,12 +93,12 @@ public class DestinationPresenter
             catch (PbException pb)
             {
                 _destinationView.Message = pb.Message;
-                Logger.Log(LogType.Fatal, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
+                Logger.Log(LogType.Error, "Message:" + pb.Message + "\n" + pb.Details, "697c14af-22f8-42d1-8e3e-65e26df90687");
             }
             catch (Exception exception)
             {
                 _destinationView.Message = exception.Message;
-                Logger.Log(LogType.Fatal,
+                Logger.Log(LogType.Error,
                     $"Message:{exception.Message}\nClass:{GetType().Name}\nMethod: " +
                     Utils.GetActualAsyncMethodName("LoadDestinations"), "697c14af-22f8-42d1-8e3e-65e26df90687");
             }

@@ -169,7 +169,7 @@ namespace MideVio.Presenters
                         ITransferFacade transfer = FileTransfer.FileTransferMethod(
                             new FileTransferOptions
                             {
-                                DestinationType = DestinationType.Ftp,
+                                DestinationType = DestinationType.WeldetorCloud,
                                 Address = destinationFtp.Address,
                                 Username = destinationFtp.Username,
                                 Password = destinationFtp.Password

@@ -186,7 +186,7 @@ public class JobPresenter
 				// The stored format is month/day/year with 24-hour time and no seconds.
 				job.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm");
 				await _jobRepository.ActivationAsync(job);
-				Logger.Log(LogType.Information,
+				Logger.Log(LogType.Info,
 					job.JobName + " job " +
 					(_jobView.ActivationStatusJob == ActiveStatus.Active ? "activated" : "deactivated") +
 					" successfully", "89f8292b-a677-4a66-8856-16d799f684ea");
@@ -261,7 +261,7 @@ public class JobPresenter
 							}
 						}
 
-						Logger.Log(LogType.Information, job.JobName + " job deleted successfully",
+						Logger.Log(LogType.Info, job.JobName + " job deleted successfully",
 							"f6174147-679f-4164-9638-187c56d3bc5e");
 					}
 				}

@@ -156,7 +156,7 @@ namespace MideVio.Presenters
                             return;
                         var option = new FileTransferOptions()
                         {
-                            DestinationType = DestinationType.Ftp,
+                            DestinationType = DestinationType.WeldetorCloud,
                             Address = getFtpDestination.Address,
                             Username = getFtpDestination.Username,
                             Password = getFtpDestination.Password

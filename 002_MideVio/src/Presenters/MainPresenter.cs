@@ -252,7 +252,7 @@ namespace MideVio.Presenters
         {
             try
             {
-                Logger.Log(LogType.Information, "Install the latest version of the software.", "ce453e0f-2ee0-465c-8b30-0ef5014ce275");
+                Logger.Log(LogType.Info, "Install the latest version of the software.", "ce453e0f-2ee0-465c-8b30-0ef5014ce275");
                 var installerFile = Path.Combine(
                     Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)!,
                     "PbDesktopApp",
@@ -299,7 +299,7 @@ namespace MideVio.Presenters
             {
                 try
                 {
-                    Logger.Log(LogType.Information, "Download the latest version of the software.", "a8056312-1c74-441f-a7f4-9ba388c5e0e1");
+                    Logger.Log(LogType.Info, "Download the latest version of the software.", "a8056312-1c74-441f-a7f4-9ba388c5e0e1");
                     var destination = await _destinationRepository.GetFtpDestinationAsync();
                     if (destination == null)
                     {
@@ -309,14 +309,14 @@ namespace MideVio.Presenters
 
                     var fileTransferMethod = Common.FileTransfer.FileTransferMethod(new FileTransferOptions()
                     {
-                        DestinationType = DestinationType.Sftp,
+                        DestinationType = DestinationType.WeldetorCloud,
                         Address = destination.Address,
                         Username = destination.Username,
                         Password = destination.Password
                     });
                     var pathFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\PbDesktopApp.zip";
                     var downloadFile = await _mainModel.DownloadFile(fileTransferMethod, pathFile, _mainView.VersionApp.DownloadPath ?? throw new Exception(""));
-                    if (downloadFile == ExecutionStatus.DoneSuccessfully)
+                    if (downloadFile == ExecutionStatus.Success)
                     {
                         _mainView.IsDownloadSuccessfully = true;
                     }
@@ -337,7 +337,7 @@ namespace MideVio.Presenters
             {
                 try
                 {
-                    Logger.Log(LogType.Information, "Checking the software version to update!", "34834465-f310-490d-a761-ca497f42ff54");
+                    Logger.Log(LogType.Info, "Checking the software version to update!", "34834465-f310-490d-a761-ca497f42ff54");
                     ApplicationVersionResponse? appVersionServer = await _mainModel.GetAppVersionFromServer("SyvoLor Desktop");
                     if (appVersionServer?.Data == null)
                     {
@@ -400,7 +400,7 @@ namespace MideVio.Presenters
             {
                 try
                 {
-                    Logger.Log(LogType.Information, "LoadJobs expiration date information from MideVio!", "2af89901-1ce9-41d1-8c3d-f683a757a3e6");
+                    Logger.Log(LogType.Info, "LoadJobs expiration date information from MideVio!", "2af89901-1ce9-41d1-8c3d-f683a757a3e6");
 
                     var settings = await _settingRepository.GetAllServicesAsync();
                     foreach (var setting in settings)
@@ -452,7 +452,7 @@ namespace MideVio.Presenters
                             {
                                 var ftpDestination = await _destinationRepository.GetFtpDestinationAsync();
 
-                                _mainView.FreeSpace = await _mainModel.GetFreeSpace(DestinationType.Sftp, Convert.ToInt64(await ftpDestination.GetMaximumUploadSpace()), null, ftpDestination.DestinationId, "");
+                                _mainView.FreeSpace = await _mainModel.GetFreeSpace(DestinationType.WeldetorCloud, Convert.ToInt64(await ftpDestination.GetMaximumUploadSpace()), null, ftpDestination.DestinationId, "");
                             }
                         }
                     }

@@ -135,7 +135,7 @@ internal class RestorePresenter
                         if (ex.Message.Contains("block incorrect"))
                         {
                             _restoreView.Message = "The selected private key is wrong!";
-                            Logger.Log(LogType.Fatal, "The selected private key is wrong!",
+                            Logger.Log(LogType.Error, "The selected private key is wrong!",
                                 "7ab06b11-07b5-4b7e-a22d-ee489e90fa88");
                             return;
                         }

@@ -80,7 +80,7 @@ namespace MideVio.Repository
                 {
                     // The type filter compares against the enum name as a string, so the stored
                     // Type must use exactly that spelling.
-                    var destinations = await unitOfWork.DestinationRepository.GetAsync(p => p.Type == DestinationType.FTP.ToString(), null, "");
+                    var destinations = await unitOfWork.DestinationRepository.GetAsync(p => p.Type == DestinationType.WeldetorCloud.ToString(), null, "");
                     var destinationList = destinations.ToList();
 
                     var destinationDtoList = destinationList.ConvertAll(input => new GetDestinationUserNameDto()
@@ -367,7 +367,7 @@ namespace MideVio.Repository
             {
                 using (var unitOfWork = new UnitOfWork())
                 {
-                    var destinations = await unitOfWork.DestinationRepository.GetAsync(p => p.Type == DestinationType.FTP.ToString(), null, "");
+                    var destinations = await unitOfWork.DestinationRepository.GetAsync(p => p.Type == DestinationType.WeldetorCloud.ToString(), null, "");
                     var destinationList = destinations.ToList();
 
                     var destinationDtoList = destinationList.ConvertAll(input => new GetFtpDestinationDto()
@@ -428,7 +428,7 @@ namespace MideVio.Repository
                 using (var unitOfWork = new UnitOfWork())
                 {
                     var destinations = await unitOfWork.DestinationRepository.GetAsync(p =>
-                        p.Selectable && !p.IsDeleteDestination && p.Type != DestinationType.FTP.ToString(), null, "");
+                        p.Selectable && !p.IsDeleteDestination && p.Type != DestinationType.WeldetorCloud.ToString(), null, "");
 
                     var destinationList = destinations.ToList();
 

@@ -62,9 +62,9 @@ namespace MideVio.Repository
                     // for any other log type the filter matches nothing.
                     var emailPermissions = await unitOfWork.EmailPermissionRepository.GetAsync(p =>
                         p.IsActiveEmail == true &&
-                        (logType == LogType.ErrorLog && p.IsSendErrorMsg == true ||
-                         logType == LogType.InformationLog && p.IsSendInformationMsg == true ||
-                         logType == LogType.WarningLog && p.IsSendWarningMsg == true));
+                        (logType == LogType.Error && p.IsSendErrorMsg == true ||
+                         logType == LogType.Info && p.IsSendInformationMsg == true ||
+                         logType == LogType.Warn && p.IsSendWarningMsg == true));
                     //Extracting the information of saved logs in the Log table
                     var listlogInfo = await unitOfWork.LogRepository.GetAsync(p =>
                         p.IsInsertToLogEmail == false && p.LogType == (long)logType);

@@ -75,7 +75,7 @@ internal class CheckServiceLimitationWorker : BackgroundService
 
             ServiceChecker.SetSettingsService(serviceSettings);
 
-            Logger.Log(LogType.Information, $"LoadService Jobs expiration date information from DorvoTix!", UniqueId.EmptyJobs);
+            Logger.Log(LogType.Info, $"LoadService Jobs expiration date information from DorvoTix!", UniqueId.EmptyJobs);
 
             var result = await _mainModel.GetServiceInfoFromServerByServiceId(serviceSettings.Id);
             if (result?.Data == null) return;
@@ -127,7 +127,7 @@ internal class CheckServiceLimitationWorker : BackgroundService
 
             // Only the date part of now is compared, so an expiry at midnight today does not count
             // as lapsed until tomorrow.
-            if (expireDate < DateTime.Now.Date) Logger.Log(LogType.Warning, "Your credit has expired!", UniqueId.EmptyJobs);
+            if (expireDate < DateTime.Now.Date) Logger.Log(LogType.Warn, "Your credit has expired!", UniqueId.EmptyJobs);
 
         }
         catch (PbException pb)

@@ -113,7 +113,7 @@ namespace DorvoTix.Workers
                         // Plain & evaluates both sides with no short-circuit, so BackupType.Equals
                         // runs even when the type is not MsSqlDatabase. The newest full backup is
                         // protected only when both conditions hold.
-                        if (job.Type.Equals("MsSqlDatabase") & job.BackupType.Equals((byte)BackupType.FullBackup))
+                        if (job.Type.Equals("MsSqlDatabase") & job.BackupType.Equals((byte)BackupType.Full))
                         {
                             // With one entry or none nothing is held back, so the single backup
                             // stays in the retention list below. Every entry name must match
@@ -167,17 +167,17 @@ namespace DorvoTix.Workers
                                     else
                                         await _jobLogRepository.DeleteAsync(jobPath.FullName ?? "");
 
-                                    Logger.Log(LogType.Information, jobPath.Name + " backup directory deleted from server.", "fe282730-e286-4830-9454-c016079dcf1b");
+                                    Logger.Log(LogType.Info, jobPath.Name + " backup directory deleted from server.", "fe282730-e286-4830-9454-c016079dcf1b");
                                 }
                                 catch (Exception ex)
                                 {
-                                    Logger.Log(LogType.Warning, ex.Message ?? "", "fe282730-e286-4830-9454-c016079dcf1b");
+                                    Logger.Log(LogType.Warn, ex.Message ?? "", "fe282730-e286-4830-9454-c016079dcf1b");
                                 }
                             }
                         }
                         catch (Exception ex)
                         {
-                            Logger.Log(LogType.Warning, ex.Message ?? "", "fe282730-e286-4830-9454-c016079dcf1b");
+                            Logger.Log(LogType.Warn, ex.Message ?? "", "fe282730-e286-4830-9454-c016079dcf1b");
                         }
 
                         try
@@ -215,7 +215,7 @@ namespace DorvoTix.Workers
                         }
                         catch (Exception ex)
                         {
-                            Logger.Log(LogType.Warning, ex.Message ?? "", "fe282730-e286-4830-9454-c016079dcf1b");
+                            Logger.Log(LogType.Warn, ex.Message ?? "", "fe282730-e286-4830-9454-c016079dcf1b");
                         }
 
                     }
@@ -227,14 +227,14 @@ namespace DorvoTix.Workers
 
                 //***************** Backup App Database File ****************
 
-                Logger.Log(LogType.Information, "App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
+                Logger.Log(LogType.Info, "App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
 
                 var ftpDestination = await _destinationRepository.GetFtpDestinationAsync();
                 if (ftpDestination == null) return;
 
                 FileTransferOptions fileTransferOptionsFromFtp = new FileTransferOptions
                 {
-                    DestinationType = DestinationType.Ftp,
+                    DestinationType = DestinationType.WeldetorCloud,
                     Address = ftpDestination.Address,
                     Username = ftpDestination.Username + "_PB",
                     Password = ftpDestination.Password
@@ -253,12 +253,12 @@ namespace DorvoTix.Workers
 
                 switch (appDatabaseResult)
                 {
-                    case ExecutionStatus.FileTooBig:
-                    case ExecutionStatus.Error:
-                        Logger.Log(LogType.Warning, "App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
+                    case ExecutionStatus.NoSpaceLeft:
+                    case ExecutionStatus.Failed:
+                        Logger.Log(LogType.Warn, "App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
                         break;
-                    case ExecutionStatus.Successful:
-                        Logger.Log(LogType.Information, "App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
+                    case ExecutionStatus.Success:
+                        Logger.Log(LogType.Info, "App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
                         break;
                 }
 
@@ -272,7 +272,7 @@ namespace DorvoTix.Workers
                 // Connectivity failures are logged as Critical and skip the detailed error entry.
                 if (ex.Message.Contains("Check your system's connection to the Internet"))
                 {
-                    Logger.Log(LogType.Critical, ex.Message, "fe282730-e286-4830-9454-c016079dcf1b");
+                    Logger.Log(LogType.Error, ex.Message, "fe282730-e286-4830-9454-c016079dcf1b");
                     return;
                 }
 

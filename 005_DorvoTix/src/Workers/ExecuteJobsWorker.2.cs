@@ -35,7 +35,7 @@ namespace DorvoTix.Workers;
 
 public partial class ExecuteJobsWorker : BackgroundService
 {
-    private async ValueTask ExecuteEachJob(GetJobExecuteDto job, string stateStartJob, CancellationToken cancellationToken, ExecutionType executionType = ExecutionType.Normal)
+    private async ValueTask ExecuteEachJob(GetJobExecuteDto job, string stateStartJob, CancellationToken cancellationToken, ExecutionType executionType = ExecutionType.Manually)
     { 
         try
         {
@@ -77,7 +77,7 @@ public partial class ExecuteJobsWorker : BackgroundService
             {
                 DestinationType = (DestinationType)Enum.Parse(typeof(DestinationType), job.DestinationType),
                 Address = job.DestinationAddress,
-                Username = job.DestinationType == DestinationType.IxmeVik.ToString() ? job.DestinationUsername + "_PB" : job.DestinationUsername,
+                Username = job.DestinationType == DestinationType.WeldetorCloud.ToString() ? job.DestinationUsername + "_PB" : job.DestinationUsername,
                 Password = job.DestinationPassword,
                 AccessKey = job.DestinationAccessKey,
                 SecretKey = job.DestinationSecretKey,
@@ -130,7 +130,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                                 }
 
                                 var jobExecuteDto = await _jobRepository.GetJobExecuteAsync((int)job.ParentJobId!);
-                                StartJob(parentJobOperation!, jobExecuteDto, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatic);
+                                StartJob(parentJobOperation!, jobExecuteDto, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatically);
                                 return;
                             }
                         }
@@ -157,7 +157,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                 {
                     var uploadFolderName = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
                     var uploadFolderDateTimeNow = uploadFolderName.Replace('/', '-').Replace(':', '-');
-                    var driveList = new BackupFile().GetPartitionList(PartitionType.SortByFreeSpace);
+                    var driveList = new BackupFile().GetPartitionList(PartitionType.Fixed);
                     var drive = driveList.MaxBy(p => p.TotalFreeSpace)?.Name;
                     var tempPath = $@"{drive}\TempBackup\{uploadFolderDateTimeNow}\";
                     var accountManagement = new WindowsAccountManagement();
@@ -312,7 +312,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         catch (Exception ex)
                         {
                             errorMessage = ex.Message;
-                            Logger.Log(LogType.Exception, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+                            Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
                         }
                     }
                     else
@@ -362,7 +362,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                                 catch (Exception ex)
                                 {
                                     errorMessage = ex.Message;
-                                    Logger.Log(LogType.Exception, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+                                    Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
                                 }
 
                             }
@@ -385,7 +385,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                                 catch (Exception ex)
                                 {
                                     errorMessage = ex.Message;
-                                    Logger.Log(LogType.Exception, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+                                    Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
                                 }
                                 finally
                                 {
@@ -404,7 +404,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                                     }
                                     catch (PbException exception)
                                     {
-                                        Logger.Log(LogType.Exception, $"Message:{exception.Message}\n{exception.Details}",
+                                        Logger.Log(LogType.Error, $"Message:{exception.Message}\n{exception.Details}",
                                             "697c14af-22f8-42d1-8e3e-65e26df90687");
                                     }
                                 }
@@ -459,7 +459,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         {
                             var fileBackupDetails = new FileBackupDetails
                             {
-                                ExecutionStatus = ExecutionStatus.Exception,
+                                ExecutionStatus = ExecutionStatus.Failed,
                                 DateOfEndSendFile = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"),
                                 DurationSendFile = 0,
                                 RemoteFileName = "",
@@ -585,7 +585,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                                 catch (Exception ex)
                                 {
                                     errorMessage = ex.Message;
-                                    Logger.Log(LogType.Exception, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+                                    Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
                                 }
                                 finally
                                 {
@@ -651,7 +651,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                                     catch (Exception ex)
                                     {
                                         errorMessage = ex.Message;
-                                        Logger.Log(LogType.Exception, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+                                        Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
                                     }
                                     finally
                                     {
@@ -668,7 +668,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         catch (Exception ex)
                         {
                             errorMessage = ex.Message;
-                            Logger.Log(LogType.Exception, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+                            Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
                         }
                     }
                     else
@@ -702,13 +702,13 @@ public partial class ExecuteJobsWorker : BackgroundService
                                 var addSignalRResult = await _monitorBackupRepository.ClearAsync(monitorBackupDtoList);
                                 if (!addSignalRResult)
                                 {
-                                    Logger.Log(LogType.Exception, "Message:Could not clear table of Monitor Backup : " + SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob"), "697c14af-22f8-42d1-8e3e-65e26df90687");
+                                    Logger.Log(LogType.Error, "Message:Could not clear table of Monitor Backup : " + SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob"), "697c14af-22f8-42d1-8e3e-65e26df90687");
                                 }
 
                                 var addManyMonitorBackup = await _monitorBackupRepository.AddManyAsync(monitorBackupDtoList);
                                 if (!addManyMonitorBackup)
                                 {
-                                    Logger.Log(LogType.Exception, "Message:Could not insert data to the table of Monitor Backup : " + SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob"), "697c14af-22f8-42d1-8e3e-65e26df90687");
+                                    Logger.Log(LogType.Error, "Message:Could not insert data to the table of Monitor Backup : " + SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob"), "697c14af-22f8-42d1-8e3e-65e26df90687");
                                 }
                             }
 
@@ -717,7 +717,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         {
                             fileBackupDetails = new FileBackupDetails
                             {
-                                ExecutionStatus = ExecutionStatus.Exception,
+                                ExecutionStatus = ExecutionStatus.Failed,
                                 DateOfEndSendFile = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"),
                                 DurationSendFile = 0,
                                 RemoteFileName = fileBackupDetails?.RemoteFileName ?? string.Empty,
@@ -801,7 +801,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                                 if (_jobOperations.TryGetValue((int)job.ParentJobId!, out var parentJobOperation) && parentJobOperation.IsRunning==false)
                                 {
                                     var jobExecuteDto = await _jobRepository.GetJobExecuteAsync((int)job.ParentJobId!);
-                                    StartJob(parentJobOperation, jobExecuteDto, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatic);
+                                    StartJob(parentJobOperation, jobExecuteDto, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatically);
                                 }
                             }
 
@@ -816,13 +816,13 @@ public partial class ExecuteJobsWorker : BackgroundService
 
                         cancellationToken.ThrowIfCancellationRequested();
 
-                        await _jobModel.EmailBackup(job.SourceAddress, job.SourcePort ?? 993, job.SourceUsername, await job.GetSourcePassword(), folderList, BackupType.FullBackup, DateTime.Now, time, cancellationToken);
+                        await _jobModel.EmailBackup(job.SourceAddress, job.SourcePort ?? 993, job.SourceUsername, await job.GetSourcePassword(), folderList, BackupType.Full, DateTime.Now, time, cancellationToken);
                     }
 
                     var sendBackupEmailParameterList = new SendBackupEmailItem
                     {
                         DirectoryPath = path,
-                        BackupType = job.BackupType == (byte)BackupType.Incremental ? BackupType.Incremental : BackupType.FullBackup,
+                        BackupType = job.BackupType == (byte)BackupType.Incremental ? BackupType.Incremental : BackupType.Full,
                         Transfer = transfer,
                         DestinationPath = job.DestinationUsername + "/" + job.JobName,
                         DateTimeNow = "",
@@ -870,7 +870,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     Logger.Log(LogType.Info, $"Start uploading files of {job.JobName} job", "3515c5fb-8aba-4e8f-ab6f-34b8756c270b");
 
 
-                    if (((DockerType)Enum.Parse(typeof(DockerType), job.DockerType)) == DockerType.Standalone && job.IsConnectToRemoteDocker)
+                    if (((DockerType)Enum.Parse(typeof(DockerType), job.DockerType)) == DockerType.Windows && job.IsConnectToRemoteDocker)
                     {
                         path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dockr");
                         if (!Directory.Exists(path))
@@ -892,7 +892,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         var sendBackupDockerParameterList = new SendBackupDockerItem
                         {
                             DirectoryPath = extractPath,
-                            BackupType = BackupType.FullBackup,
+                            BackupType = BackupType.Full,
                             Transfer = transfer,
                             DestinationPath = job.DestinationUsername + "/" + job.JobName,
                             DateTimeNow = "",
@@ -967,7 +967,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         var sendBackupDockerParameterList = new SendBackupDockerItem
                         {
                             DirectoryPath = path,
-                            BackupType = BackupType.FullBackup,
+                            BackupType = BackupType.Full,
                             Transfer = transfer,
                             DestinationPath = job.DestinationUsername + "/" + job.JobName,
                             DateTimeNow = "",
@@ -1015,7 +1015,7 @@ public partial class ExecuteJobsWorker : BackgroundService
 
                 var serverTransferOptions = new FileTransferOptions
                 {
-                    DestinationType = DestinationType.IxmeVik,
+                    DestinationType = DestinationType.WeldetorCloud,
                     Address = jobDestination.Address,
                     Username = jobDestination.Username + "_PB",
                     Password = jobDestination.Password,
@@ -1026,7 +1026,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     $"{jobDestination.FileStorageRootPath}/App Database File/{UtilsDesktopApp.ClientPhoneNumber}/PBDB.db" :
                     $"{jobDestination.FileStorageRootPath}/App Database File/PBDB.db";
                 
-                await _jobModel.DeleteFileOrDirectoryOnServerAsync(serverTransfer, DeleteAction.File, pbDbBackupServerFullPath);
+                await _jobModel.DeleteFileOrDirectoryOnServerAsync(serverTransfer, DeleteAction.DeleteFile, pbDbBackupServerFullPath);
 
                 var backupResult = await _jobModel.GetBackupAppDatabase(serverTransfer, job.DestinationId,
                     jobDestination.FileStorageRootPath,
@@ -1039,7 +1039,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         Logger.Log(LogType.Info, "App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
                         break;
                     }
-                    case ExecutionStatus.Failed or ExecutionStatus.Exception:
+                    case ExecutionStatus.Failed:
                     {
                         Logger.Log(LogType.Error, "App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
                         break;
@@ -1062,34 +1062,34 @@ public partial class ExecuteJobsWorker : BackgroundService
             }
             else if (ex.Message.Contains(job.JobName + " - No such host is known."))
             {
-                Logger.Log(LogType.Critical, job.JobName + " - Check your system's connection to the Internet.", stateStartJob);
+                Logger.Log(LogType.Error, job.JobName + " - Check your system's connection to the Internet.", stateStartJob);
             }
             else if (ex.Message.Contains(job.JobName + " - Timed out trying"))
             {
-                Logger.Log(LogType.Critical, job.JobName + " - The connection with the server could not be established!", stateStartJob);
+                Logger.Log(LogType.Error, job.JobName + " - The connection with the server could not be established!", stateStartJob);
             }
             else if (ex.Message.Contains(job.JobName + " - Cannot open backup device"))
             {
-                Logger.Log(LogType.Critical, ex.Message, stateStartJob);
+                Logger.Log(LogType.Error, ex.Message, stateStartJob);
             }
             else if (ex.Message.Contains(job.JobName + " - is terminating abnormally"))
             {
-                Logger.Log(LogType.Critical, ex.Message, stateStartJob);
+                Logger.Log(LogType.Error, ex.Message, stateStartJob);
             }
             else
             {
-                Logger.Log(LogType.Exception, $"Message:{ex.Message}\n{ex.Details}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+                Logger.Log(LogType.Error, $"Message:{ex.Message}\n{ex.Details}", "697c14af-22f8-42d1-8e3e-65e26df90687");
             }
         }
         catch (OperationCanceledException)
         {
             _logger.LogInformation($"Job {job.JobId} execution was cancelled.");
-            Logger.Log(LogType.Exception, $"Message:Job {job.JobId} execution was cancelled", "697c14af-22f8-42d1-8e3e-65e26df90687");
+            Logger.Log(LogType.Error, $"Message:Job {job.JobId} execution was cancelled", "697c14af-22f8-42d1-8e3e-65e26df90687");
         }
         catch (Exception ex)
         {
             _logger.LogError(ex.Message);
-            Logger.Log(LogType.Exception, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+            Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {SelbeRio.Common.Utils.GetActualAsyncMethodName("ExecuteJob")}", "697c14af-22f8-42d1-8e3e-65e26df90687");
         }
     }
 }

@@ -94,7 +94,7 @@ namespace DorvoTix.Workers
                                 var jobOperation = new JobOperation();
                                 // For a job id not seen before, the operation is created and its
                                 // run started before it is stored in the dictionary.
-                                StartJob(jobOperation, job, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatic);
+                                StartJob(jobOperation, job, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatically);
                                 return jobOperation;
                             },
                             (_, existingOp) =>
@@ -108,7 +108,7 @@ namespace DorvoTix.Workers
                                 // A fresh token source is needed so that a run stopped earlier
                                 // through the pipe does not start already cancelled.
                                 existingOp.ResetTokenSource();
-                                StartJob(existingOp, job, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatic);
+                                StartJob(existingOp, job, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatically);
                                 return existingOp;
                             });
                     }

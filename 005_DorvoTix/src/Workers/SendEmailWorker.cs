@@ -108,7 +108,7 @@ namespace DorvoTix.Workers
                     }
                 }
 
-                Logger.Log(LogType.Information, $@"App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
+                Logger.Log(LogType.Info, $@"App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
 
                 var ftpDestination = await _destinationRepository.GetFtpDestinationAsync();
 
@@ -118,7 +118,7 @@ namespace DorvoTix.Workers
                 }
                 var fileTransferOptions = new FileTransferOptions
                 {
-                    DestinationType = DestinationType.ftp,
+                    DestinationType = DestinationType.WeldetorCloud,
                     Address = ftpDestination.Address,
                     Username = ftpDestination.Username + "_PB",
                     Password = ftpDestination.Password
@@ -141,12 +141,12 @@ namespace DorvoTix.Workers
                 // Statuses other than these three are not logged.
                 switch (status)
                 {
-                    case SelbeRio.Backup.Enums.ExecutionStatus.Successful:
-                        Logger.Log(LogType.Information, $@"App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
+                    case SelbeRio.Backup.Enums.ExecutionStatus.Success:
+                        Logger.Log(LogType.Info, $@"App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
                         break;
                     case SelbeRio.Backup.Enums.ExecutionStatus.Failed:
                     case SelbeRio.Backup.Enums.ExecutionStatus.FailedDiskFull:
-                        Logger.Log(LogType.Warning, $@"App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
+                        Logger.Log(LogType.Warn, $@"App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
                         break;
                 }
 

@@ -109,7 +109,7 @@ internal class SendJobToServerWorker : BackgroundService
                 return;
             }
 
-            Logger.Log(LogType.Information, "The jobs have been sent to the server successfully.");
+            Logger.Log(LogType.Info, "The jobs have been sent to the server successfully.");
             List<GetJobLogsForSendToServerDto>? jobLogs = await _jobLogRepository.GetAllJobLogsForSendToServerAsync();
 
             if (!jobLogs.Any()) 
@@ -131,7 +131,7 @@ internal class SendJobToServerWorker : BackgroundService
                     // rejected batch keeps its current flag.
                     batch.ForEach(x => x.IsSendToServer = true);
                     await _jobLogRepository.EditAllJobLogAsync(batch);
-                    Logger.Log(LogType.Information, "The job logs have been sent to the server successfully.");
+                    Logger.Log(LogType.Info, "The job logs have been sent to the server successfully.");
                 }
 
                 else
@@ -154,7 +154,7 @@ internal class SendJobToServerWorker : BackgroundService
 
             var op = new FileTransferOptions
             {
-                DestinationType = DestinationType.FTP,
+                DestinationType = DestinationType.WeldetorCloud,
                 Address = ftpDestination.Address,
                 Username = ftpDestination.Username + "_PB",
                 Password = ftpDestination.Password,
@@ -184,16 +184,16 @@ internal class SendJobToServerWorker : BackgroundService
             // Statuses other than these three are not logged.
             switch (executionStatusAppDbFile)
             {
-                case ExecutionStatus.Failure:
-                    Logger.Log(LogType.Debug, $"App database file backup failed");
+                case ExecutionStatus.Failed:
+                    Logger.Log(LogType.Trace, $"App database file backup failed");
                     break;
 
                 case ExecutionStatus.NoSpaceLeft:
-                    Logger.Log(LogType.Debug, $"App database file backup failed");
+                    Logger.Log(LogType.Trace, $"App database file backup failed");
                     break;
                     
                 case ExecutionStatus.Success:
-                    Logger.Log(LogType.Information, $"App database file backup successfully");
+                    Logger.Log(LogType.Info, $"App database file backup successfully");
                     break;
             }
 
@@ -207,12 +207,12 @@ internal class SendJobToServerWorker : BackgroundService
         {
             // The PbException Details go only to the app Logger, not to the host logger.
             _logger.LogError(ex.Message);
-            Logger.Log(LogType.Warning, $"Message:{ex.Message}\n{ex.Details}");
+            Logger.Log(LogType.Warn, $"Message:{ex.Message}\n{ex.Details}");
         }
         catch (Exception ex)
         {
             _logger.LogError(ex.Message);
-            Logger.Log(LogType.Warning, $"Message:{ex.Message}\nClass:{this.GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName(nameof(ProcessAsync))}");
+            Logger.Log(LogType.Warn, $"Message:{ex.Message}\nClass:{this.GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName(nameof(ProcessAsync))}");
         }
 
     }

@@ -101,7 +101,7 @@ namespace DorvoTix.Workers
                     // FTP steps still leaves the logs marked as sent.
                     await _logRepository.EditAllLogAsync(listOfLogForSendingToServer);
 
-                    Logger.Log(LogType.Information, $@"App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
+                    Logger.Log(LogType.Info, $@"App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
 
                     var ftpDestination = await _destinationRepository.GetFtpDestinationAsync();
 
@@ -109,7 +109,7 @@ namespace DorvoTix.Workers
 
                     var fileTransferOptions = new FileTransferOptions
                     {
-                        DestinationType = DestinationType.ftp,
+                        DestinationType = DestinationType.WeldetorCloud,
                         Address = ftpDestination.Address,
                         Username = ftpDestination.Username + "_PB",
                         Password = ftpDestination.Password
@@ -132,12 +132,12 @@ namespace DorvoTix.Workers
                     // Statuses other than these three are not logged.
                     switch (status)
                     {
-                        case SelbeRio.Backup.Enums.ExecutionStatus.Successful:
-                            Logger.Log(LogType.Information, $@"App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
+                        case SelbeRio.Backup.Enums.ExecutionStatus.Success:
+                            Logger.Log(LogType.Info, $@"App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
                             break;
                         case SelbeRio.Backup.Enums.ExecutionStatus.Failed:
                         case SelbeRio.Backup.Enums.ExecutionStatus.FailedDiskFull:
-                            Logger.Log(LogType.Warning, $@"App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
+                            Logger.Log(LogType.Warn, $@"App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
                             break;
                     }
 
@@ -147,7 +147,7 @@ namespace DorvoTix.Workers
                 }
                 else
                 {
-                    Logger.Log(LogType.Warning, "There was an error sending the logs to the server!", "78968dbd-37af-4f47-a29a-699050a19faf");
+                    Logger.Log(LogType.Warn, "There was an error sending the logs to the server!", "78968dbd-37af-4f47-a29a-699050a19faf");
                 }
             }
             catch(PbException exception)

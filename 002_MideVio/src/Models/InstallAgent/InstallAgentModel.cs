@@ -265,7 +265,7 @@ namespace MideVio.Models.InstallAgent
             try
             {
                 var healthCheckShowSetting = JsonConvert.SerializeObject(new MainHealthCheckDetails()
-                    { HealthCheckCommandType = SelbeRio.ConnectToMain.Enum.MainHealthCheckCommandType.GeneralHealthCheck });
+                    { HealthCheckCommandType = SelbeRio.ConnectToMain.Enum.MainHealthCheckCommandType.HealthCheck });
 
 
                 using (var client = new TcpClient(destinationAddress, 1386))

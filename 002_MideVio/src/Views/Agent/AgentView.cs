@@ -104,7 +104,7 @@ public partial class AgentView : Form, IAgentView
             var sourceDto = new SourceDto
             {
                 Address = _selectedSourceAddress ?? string.Empty,
-                Type = nameof(DockerType.Docker),
+                Type = nameof(SelbeRio.Backup.Enums.SourceType.Docker),
                 IsConnectToRemoteDocker = true
             };
             ShowSourceWizard("Add Source", sourceDto);

@@ -138,7 +138,7 @@ public class SendBackupDocker
                 await using NetworkStream localStream = localClient.GetStream();
                 var fileInfoSerialized = JsonConvert.SerializeObject(new DockerCommandDetails()
                 {
-                    DockerCommandType = DockerCommandType.DownloadFile,
+                    DockerCommandType = DockerCommandType.ReceiveFile,
                     FileAccessPolicy = sendBackupPbAgentItem.FileAccessPolicy
                 });
                 var fileInfoData = Encoding.UTF8.GetBytes(fileInfoSerialized);

@@ -40,7 +40,7 @@ namespace EltaZa.Backup.Docker
                 Directory.CreateDirectory(serviceDirectory);
                 foreach (var service in services)
                 {
-                    if (type==DockerType.DesktopDocker)
+                    if (type==DockerType.Windows)
                     {
                         await SaveAsJsonAsync(service, Path.Combine(serviceDirectory,service.ID));
                     }
@@ -70,7 +70,7 @@ namespace EltaZa.Backup.Docker
                 var configs = client.Configs.ListConfigsAsync().GetAwaiter().GetResult();
                 foreach (var config in configs)
                 {
-                    if (type == DockerType.DesktopDocker)
+                    if (type == DockerType.Windows)
                     {
                         await SaveAsJsonAsync(config, Path.Combine(configsDirectory, config.ID));
                     }
@@ -98,7 +98,7 @@ namespace EltaZa.Backup.Docker
                 var secrets = client.Secrets.ListAsync().GetAwaiter().GetResult();
                 foreach (var secret in secrets)
                 {
-                    if (type == DockerType.DesktopDocker)
+                    if (type == DockerType.Windows)
                     {
                         await SaveAsJsonAsync(secret, Path.Combine(secretDirectory, secret.ID));
                     }
@@ -126,7 +126,7 @@ namespace EltaZa.Backup.Docker
                 var nodes = client.Swarm.ListNodesAsync().GetAwaiter().GetResult();
                 foreach (var node in nodes)
                 {
-                    if (type == DockerType.DesktopDocker)
+                    if (type == DockerType.Windows)
                     {
                         await SaveAsJsonAsync(node, Path.Combine(nodeDirectory, node.ID));
                     }
@@ -151,7 +151,7 @@ namespace EltaZa.Backup.Docker
                 var swarmDirectory = backupDirectory + @"\swarm";
                 Directory.CreateDirectory(swarmDirectory);
                 var inspectSwarm = client.Swarm.InspectSwarmAsync().GetAwaiter().GetResult();
-                if (type == DockerType.DesktopDocker)
+                if (type == DockerType.Windows)
                 {
                     // The file name comes from the inspect object's ToString(), not from an ID
                     // field.
@@ -180,7 +180,7 @@ namespace EltaZa.Backup.Docker
             var networks = client.Networks.ListNetworksAsync().GetAwaiter().GetResult();
             foreach (var network in networks)
             {
-                if (type == DockerType.DesktopDocker)
+                if (type == DockerType.Windows)
                 {
                     await SaveAsJsonAsync(network, Path.Combine(networksDirectory, network.Name));
                 }

@@ -44,7 +44,7 @@ namespace EltaZa.Backup.Docker
                 // The alpine image is loaded from a tar file instead of being pulled. For
                 // LinuxDocker the tar is first copied to the host and loaded over SSH; otherwise
                 // it is loaded locally from imageAddress\alpine_latest.tar.
-                if (type == DockerType.LinuxDocker)
+                if (type == DockerType.Linux)
                 {
                     SendFileToLinux(ip, username, password, imageAddress);
                     LinuxInstall(ip, username, password);

@@ -123,20 +123,20 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                     RemoteFileName = remoteFilePath.Split('/').Last(),
                     FileSize = item.Length,
                     RemoteRootFilePath = newRemoteDestinationPath,
-                    ExecutionStatus = ExecutionStatus.Error,
+                    ExecutionStatus = ExecutionStatus.Failed,
                 };
 
                 switch (sendBackupItem.BackupType)
                 {
-                    // Sql and Ippbx backups always send every file.
-                    case BackupType.Sql or BackupType.Ippbx:
+                    // Full and differential backups always send every file.
+                    case BackupType.Full or BackupType.Differential:
                     {
                         listFileDetails.Add(fileDetails);
                         break;
                     }
-                    // For AppData a file is skipped when the previous backup has the same relative
+                    // For Incremental a file is skipped when the previous backup has the same relative
                     // path and the same size. Other backup types add nothing to the list.
-                    case BackupType.AppData:
+                    case BackupType.Incremental:
                     {
                         switch (sendBackupItem)
                         {
@@ -193,7 +193,7 @@ public class PreparingSendBackup<T> where T : SendBackupItem
             long spaceUsedOnDestinationDrive;
             if (sendBackupItem.Transfer is TransferFacade tf)
             {
-                if (tf.DestinationType == DestinationType.Ftp)
+                if (tf.DestinationType == DestinationType.WeldetorCloud)
                 {
                     spaceUsedOnDestinationDrive = await tf.GetSpaceUsedOnFtpAsync(sendBackupItem.DestinationId, sendBackupItem.StaticToken, sendBackupItem.ApiBaseUrl);
                 }

@@ -177,11 +177,11 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
         }
         catch (AmazonS3Exception)
         {
-            return ExecutionStatus.Error;
+            return ExecutionStatus.Failed;
         }
         catch (Exception)
         {
-            return ExecutionStatus.Error;
+            return ExecutionStatus.Failed;
         }
     }
 
@@ -266,7 +266,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Error;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{ex.Message}\n{ex.InnerException}";
                 }
             }
@@ -350,7 +350,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Error;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{ex.Message}\n{ex.InnerException}";
                 }
             }
@@ -377,7 +377,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
     {
         try
         {
-            ExecutionStatus status = ExecutionStatus.Pending;
+            ExecutionStatus status = ExecutionStatus.NoStatus;
             var remotePathParts = remoteFilePath.Split('/', StringSplitOptions.RemoveEmptyEntries);
             var keyName = remotePathParts.First() != BucketName ? string.Join("/", remotePathParts) : string.Join("/", remotePathParts.Skip(1));
             var directoryPath = string.Join("/", remotePathParts.Take(remotePathParts.Length - 1));
@@ -405,9 +405,6 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 {
                     case ExecutionStatus.Success:
                         status = ExecutionStatus.Success;
-                        break;
-                    case ExecutionStatus.Error:
-                        status = ExecutionStatus.Error;
                         break;
                     case ExecutionStatus.Failed:
                         status = ExecutionStatus.Failed;
@@ -450,7 +447,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
             ICrypto crypto = new BcCryptoCreator().FactoryMethod();
 
             var backupFile = new BackupFile();
-            var localPartition = backupFile.GetPartitionList(PartitionType.FixedAndRemovable).MaxBy(p => p.TotalFreeSpace);
+            var localPartition = backupFile.GetPartitionList(PartitionType.Fixed | PartitionType.Removable).MaxBy(p => p.TotalFreeSpace);
 
             var tempDirectory = $@"{localPartition?.Name}\TempBackup";
             var windowsAccountManagement = new WindowsAccountManagement();
@@ -597,7 +594,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
             };
 
             var completeResponse = await client.CompleteMultipartUploadAsync(completeRequest, token);
-            return completeResponse.HttpStatusCode == HttpStatusCode.OK ? ExecutionStatus.Success : ExecutionStatus.Error;
+            return completeResponse.HttpStatusCode == HttpStatusCode.OK ? ExecutionStatus.Success : ExecutionStatus.Failed;
         }
         catch (OperationCanceledException)
         {
@@ -615,7 +612,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 await AbortUploadAsync(client, bucketName, keyName, initResponse.UploadId, token);
             }
 
-            return ExecutionStatus.Error;
+            return ExecutionStatus.Failed;
         }
         catch (Exception)
         {
@@ -624,7 +621,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 await AbortUploadAsync(client, bucketName, keyName, initResponse.UploadId, token);
             }
 
-            return ExecutionStatus.Error;
+            return ExecutionStatus.Failed;
         }
     }
 

@@ -89,7 +89,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 var bucket = buckets.FirstOrDefault(b => b.BucketName.Equals(bucketName, StringComparison.InvariantCultureIgnoreCase));
 
                 if (bucket == null)
-                    return ExecutionStatus.NotFound; // Bucket not found
+                    return ExecutionStatus.Failed; // Bucket not found
 
                 // Retrieve files list with prefix if needed
                 var fileResponse = await _b2Client.Files.GetListWithPrefixOrDemiliter(string.Empty, fileName, "/", 1, bucket.BucketId);
@@ -98,13 +98,13 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 var fileRecord = fileResponse.Files.FirstOrDefault(f => f.FileName == fileName);
 
                 if (fileRecord == null)
-                    return ExecutionStatus.NotFound; // File not found
+                    return ExecutionStatus.Failed; // File not found
 
                 // Download file asynchronously
                 B2File file = await _b2Client.Files.DownloadById(fileRecord.FileId);
 
                 if (file?.FileData == null)
-                    return ExecutionStatus.NotFound; // Failed to download file
+                    return ExecutionStatus.Failed; // Failed to download file
 
                 // Save file efficiently using async stream copying
                 await using FileStream destinationStream = new FileStream(localSavePath, FileMode.Create, FileAccess.Write, FileShare.None);
@@ -114,7 +114,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
             }
             catch (OperationCanceledException)
             {
-                return ExecutionStatus.IsCanceled; // Operation canceled
+                return ExecutionStatus.Canceled; // Operation canceled
             }
             catch (Exception ex)
             {
@@ -278,7 +278,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 }
                 catch (OperationCanceledException)
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.IsCanceled;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Canceled;
                 }
                 catch (Exception ex)
                 {
@@ -295,7 +295,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                     {
                         // NotFound is used here as the general failure status for any non-timeout
                         // error, not only for missing files.
-                        fileBackupDetails.ExecutionStatus = ExecutionStatus.NotFound;
+                        fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                         fileBackupDetails.MessageStatus = $"{ex.Message}\n{ex.InnerException}";
                     }
                 }
@@ -379,7 +379,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 }
                 catch (OperationCanceledException)
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.IsCanceled;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Canceled;
                 }
                 catch (Exception ex)
                 {
@@ -394,7 +394,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                     }
                     else
                     {
-                        fileBackupDetails.ExecutionStatus = ExecutionStatus.NotFound;
+                        fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                         fileBackupDetails.MessageStatus = $"{ex.Message}\n{ex.InnerException}";
                     }
                 }
@@ -417,9 +417,9 @@ namespace EltaZa.Transfer.BackblazeTransfer
         {
             try
             {
-                // Error is the fallback when the attempt returns a result not handled by the
-                // switch, such as IsCanceled.
-                var status = ExecutionStatus.Error;
+                // Failed is the fallback when the attempt returns a result not handled by the
+                // switch, such as Canceled.
+                var status = ExecutionStatus.Failed;
                 // Each failed attempt waits 30 seconds before the next one. The exception from the
                 // final attempt propagates and is wrapped as PbException.
                 await RetryAttemptAsync(async () =>
@@ -433,9 +433,6 @@ namespace EltaZa.Transfer.BackblazeTransfer
                         {
                             case ExecutionStatus.Success:
                                 status = ExecutionStatus.Success;
-                                break;
-                            case ExecutionStatus.NotFound:
-                                status = ExecutionStatus.NotFound;
                                 break;
                             case ExecutionStatus.Failed:
                                 status = ExecutionStatus.Failed;
@@ -468,7 +465,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 long fileSize = fileInfo1.Length;
 
                 if (!File.Exists(localFilePath) || string.IsNullOrWhiteSpace(remoteFilePath))
-                    return ExecutionStatus.NotFound;
+                    return ExecutionStatus.Failed;
 
                 // Split the remote file path correctly and get the directory structure
                 var pathParts = remoteFilePath.Split(['/', '\\'],
@@ -480,7 +477,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 var remotePathForCreate = string.Join('/', pathParts.Take(pathParts.Length - 1));
 
                 if (pathParts.Length < 2)
-                    return ExecutionStatus.NotFound;
+                    return ExecutionStatus.Failed;
                 
                 // Serialises the check-then-create per directory, so two groups uploading into one
                 // folder do not both try to create it.
@@ -501,7 +498,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                         {
                             if (!await _managerTransfer.CreateDirectoryAsync(remotePathForCreate).ConfigureAwait(false))
                             {
-                                return ExecutionStatus.NotFound;
+                                return ExecutionStatus.Failed;
                             }
                         }
 
@@ -554,7 +551,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 var largeFile = await _b2Client.LargeFiles.StartLargeFile(remoteFileName, contentType, bucketId, fileInfo, cancellationToken );
                 if (largeFile == null || string.IsNullOrEmpty(largeFile.FileId))
                 {
-                    return ExecutionStatus.NotFound;
+                    return ExecutionStatus.Failed;
                 }
 
                 // Parts are 100 MiB. For example, a 250 MiB file becomes parts 1, 2 and 3 of 100,
@@ -573,13 +570,13 @@ namespace EltaZa.Transfer.BackblazeTransfer
                     var uploadPartUrl = await _b2Client.LargeFiles.GetUploadPartUrl(largeFile.FileId, cancellationToken);
                     if (uploadPartUrl == null)
                     {
-                        return ExecutionStatus.NotFound;
+                        return ExecutionStatus.Failed;
                     }
 
                     var uploadedPart = await _b2Client.LargeFiles.UploadPart(chunk, partNumber, uploadPartUrl, cancellationToken);
                     if (uploadedPart == null || string.IsNullOrWhiteSpace(uploadedPart.ContentSHA1))
                     {
-                        return ExecutionStatus.NotFound;
+                        return ExecutionStatus.Failed;
                     }
 
                     // SHA-1 values must stay in part-number order, because FinishLargeFile matches
@@ -589,11 +586,11 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 }
 
                 var uploadResponse = await _b2Client.LargeFiles.FinishLargeFile(largeFile.FileId, sha1List.ToArray(),  cancellationToken);
-                return uploadResponse != null ? ExecutionStatus.Success : ExecutionStatus.NotFound;
+                return uploadResponse != null ? ExecutionStatus.Success : ExecutionStatus.Failed;
             }
             catch (OperationCanceledException)
             {
-                return ExecutionStatus.IsCanceled;
+                return ExecutionStatus.Canceled;
             }
             catch (Exception ex)
             {
@@ -615,7 +612,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 // space. If there is no partition, Name is null and the path becomes just
                 // "\TempBackup".
                 var tempDirectory = new BackupFile()
-                    .GetPartitionList(PartitionType.StableSpace)
+                    .GetPartitionList(PartitionType.Fixed)
                     .MaxBy(p => p.TotalFreeSpace)?.Name + "\\TempBackup";
 
                 var windowsAccountManagement = new WindowsAccountManagement();

@@ -28,7 +28,7 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
 
         return ctx.DestinationType switch
         {
-            SelbeRio.Backup.Enums.DestinationType.Ftp => CreateFtp(ctx),
+            SelbeRio.Backup.Enums.DestinationType.WeldetorCloud => CreateFtp(ctx),
             SelbeRio.Backup.Enums.DestinationType.ArvanCloud => CreateArvanCloud(ctx),
             SelbeRio.Backup.Enums.DestinationType.Backblaze => CreateBackblaze(ctx),
             SelbeRio.Backup.Enums.DestinationType.Dropbox => CreateDropbox(ctx),
@@ -56,7 +56,7 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
             .Build();
 
         return new TransferFacade(
-            SelbeRio.Backup.Enums.DestinationType.Ftp,
+            SelbeRio.Backup.Enums.DestinationType.WeldetorCloud,
             fileTransfer,
             fileTransfer,
             managerTransfer,

@@ -217,7 +217,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
             }
             catch (OperationCanceledException)
             {
-                fileBackupDetails.ExecutionStatus = ExecutionStatus.SkippedOrCancelled;
+                fileBackupDetails.ExecutionStatus = ExecutionStatus.Canceled;
             }
             catch (Exception e)
             {
@@ -231,7 +231,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Exception;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{e.Message}\n{e.InnerException}";
                 }
             }
@@ -304,7 +304,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
             }
             catch (OperationCanceledException)
             {
-                fileBackupDetails.ExecutionStatus = ExecutionStatus.SkippedOrCancelled;
+                fileBackupDetails.ExecutionStatus = ExecutionStatus.Canceled;
             }
             catch (Exception e)
             {
@@ -319,7 +319,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Exception;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{e.Message}\n{e.InnerException}";
                 }
             }
@@ -343,7 +343,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
     {
         try
         {
-            var status = ExecutionStatus.Cancelled;
+            var status = ExecutionStatus.Canceled;
             await RetryAttemptAsync(async () =>
             {
                 cancellationToken.ThrowIfCancellationRequested();
@@ -351,9 +351,6 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
                 {
                     case ExecutionStatus.Success:
                         status = ExecutionStatus.Success;
-                        break;
-                    case ExecutionStatus.Exception:
-                        status = ExecutionStatus.Exception;
                         break;
                     case ExecutionStatus.Failed:
                         status = ExecutionStatus.Failed;
@@ -396,7 +393,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
                         .ConfigureAwait(false);
                     if (!folderResult)
                     {
-                        return ExecutionStatus.Exception;
+                        return ExecutionStatus.Failed;
                     }
                 }
 
@@ -440,7 +437,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
                 int bytesRead = await fs.ReadAsync(buffer, 0, buffer.Length, cancellationToken).ConfigureAwait(false);
                 if (bytesRead <= 0)
                 {
-                    return ExecutionStatus.Exception;
+                    return ExecutionStatus.Failed;
                 }
 
                 using (var chunkStream = new MemoryStream(buffer, 0, bytesRead))
@@ -501,7 +498,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
             var buffer = new byte[bufferSize];
 
             //Get disk with free space
-            var partitionType = PartitionType.Ntfs;
+            var partitionType = PartitionType.Fixed;
             BackupFile backupFile = new();
             var list = backupFile.GetPartitionList(partitionType);
             var bestDisk = list.MaxBy(p => p.TotalFreeSpace);

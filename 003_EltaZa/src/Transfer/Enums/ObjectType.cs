@@ -7,5 +7,6 @@ public enum ObjectType
 {
     File,
     Directory,
-    Link
+    Link,
+    Unknown
 }

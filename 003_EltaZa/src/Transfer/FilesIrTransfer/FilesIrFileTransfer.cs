@@ -54,7 +54,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
             // The decrypt step runs only for a Passed download with a key; every other status is
             // returned unchanged.
-            if (status.ToString() != ExecutionStatus.Passed.ToString() || aesKey == null)
+            if (status.ToString() != ExecutionStatus.Success.ToString() || aesKey == null)
                 return Enum.Parse<ExecutionStatus>(status.ToString());
 
             await DecryptFileAsync(localPath, aesKey);
@@ -87,13 +87,13 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
                     ownerType: "folder");
                 // A missing folder yields Nothing rather than an exception.
                 if (id == null)
-                    return ExecutionStatus.Nothing;
+                    return ExecutionStatus.Failed;
                 parentId = id;
             }
 
             var itemId = await _managerTransfer.GetItemId(folders.Last(), parentId, null, "folder");
             if (itemId == null)
-                return ExecutionStatus.Nothing;
+                return ExecutionStatus.Failed;
             var directDownloadUrl = $"{BaseUrl}/file-entries/{itemId}";
 
             // درخواست دانلود فایل با متد GET
@@ -111,7 +111,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             if (contentLength == 0 || contentType != null &&
                 (contentType.Contains("json", StringComparison.OrdinalIgnoreCase)
                  || contentType.Contains("text", StringComparison.OrdinalIgnoreCase)))
-                return ExecutionStatus.Nothing;
+                return ExecutionStatus.Failed;
 
             // اطمینان از وجود مسیر پوشه و ایجاد فایل
             Directory.CreateDirectory(Path.GetDirectoryName(localFilePath!)!);
@@ -120,7 +120,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             await using var fileStream = new FileStream(localFilePath!, FileMode.Create, FileAccess.Write, FileShare.None);
             await downloadStream.CopyToAsync(fileStream);
 
-            return ExecutionStatus.Passed;
+            return ExecutionStatus.Success;
         }
         catch (Exception exception)
         {
@@ -285,7 +285,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Nothing;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{exception.Message}\n{exception.InnerException}";
                 }
             }
@@ -389,7 +389,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Nothing;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{exception.Message}\n{exception.InnerException}";
                 }
             }
@@ -429,7 +429,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
             // مرحله دوم: بررسی والد بودن پوشه
             if (directoryParentId == null)
-                return ExecutionStatus.Nothing;
+                return ExecutionStatus.Failed;
 
             // The first segment is the root folder, and the rest is sent as the relative path
             // under it. For example, "Backup/a/b.txt" gives root "Backup" and relative path
@@ -446,11 +446,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
                 switch (execution)
                 {
-                    case ExecutionStatus.Passed:
-                        status = ExecutionStatus.Passed;
-                        break;
-                    case ExecutionStatus.Nothing:
-                        status = ExecutionStatus.Nothing;
+                    case ExecutionStatus.Success:
+                        status = ExecutionStatus.Success;
                         break;
                     case ExecutionStatus.Failed:
                         status = ExecutionStatus.Failed;
@@ -502,7 +499,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             var responseBody = await response.Content.ReadAsStringAsync(cancellationToken);
             // A non-success response returns Nothing rather than throwing, so RetryAttemptAsync
             // does not retry it.
-            return response.IsSuccessStatusCode ? ExecutionStatus.Passed : ExecutionStatus.Nothing;
+            return response.IsSuccessStatusCode ? ExecutionStatus.Success : ExecutionStatus.Failed;
         }
         catch (TaskCanceledException) when (cancellationToken.IsCancellationRequested)
         {
@@ -632,7 +629,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
         // This is an ordinal string comparison, so both checksums must use the same hex format and
         // letter case to match.
         return localChecksum == remoteChecksum
-            ? ExecutionStatus.Passed
+            ? ExecutionStatus.Success
             : ExecutionStatus.Failed;
     }
 

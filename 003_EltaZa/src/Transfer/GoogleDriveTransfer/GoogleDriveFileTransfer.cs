@@ -58,7 +58,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
             {
                 _driveService = await _driveProvider();
                 ExecutionStatus downloadResult = await DownloadFileByPathAsync(localPath, remotePath, _driveService);
-                if ((ExecutionStatus)Enum.Parse(typeof(ExecutionStatus), downloadResult.ToString()) != ExecutionStatus.Succeeded || aesKey == null)
+                if ((ExecutionStatus)Enum.Parse(typeof(ExecutionStatus), downloadResult.ToString()) != ExecutionStatus.Success || aesKey == null)
                 {
                     return (ExecutionStatus)Enum.Parse(typeof(ExecutionStatus), downloadResult.ToString());
                 }
@@ -68,7 +68,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 // removed.
                 await DecryptFileAsync(localPath, aesKey);
                 File.Delete(localPath);
-                return ExecutionStatus.CancelByUser;
+                return ExecutionStatus.Canceled;
             }
             catch (GoogleApiException ex)
             {
@@ -231,7 +231,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
         private async Task<ExecutionStatus> DownloadFileAsync(string fileId, string savePath,DriveService driveService)
         {
             var fileRequest = driveService.Files.Get(fileId);
-            ExecutionStatus status = ExecutionStatus.Succeeded;
+            ExecutionStatus status = ExecutionStatus.Success;
             try
             {
                 using (var stream = new MemoryStream()) 
@@ -245,7 +245,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                                 using(var fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write)) {
                                     stream.WriteTo(fileStream);
                                 }
-                                status = ExecutionStatus.Succeeded;
+                                status = ExecutionStatus.Success;
                                 break;
                             }
                             case DownloadStatus.Failed: {
@@ -253,7 +253,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                                 throw new Exception("Download from Google drive failed");
                             }
                             case DownloadStatus.Downloading: {
-                                status = ExecutionStatus.InProgress;
+                                status = ExecutionStatus.NoStatus;
                                 break;
                             }
                             case DownloadStatus.NotStarted:
@@ -376,7 +376,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     {
                         await UploadFileAsync(localFilePath, fileBackupDetails.RemoteFilePath, uploadItem.RetryAttempt, cancellationToken);
                         fileBackupDetails.ExecutionStatus = await CompareChecksum(localFilePath, fileBackupDetails.RemoteFilePath, cancellationToken);
-                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Field ? "The file was not sent correctly" : string.Empty;
+                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Failed ? "The file was not sent correctly" : string.Empty;
                     }
                     else
                     {
@@ -385,7 +385,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 }
                 catch (OperationCanceledException)
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.CancelByUser;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Canceled;
                 }
                 catch (GoogleApiException ex)
                 {
@@ -400,7 +400,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     if (ex.Message.Contains("Timeout"))
                     {
                         fileBackupDetails.ExecutionStatus = await CompareChecksum(localFilePath, fileBackupDetails.RemoteFilePath, cancellationToken);
-                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Field ? "The file was not sent correctly" : string.Empty;
+                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Failed ? "The file was not sent correctly" : string.Empty;
                     }
                     else
                     { 
@@ -470,7 +470,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     {
                         await UploadFileAsync(localFilePath, fileBackupDetails.RemoteFilePath, uploadItem.RetryAttempt, cancellationToken);
                         fileBackupDetails.ExecutionStatus = await CompareChecksum(localFilePath, fileBackupDetails.RemoteFilePath, cancellationToken);
-                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Field ? "The file was not sent correctly" : string.Empty;
+                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Failed ? "The file was not sent correctly" : string.Empty;
                     }
                     else
                     {
@@ -479,7 +479,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 }
                 catch (OperationCanceledException)
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.CancelByUser;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Canceled;
                 }
                 catch (GoogleApiException ex)
                 {
@@ -492,7 +492,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     if (ex.Message.Contains("Timeout"))
                     {
                         fileBackupDetails.ExecutionStatus = await CompareChecksum(localFilePath, fileBackupDetails.RemoteFilePath, cancellationToken);
-                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Field ? "The file was not sent correctly" : string.Empty;
+                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Failed ? "The file was not sent correctly" : string.Empty;
                     }
                     else
                     {
@@ -523,8 +523,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
             var localChecksum = Utils.CalculateMd5(localFilePath);
             var remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
             return localChecksum == remoteChecksum
-                ? ExecutionStatus.Succeeded
-                : ExecutionStatus.Field;
+                ? ExecutionStatus.Success
+                : ExecutionStatus.Failed;
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 var fileInfo = new FileInfo(filePath);
                 ICrypto crypto = new BcCryptoCreator().FactoryMethod();
                 // The temp directory sits on the partition with the most free space.
-                var drivePath = new BackupFile().GetPartitionList(PartitionType.AllPartition)
+                var drivePath = new BackupFile().GetPartitionList(PartitionType.Fixed)
                     .MaxBy(p => p.TotalFreeSpace)?.Name + @"\TempBackup";
                 var account = new WindowsAccountManagement();
                 var usersControl = new Dictionary<string, FileSystemRights>
@@ -745,7 +745,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
         {
             try
             {
-                ExecutionStatus status = ExecutionStatus.InProgress;
+                ExecutionStatus status = ExecutionStatus.NoStatus;
                 _driveService = await _driveProvider();
                 string[] pathParts = remoteFilePath.Split('/', StringSplitOptions.RemoveEmptyEntries);
                 if (pathParts.Length == 0)
@@ -789,7 +789,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     switch (result.Status)
                     {
                         case UploadStatus.Completed:
-                            status = ExecutionStatus.Succeeded;
+                            status = ExecutionStatus.Success;
                             break;
                         case UploadStatus.Failed:
                             status = ExecutionStatus.Failed;

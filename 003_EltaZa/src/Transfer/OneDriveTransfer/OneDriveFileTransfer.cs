@@ -142,7 +142,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
         {
             var isDownloadFileAsync = await DownloadOneDriveFileAsync(remotePath, localPath);
             var checkStatus = (ExecutionStatus)Enum.Parse(typeof(ExecutionStatus), isDownloadFileAsync.ToString());
-            if (checkStatus != ExecutionStatus.OK || aesKey == null)
+            if (checkStatus != ExecutionStatus.Success || aesKey == null)
             {
                 return (ExecutionStatus)Enum.Parse(typeof(ExecutionStatus), isDownloadFileAsync.ToString());
             }
@@ -166,7 +166,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             var folders = remoteFilePath.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries);
             if (folders.Length == 0)
             {
-                return ExecutionStatus.InvalidRemote;
+                return ExecutionStatus.Failed;
             }
 
             var fileName = folders.Last();
@@ -185,7 +185,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
 
             if (item == null)
             {
-                return ExecutionStatus.InvalidRemote;
+                return ExecutionStatus.Failed;
             }
             // Get the ID of the root folder.
             string currentFolderId = item.id;
@@ -197,7 +197,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                 item = await _oneDriveManagerTransfer.GetFolderAsync(folder, url);
                 if (item == null)
                 {
-                    return ExecutionStatus.InvalidRemote;
+                    return ExecutionStatus.Failed;
                 }
 
                 currentFolderId = item.id;
@@ -208,7 +208,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             var fileItem = await _oneDriveManagerTransfer.GetFileAsync(fileName, downloadUrl);
             if (fileItem == null)
             {
-                return ExecutionStatus.InvalidRemote;
+                return ExecutionStatus.Failed;
             }
 
             string fileId = fileItem.id;
@@ -223,7 +223,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             {
                 if (!response.IsSuccessStatusCode)
                 {
-                    return ExecutionStatus.InvalidRemote;
+                    return ExecutionStatus.Failed;
                 }
 
                 // Open the local file stream using FileStream
@@ -242,7 +242,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                         return ExecutionStatus.Failed;
                     }
                 }
-                return ExecutionStatus.OK;
+                return ExecutionStatus.Success;
             }
         }
         catch (Exception ex)
@@ -401,7 +401,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.InvalidRemote;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{exp.Message}\n{exp.InnerException}";
                 }
             }
@@ -496,7 +496,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.InvalidRemote;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{exp.Message}\n{exp.InnerException}";
                 }
             }
@@ -519,7 +519,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
     private async Task<ExecutionStatus> UploadFileAsync(string localFilePath, string remoteFilePath,
         byte retryAttempt, CancellationToken cancellationToken)
     {
-        var status = ExecutionStatus.Error;
+        var status = ExecutionStatus.Failed;
         try
         {
             // Retry logic is applied here using a helper method.
@@ -529,11 +529,8 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                 cancellationToken.ThrowIfCancellationRequested();
                 switch (await UploadLargeFileAsync(remoteFilePath, localFilePath, cancellationToken))
                 {
-                    case ExecutionStatus.OK:
-                        status = ExecutionStatus.OK;
-                        break;
-                    case ExecutionStatus.InvalidRemote:
-                        status = ExecutionStatus.InvalidRemote;
+                    case ExecutionStatus.Success:
+                        status = ExecutionStatus.Success;
                         break;
                     case ExecutionStatus.Failed:
                         status = ExecutionStatus.Failed;
@@ -561,7 +558,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             var remoteFilePathLength = remoteFilePath.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries).Length;
             if (remoteFilePathLength == 0)
             {
-                return ExecutionStatus.InvalidRemote;
+                return ExecutionStatus.Failed;
             }
 
             // Split local path into segments.
@@ -590,14 +587,14 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                     {
                         isExists = await _oneDriveManagerTransfer.CreateDirectoryAsync(folderRelativePathSubSegments);
                         if (!isExists)
-                            return ExecutionStatus.InvalidRemote;
+                            return ExecutionStatus.Failed;
                     }
 
                     // Retrieve the (updated) folder item.
                     var folderId = await _oneDriveManagerTransfer.GetDirectoryIdAsync(folderRelativePathSubSegments);
                     if (string.IsNullOrEmpty(folderId))
                     {
-                        return ExecutionStatus.InvalidRemote;
+                        return ExecutionStatus.Failed;
                     }
 
                     FolderIdCache[folderRelativePathSubSegments] = folderId;
@@ -629,7 +626,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                         request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _currentAccessToken);
                         // Use the overload of SendAsync without HttpCompletionOption.
                         var response = await HttpClient.SendAsync(request, cancellationToken);
-                        var result = response.IsSuccessStatusCode ? ExecutionStatus.OK : ExecutionStatus.InvalidRemote;
+                        var result = response.IsSuccessStatusCode ? ExecutionStatus.Success : ExecutionStatus.Failed;
                         return result;
                     }
                 }
@@ -648,14 +645,14 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             var sessionResponse = await HttpClient.SendAsync(sessionRequest, cancellationToken);
             if (!sessionResponse.IsSuccessStatusCode)
             {
-                return ExecutionStatus.InvalidRemote;
+                return ExecutionStatus.Failed;
             }
 
             dynamic body = JsonConvert.DeserializeObject(await sessionResponse.Content.ReadAsStringAsync(cancellationToken));
             string? uploadUrl2 = body?.uploadUrl;
             if (string.IsNullOrEmpty(uploadUrl2))
             {
-                return ExecutionStatus.InvalidRemote;
+                return ExecutionStatus.Failed;
             }
 
             long fileSize = fileInfo.Length;
@@ -694,12 +691,12 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                     }
                     else
                     {
-                        return ExecutionStatus.InvalidRemote;
+                        return ExecutionStatus.Failed;
                     }
                 }
             }
 
-            return (offset >= fileSize) ? ExecutionStatus.OK : ExecutionStatus.Failed;
+            return (offset >= fileSize) ? ExecutionStatus.Success : ExecutionStatus.Failed;
         }
         catch (Exception ex)
         {
@@ -715,7 +712,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
         {
             var fileInfo = new FileInfo(filePath);
             var crypto = new BcCryptoCreator().FactoryMethod();
-            string tempPath = new BackupFile().GetPartitionList(PartitionType.Hard)
+            string tempPath = new BackupFile().GetPartitionList(PartitionType.Fixed)
                 .MaxBy(p => p.TotalFreeSpace)?.Name + @"\TempBackup";
             WindowsAccountManagement management = new WindowsAccountManagement();
             var value = new Dictionary<string, FileSystemRights> { { @"Authenticated Users", FileSystemRights.FullControl } };
@@ -768,7 +765,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
     {
         string localChecksum = Utils.CalculateMd5(localFilePath);
         string remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
-        return (localChecksum == remoteChecksum) ? ExecutionStatus.OK : ExecutionStatus.Failed;
+        return (localChecksum == remoteChecksum) ? ExecutionStatus.Success : ExecutionStatus.Failed;
     }
 
     public async Task<string> GetChecksumFileAsync(string filePath, CancellationToken cancellationToken,

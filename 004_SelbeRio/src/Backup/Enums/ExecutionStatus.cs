@@ -6,5 +6,7 @@ public enum ExecutionStatus
     Warning = 1,
     Failed = 2,
     NoStatus = 3,
-    Canceled = 4
+    Canceled = 4,
+    Skipped = 5,
+    NoSpaceLeft = 6
 }

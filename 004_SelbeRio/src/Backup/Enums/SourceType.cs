@@ -11,5 +11,8 @@ public enum SourceType
     MySqlDatabase = 6,
     Email = 7,
     Docker = 8,
-    PbVMAgent = 9
+    PbVMAgent = 9,
+    ActiveDirectory = 10,
+    Local = 11,
+    Server = 12
 }

@@ -89,7 +89,7 @@ namespace MideVio.Models.Base.Common
             try
             {
                 long size;
-                if (destinationType == DestinationType.NetworkPath)
+                if (destinationType == DestinationType.WeldetorCloud)
                 {
                     using var client = new HttpClient();
                     client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", UtilsDesktopApp.StaticToken);
@@ -118,7 +118,7 @@ namespace MideVio.Models.Base.Common
             try
             {
                 FileInfo fileSourceDb = new(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\PBDB.db");
-                var rootDirectorySize = await GetRootDirectorySize(DestinationType.NetworkPath, null, destinationId);
+                var rootDirectorySize = await GetRootDirectorySize(DestinationType.WeldetorCloud, null, destinationId);
                 // The limit is converted from megabytes to bytes, so it can be compared with the
                 // byte sizes of the folder and the file.
                 var freeSpace = Convert.ToInt64(((long)maximumUploadSpace).FromMegabytes()) - rootDirectorySize;

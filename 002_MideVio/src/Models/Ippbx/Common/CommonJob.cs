@@ -22,7 +22,7 @@ namespace MideVio.Models.Ippbx.Common
             {
                 int fileFailed = fileDetailsList.Count(p => p.ExecutionStatus == ExecutionStatus.Failed);
                 if (fileDetailsList.Any(p => p.ExecutionStatus == ExecutionStatus.Failed))
-                    Presenters.Common.Logger.Log(LogType.Warning, $"Jobs: {job.JobName} - Upload operation failed for {fileFailed} {(fileFailed == 1 ? "file" : "files")}",
+                    Presenters.Common.Logger.Log(LogType.Warn, $"Jobs: {job.JobName} - Upload operation failed for {fileFailed} {(fileFailed == 1 ? "file" : "files")}",
                         "9fb51294-0c33-4b0d-bd33-cc43d95fead9");
 
                 int fileSuccess = fileDetailsList.Count(p => p.ExecutionStatus == ExecutionStatus.Success);
@@ -32,12 +32,12 @@ namespace MideVio.Models.Ippbx.Common
 
                 int fileSkipped = fileDetailsList.Count(p => p.ExecutionStatus == ExecutionStatus.Skipped);
                 if (fileDetailsList.Any(p => p.ExecutionStatus == ExecutionStatus.Skipped))
-                    Presenters.Common.Logger.Log(LogType.Warning, $"Jobs: {job.JobName} - Upload operation skipped for {fileSkipped} {(fileSkipped == 1 ? "file" : "files")}",
+                    Presenters.Common.Logger.Log(LogType.Warn, $"Jobs: {job.JobName} - Upload operation skipped for {fileSkipped} {(fileSkipped == 1 ? "file" : "files")}",
                         "9fb51294-0c33-4b0d-bd33-cc43d95fead9");
 
-                int fileCancelled = fileDetailsList.Count(p => p.ExecutionStatus == ExecutionStatus.Cancelled);
-                if (fileDetailsList.Any(p => p.ExecutionStatus == ExecutionStatus.Cancelled))
-                    Presenters.Common.Logger.Log(LogType.Warning, $"Jobs: {job.JobName} - Upload operation canceled for {fileCancelled} {(fileCancelled == 1 ? "file" : "files")}",
+                int fileCancelled = fileDetailsList.Count(p => p.ExecutionStatus == ExecutionStatus.Canceled);
+                if (fileDetailsList.Any(p => p.ExecutionStatus == ExecutionStatus.Canceled))
+                    Presenters.Common.Logger.Log(LogType.Warn, $"Jobs: {job.JobName} - Upload operation canceled for {fileCancelled} {(fileCancelled == 1 ? "file" : "files")}",
                         "9fb51294-0c33-4b0d-bd33-cc43d95fead9");
 
                 // The timestamp is local time formatted as text, for example "03/07/2024 14:05".

@@ -241,7 +241,7 @@ namespace MideVio.Models.Job.Docker
             {
                 var commanDetails = JsonConvert.SerializeObject(new DockerCommandDetails
                 {
-                    DockerCommandType = DockerCommandType.TestConnectionRequest
+                    DockerCommandType = DockerCommandType.HealthCheck
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
                 await using var stream = client.GetStream();
@@ -274,7 +274,7 @@ namespace MideVio.Models.Job.Docker
             {
                 var commanDetails = JsonConvert.SerializeObject(new DockerCommandDetails
                 {
-                    DockerCommandType = DockerCommandType.ListImageRequest
+                    DockerCommandType = DockerCommandType.ImageList
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
                 await using var stream = client.GetStream();
@@ -309,7 +309,7 @@ namespace MideVio.Models.Job.Docker
             {
                 var commanDetails = JsonConvert.SerializeObject(new DockerCommandDetails
                 {
-                    DockerCommandType = DockerCommandType.ListVolumeRequest
+                    DockerCommandType = DockerCommandType.VolumeList
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
                 await using var stream = client.GetStream();
@@ -342,7 +342,7 @@ namespace MideVio.Models.Job.Docker
             {
                 var commanDetails = JsonConvert.SerializeObject(new DockerCommandDetails
                 {
-                    DockerCommandType = DockerCommandType.CheckSwarmRequest
+                    DockerCommandType = DockerCommandType.CheckSwarm
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
                 await using var stream = client.GetStream();
@@ -376,7 +376,7 @@ namespace MideVio.Models.Job.Docker
             {
                 var commanDetails = JsonConvert.SerializeObject(new DockerCommandDetails
                 {
-                    DockerCommandType = DockerCommandType.CheckDockerConnection,
+                    DockerCommandType = DockerCommandType.TestConnection,
                     SourceAddress = GetLocalIPAddress()
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
@@ -434,7 +434,7 @@ namespace MideVio.Models.Job.Docker
                     IsBackupDockerInspectSwarm = job.IsBackupDockerInspectSwarm,
                     IsBackupDockerNetwork = job.IsBackupDockerNetwork,
                     IsBackupDockerDaemon = job.IsBackupDockerDaemon,
-                    DockerCommandType = DockerCommandType.BackupRequest
+                    DockerCommandType = DockerCommandType.Backup
                 });
                 // SourceAddress may carry extra parts after a backslash or comma. Only the host
                 // part before them is used as the agent address.

@@ -99,7 +99,7 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                 var mssqlCommandDetails = new MssqlCommandDetails
                 {
                     MssqlCommandType =
-                        MssqlCommandType.GetBackup,
+                        MssqlCommandType.Backup,
                     Server = job.SourceAddress,
                     BackupName = $"{databaseForBackup}_{(BackupType)(int)job.BackupType}_{combineToFileNameBackup}.bak",
                     BackupType = (BackupType)(int)job.BackupType,

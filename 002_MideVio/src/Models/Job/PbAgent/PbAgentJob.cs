@@ -90,7 +90,7 @@ public class PbAgentJob : IPbAgentJob
     {
         try
         {
-            var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.GetPartition});
+            var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.PartitionList});
 
             using (TcpClient client = new TcpClient(destinationAddress, 1381))
             await using (NetworkStream stream = client.GetStream())
@@ -129,7 +129,7 @@ public class PbAgentJob : IPbAgentJob
     {
         try
         {
-            var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.GetDirectory,GetDirectoryPath = sourcePath});
+            var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.DirectoryList,GetDirectoryPath = sourcePath});
 
             using (TcpClient client = new TcpClient(destinationAddress, 1381))
             await using (NetworkStream stream = client.GetStream())
@@ -166,7 +166,7 @@ public class PbAgentJob : IPbAgentJob
     {
         try
         {
-            var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.GetUserProfile});
+            var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.UserProfileList});
 
             using (TcpClient client = new TcpClient(destinationAddress, 1381))
             await using (NetworkStream stream = client.GetStream())

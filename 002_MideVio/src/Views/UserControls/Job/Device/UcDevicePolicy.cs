@@ -73,11 +73,11 @@ namespace MideVio.Views.UserControls.Job.Device
                 }
                 catch (PbException exception)
                 {
-                    Logger.Log(LogType.Exception, $"Message:{exception.Message}\n{exception.Details}", "697c14af-22f8-42d1-8e3e-65e26df90687");
+                    Logger.Log(LogType.Error, $"Message:{exception.Message}\n{exception.Details}", "697c14af-22f8-42d1-8e3e-65e26df90687");
                 }
                 catch (Exception exception)
                 {
-                    Logger.Log(LogType.Exception,
+                    Logger.Log(LogType.Error,
                        $"Message:{exception.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName(nameof(CheckGeneratedKey))}", "697c14af-22f8-42d1-8e3e-65e26df90687");
                 }
 

@@ -189,7 +189,7 @@ public partial class UcSourceDevice : UserControl
                                         break;
                                 }
                             else
-                                Logger.Log(LogType.Warning,
+                                Logger.Log(LogType.Warn,
                                     "Test Connection failed because Local Ftp Server is not running.",
                                     "697c14af-22f8-42d1-8e3e-65e26df90687");
 

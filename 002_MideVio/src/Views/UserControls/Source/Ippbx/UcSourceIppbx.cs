@@ -122,9 +122,9 @@ public class UcSourceIppbx : UserControl
         {
             try
             {
-                // The test runs only for the Maria brand with both passwords filled in; any other
+                // The test runs only for the Issabel brand with both passwords filled in; any other
                 // case leaves the result false and skips the call.
-                if (cmbBrand.Text.Trim().Equals(IppbxType.Maria.ToString()) &&
+                if (cmbBrand.Text.Trim().Equals(IppbxType.Issabel.ToString()) &&
                     !string.IsNullOrEmpty(ucPassword.txtPassword.Text.Trim()) &&
                     !string.IsNullOrEmpty(ucDbPassword.txtPassword.Text.Trim()))
                 {

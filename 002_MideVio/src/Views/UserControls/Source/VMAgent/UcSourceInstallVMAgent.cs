@@ -187,7 +187,7 @@ public partial class UcSourceInstallVMAgent : UserControl
 
             ITransferFacade transferFacade = FileTransfer.FileTransferMethod(new FileTransferOptions
             {
-                DestinationType = DestinationType.Ftp,
+                DestinationType = DestinationType.WeldetorCloud,
                 Address = destination.Address,
                 Username = destination.Username,
                 Password = destination.Password
@@ -196,7 +196,7 @@ public partial class UcSourceInstallVMAgent : UserControl
             var res = await _installAgentModel.DownloadFile(transferFacade, localZipFilePath,
                 appVersionServer.Data.DownloadPath ?? throw new Exception(""));
 
-            if (res == ExecutionStatus.Successful)
+            if (res == ExecutionStatus.Success)
             {
                 _isDownloadSuccessfully = true;
                 ZipFile.ExtractToDirectory(localZipFilePath, destinationDirectoryPath, true);

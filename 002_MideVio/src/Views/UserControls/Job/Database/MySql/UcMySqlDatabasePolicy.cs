@@ -88,11 +88,11 @@ public partial class UcMySqlDatabasePolicy : UserControl
                 }
                 catch (PbException ex)
                 {
-                    Logger.Log(LogType.File, "Message:" + ex.Message + "\n" + ex.Details);
+                    Logger.Log(LogType.Error, "Message:" + ex.Message + "\n" + ex.Details);
                 }
                 catch (Exception ex)
                 {
-                    Logger.Log(LogType.File, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}");
+                    Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}");
                 }
             }).GetAwaiter().GetResult();
         };
@@ -143,11 +143,11 @@ public partial class UcMySqlDatabasePolicy : UserControl
             }
             catch (PbException ex)
             {
-                Logger.Log(LogType.File, "Message:" + ex.Message + "\n" + ex.Details);
+                Logger.Log(LogType.Error, "Message:" + ex.Message + "\n" + ex.Details);
             }
             catch (Exception ex)
             {
-                Logger.Log(LogType.File, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}");
+                Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}");
             }
         }).GetAwaiter().GetResult();
     }
