@@ -76,17 +76,17 @@ public static class Utils
         try
         {
             // FileMode.Create overwrites any existing zip at the target path without warning.
-            await using var zipToCreate = new FileStream(zipFilePath, FileMode.Create);
+            using var zipToCreate = new FileStream(zipFilePath, FileMode.Create);
             using var archive = new ZipArchive(zipToCreate, ZipArchiveMode.Create);
             var f = new FileInfo(sourceFilePath);
             // Changing a name's extension to its own extension leaves the name unchanged, so the
             // entry is just the bare file name.
             var zipFileEntryName = Path.ChangeExtension(Path.GetFileName(f.Name), f.Extension);
             var zipEntry = archive.CreateEntry(zipFileEntryName);
-            await using var entryStream = zipEntry.Open();
+            using var entryStream = zipEntry.Open();
             // FileMode.Open throws when the source file is missing; that error is wrapped as
             // PbException like any other.
-            await using var fileToCompressStream = new FileStream(sourceFilePath, FileMode.Open);
+            using var fileToCompressStream = new FileStream(sourceFilePath, FileMode.Open);
             await fileToCompressStream.CopyToAsync(entryStream);
 
         }
@@ -112,7 +112,7 @@ public static class Utils
     {
         try
         {
-            await using var zipToCreate = new FileStream(zipFilePath, FileMode.Create);
+            using var zipToCreate = new FileStream(zipFilePath, FileMode.Create);
             using var archive = new ZipArchive(zipToCreate, ZipArchiveMode.Create);
             // Entries hold only bare file names, so with AllDirectories two files of the same name
             // in different subfolders give two entries with the same name in the zip.
@@ -123,8 +123,8 @@ public static class Utils
                 var zipEntry = archive.CreateEntry(zipFileEntryName);
                 // Each entry stream is disposed at the end of its loop pass, before the next entry
                 // is created; ZipArchive in Create mode allows only one entry open at a time.
-                await using var entryStream = zipEntry.Open();
-                await using var fileToCompressStream = new FileStream(fileName, FileMode.Open);
+                using var entryStream = zipEntry.Open();
+                using var fileToCompressStream = new FileStream(fileName, FileMode.Open);
                 await fileToCompressStream.CopyToAsync(entryStream);
             }
         }
