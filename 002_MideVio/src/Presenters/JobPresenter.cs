@@ -180,9 +180,9 @@ public class JobPresenter
 				await _jobRepository.GetByValueForActivationAsync(_jobView.SelectedJobId);
 			foreach (var job in jobsForActivation)
 			{
-				// Every status other than DeActive activates the job. The success text below says
+				// Every status other than Inactive activates the job. The success text below says
 				// "activated" only for Active.
-				job.IsActive = _jobView.ActivationStatusJob != ActiveStatus.DeActive;
+				job.IsActive = _jobView.ActivationStatusJob != ActiveStatus.Inactive;
 				// The stored format is month/day/year with 24-hour time and no seconds.
 				job.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm");
 				await _jobRepository.ActivationAsync(job);
@@ -256,7 +256,7 @@ public class JobPresenter
 							if (await _jobModel.IsDirectoryExists(fileTransfer, remotePath))
 							{
 								await _jobModel.DeleteFileOrDirectoryOnServerAsync(fileTransfer,
-									EltaZa.Transfer.Enums.DeleteAction.JustDirectory, remotePath,
+									EltaZa.Transfer.Enums.DeleteAction.DeleteDirectory, remotePath,
 									CancellationToken.None);
 							}
 						}

@@ -263,7 +263,7 @@ namespace DorvoTix.Workers
                                     await writer.WriteLineAsync("JobAlreadyRunning");
                                 break;
 
-                            case ExecuteJobRequest.Check:
+                            case ExecuteJobRequest.Status:
                                 var isRunning = op.IsRunning == true ? "JobRunning" : "JobNotRunning";
                                 await writer.WriteLineAsync(isRunning);
                                 break;

@@ -170,7 +170,7 @@ internal class SendJobToServerWorker : BackgroundService
             // Delete the previous file before making a new backup
             await _jobModel.DeleteFileOrDirectoryOnServerAsync(
                 ftpTransfer: ftpTransfer,
-                deleteAction: EltaZa.Transfer.Enums.DeleteAction.Delete,
+                deleteAction: EltaZa.Transfer.Enums.DeleteAction.DeleteFile,
                 address: appDbBackupAddress);
 
             // The previous copy was deleted just before this, so if the upload fails, no copy of

@@ -30,7 +30,7 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
         {
             SelbeRio.Backup.Enums.DestinationType.WeldetorCloud => CreateFtp(ctx),
             SelbeRio.Backup.Enums.DestinationType.ArvanCloud => CreateArvanCloud(ctx),
-            SelbeRio.Backup.Enums.DestinationType.Backblaze => CreateBackblaze(ctx),
+            SelbeRio.Backup.Enums.DestinationType.BackBlaze => CreateBackblaze(ctx),
             SelbeRio.Backup.Enums.DestinationType.Dropbox => CreateDropbox(ctx),
             SelbeRio.Backup.Enums.DestinationType.FilesIr => CreateFilesIr(ctx),
             SelbeRio.Backup.Enums.DestinationType.GoogleDrive => CreateGoogleDrive(ctx),
@@ -100,7 +100,7 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
         var managerTransfer = new BackblazeManagerTransfer(ctx.BackblazeB2Client!);
 
         return new TransferFacade(
-            SelbeRio.Backup.Enums.DestinationType.Backblaze,
+            SelbeRio.Backup.Enums.DestinationType.BackBlaze,
             fileTransfer,
             fileTransfer,
             managerTransfer,
