@@ -30,8 +30,8 @@ namespace EltaZa.Transfer.OneDriveTransfer
             try
             {
                 // The token is fetched before any early return, so even a rejected path triggers
-                // the call to si().
-                _currentAccessToken = await si();
+                // the call to _accessTokenProvider().
+                _currentAccessToken = await _accessTokenProvider();
                 if (string.IsNullOrWhiteSpace(path))
                     return false;
 

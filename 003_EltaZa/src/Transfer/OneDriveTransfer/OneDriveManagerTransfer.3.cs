@@ -18,7 +18,7 @@ public partial class OneDriveManagerTransfer : ICreateDirectoryTransfer, IDelete
         try
         {
             //returned result when can select access token
-            _currentAccessToken = await si();
+            _currentAccessToken = await _accessTokenProvider();
             var transferItems = new List<TransferItem>();
             List<string> items = new List<string>();
             string[] parts = path.Split(new char[] {'/', '\\'}, StringSplitOptions.RemoveEmptyEntries);

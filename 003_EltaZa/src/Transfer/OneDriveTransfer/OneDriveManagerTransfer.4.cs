@@ -22,7 +22,7 @@ public partial class OneDriveManagerTransfer : ICreateDirectoryTransfer, IDelete
 
         try
         {
-            _currentAccessToken = await si.Invoke();
+            _currentAccessToken = await _accessTokenProvider.Invoke();
 
             var folders = path.Split(['/', '\\'], StringSplitOptions.RemoveEmptyEntries);
             // Building the URL for the Microsoft Graph API
@@ -127,7 +127,7 @@ public partial class OneDriveManagerTransfer : ICreateDirectoryTransfer, IDelete
     {
         try
         {
-            _currentAccessToken = await si.Invoke();
+            _currentAccessToken = await _accessTokenProvider.Invoke();
             // Creating an HTTP client instance to make the request
             using var httpClient = new HttpClient();
             httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _currentAccessToken);

@@ -12,7 +12,7 @@ namespace EltaZa.Transfer.OneDriveTransfer
         {
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
 
-            _currentAccessToken = await si();
+            _currentAccessToken = await _accessTokenProvider();
             // Configure the HTTP client
             HttpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _currentAccessToken);
 

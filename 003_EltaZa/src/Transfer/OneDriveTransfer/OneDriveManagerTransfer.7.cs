@@ -22,9 +22,9 @@ namespace EltaZa.Transfer.OneDriveTransfer
 
         internal async Task<dynamic> GetFileAsync(string fileName, string endpoint)
         {
-            // The result of si is stored in _currentAccessToken before every request, so the
+            // The result of _accessTokenProvider is stored in _currentAccessToken before every request, so the
             // Bearer header below always carries the latest token.
-            _currentAccessToken = await si();
+            _currentAccessToken = await _accessTokenProvider();
             using var httpClient = new HttpClient();
             httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _currentAccessToken);
 
