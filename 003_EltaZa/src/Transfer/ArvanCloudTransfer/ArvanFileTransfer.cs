@@ -11,7 +11,6 @@ using EltaZa.Crypto.Creator;
 using EltaZa.Transfer.Contracts;
 using EltaZa.Transfer.Enums;
 using EltaZa.Transfer.Models;
-using EltaZa.Transfer.Models.ConfigOfSending;
 using SelbeRio.Backup.Files;
 using SelbeRio.Backup.Models;
 using SelbeRio.Backup.Models.InfoSummary;
@@ -36,7 +35,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
     private ICreateDirectoryTransfer _createDirectoryTransfer = createDirectoryTransfer;
     private static readonly ConcurrentDictionary<string, bool> FolderCache = new();
     private readonly IAmazonS3 _s3Client = s3Client;
-    private const string BucketName = "backup-bucket";
+    private const string BucketName = "weldetor-cloud";
 
     public async Task<ExecutionStatus> DownloadFileAsync(string localPath, string remotePath, byte[] aesKey = null)
     {
@@ -124,12 +123,13 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
         {
             ICrypto crypto = new BcCryptoCreator().FactoryMethod();
 
-            byte[] buffer = new byte[1024 * 1024 * 1];
+            // One encrypted chunk: 100 MB of data plus one AES block of padding.
+            byte[] buffer = new byte[1024 * 1024 * 100 + 16];
 
-            await using (FileStream inputFileStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream inputFileStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 var pathOfNewFile = filePath[..^3];
-                await using (FileStream outputFileStream = new(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None))
+                using (FileStream outputFileStream = new(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
                     byte[] iv = new byte[16];
                     await inputFileStream.ReadAsync(iv, 0, iv.Length);
@@ -390,7 +390,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 {
                     var isCreatedDirectory = await _createDirectoryTransfer.CreateDirectoryAsync(directoryPath);
                     if (!isCreatedDirectory)
-                        return ExecutionStatus.Success;
+                        return ExecutionStatus.Failed;
                 }
 
                 FolderCache[directoryPath] = true;
@@ -468,8 +468,8 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
             var iv = new byte[16];
             RandomNumberGenerator.Fill(iv);
 
-            await using FileStream inputFileStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            await using FileStream outputFileStream = new(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
+            using FileStream inputFileStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using FileStream outputFileStream = new(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
             await outputFileStream.WriteAsync(iv, 0, iv.Length, cancellationToken);
 
@@ -516,7 +516,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
 
             var request = new GetObjectRequest { BucketName = bucketName, Key = fileUrl };
             using var response = await _s3Client.GetObjectAsync(request, cancellationToken);
-            await using var responseStream = response.ResponseStream;
+            using var responseStream = response.ResponseStream;
             using var md5 = MD5.Create();
             var hash = await md5.ComputeHashAsync(responseStream, cancellationToken);
             var md5Hex = BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant();

@@ -107,7 +107,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                     return ExecutionStatus.Failed; // Failed to download file
 
                 // Save file efficiently using async stream copying
-                await using FileStream destinationStream = new FileStream(localSavePath, FileMode.Create, FileAccess.Write, FileShare.None);
+                using FileStream destinationStream = new FileStream(localSavePath, FileMode.Create, FileAccess.Write, FileShare.None);
                 await file.FileData.CopyToAsync(destinationStream);
 
                 return ExecutionStatus.Success; // File downloaded and saved successfully
@@ -156,14 +156,15 @@ namespace EltaZa.Transfer.BackblazeTransfer
             try
             {
                 ICrypto crypto = new BcCryptoCreator().FactoryMethod();
-                const int maxBufferSize = 1024 * 1024;
+                // One encrypted chunk: 100 MB of data plus one AES block of padding.
+                const int maxBufferSize = 1024 * 1024 * 100 + 16;
                 var buffer = new byte[maxBufferSize];
 
-                await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 // The input path is assumed to end in ".pb". For example, "x.txt.pb" decrypts to
                 // "x.txt".
                 string tempDecryptedFile = filePath[..^3]; // Remove .pb extension
-                await using var outputFileStream = new FileStream(tempDecryptedFile, FileMode.Create, FileAccess.Write, FileShare.None);
+                using var outputFileStream = new FileStream(tempDecryptedFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
                 byte[] iv = new byte[16];
                 // The first 16 bytes are the IV that EncryptFileAsync wrote ahead of the
@@ -543,7 +544,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
         {
             try
             {
-                await using var stream = File.OpenRead(localPath);
+                using var stream = File.OpenRead(localPath);
                 int partNumber = 1;
                 List<string> sha1List = new List<string>();
 
@@ -564,7 +565,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                     int bytesRead = await stream.ReadAsync(buffer.AsMemory(0, 100 * 1024 * 1024), cancellationToken);
                     // The range copy keeps the last, shorter part from carrying stale bytes left
                     // from the previous read.
-                    byte[] chunk = buffer[..bytesRead];
+                    byte[] chunk = buffer.Take(bytesRead).ToArray();
 
                     // A fresh upload-part URL is requested for every part.
                     var uploadPartUrl = await _b2Client.LargeFiles.GetUploadPartUrl(largeFile.FileId, cancellationToken);
@@ -644,10 +645,10 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 // bytes of the output. DecryptFileAsync reads it back from there.
                 RandomNumberGenerator.Fill(iv);
 
-                await using var inputFileStream =
+                using var inputFileStream =
                     new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
-                await using var outputFileStream =
+                using var outputFileStream =
                     new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
                 await outputFileStream.WriteAsync(iv, 0, iv.Length,cancellationToken);

@@ -7,7 +7,6 @@ using EltaZa.Transfer.FilesIrTransfer;
 using EltaZa.Transfer.FtpTransfer;
 using EltaZa.Transfer.GoogleDriveTransfer;
 using EltaZa.Transfer.OneDriveTransfer;
-using SelbeRio.Backup.Contracts;
 
 namespace EltaZa.Transfer.Creators;
 
@@ -30,7 +29,7 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
         {
             SelbeRio.Backup.Enums.DestinationType.WeldetorCloud => CreateFtp(ctx),
             SelbeRio.Backup.Enums.DestinationType.ArvanCloud => CreateArvanCloud(ctx),
-            SelbeRio.Backup.Enums.DestinationType.Backblaze => CreateBackblaze(ctx),
+            SelbeRio.Backup.Enums.DestinationType.BackBlaze => CreateBackblaze(ctx),
             SelbeRio.Backup.Enums.DestinationType.Dropbox => CreateDropbox(ctx),
             SelbeRio.Backup.Enums.DestinationType.FilesIr => CreateFilesIr(ctx),
             SelbeRio.Backup.Enums.DestinationType.GoogleDrive => CreateGoogleDrive(ctx),
@@ -47,12 +46,14 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
             .Server(ctx.Ftp!.Server)
             .Username(ctx.Ftp!.Username)
             .Password(ctx.Ftp!.Password)
+            .Port(ctx.Ftp!.Port)
             .Build();
 
         var managerTransfer = new FtpManagerTransfer.Builder()
             .Server(ctx.Ftp!.Server)
             .Username(ctx.Ftp!.Username)
             .Password(ctx.Ftp!.Password)
+            .Port(ctx.Ftp!.Port)
             .Build();
 
         return new TransferFacade(
@@ -100,7 +101,7 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
         var managerTransfer = new BackblazeManagerTransfer(ctx.BackblazeB2Client!);
 
         return new TransferFacade(
-            SelbeRio.Backup.Enums.DestinationType.Backblaze,
+            SelbeRio.Backup.Enums.DestinationType.BackBlaze,
             fileTransfer,
             fileTransfer,
             managerTransfer,

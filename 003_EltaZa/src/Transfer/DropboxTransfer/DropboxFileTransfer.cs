@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using Dropbox.Api;
 using Dropbox.Api.Files;
-using Dropbox.Api.Sharing;
 using EltaZa.Crypto;
 using EltaZa.Crypto.Creator;
 using EltaZa.Transfer.Contracts;
@@ -75,8 +74,8 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
             }
 
             var download = await _client.Files.DownloadAsync(dropboxFilePath);
-            await using var contentStream = await download.GetContentAsStreamAsync();
-            await using var fileStream = new FileStream(localFilePath, FileMode.Create, FileAccess.Write);
+            using var contentStream = await download.GetContentAsStreamAsync();
+            using var fileStream = new FileStream(localFilePath, FileMode.Create, FileAccess.Write);
             await contentStream.CopyToAsync(fileStream);
 
             return ExecutionStatus.Success;
@@ -109,11 +108,12 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
         try
         {
             ICrypto crypto = new BcCryptoCreator().FactoryMethod();
-            var buffer = new byte[1048576];
+            // One encrypted chunk: 100 MB of data plus one AES block of padding.
+            var buffer = new byte[104857600 + 16];
 
-            await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             var newFileName = filePath.Substring(0, filePath.Length - 3);
-            await using var outputFileStream = new FileStream(newFileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var outputFileStream = new FileStream(newFileName, FileMode.Create, FileAccess.Write, FileShare.None);
             var iv = new byte[16];
 
             await inputFileStream.ReadAsync(iv, 0, iv.Length);
@@ -415,7 +415,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
         {
             _client = await _dropboxClientProvider().ConfigureAwait(false);
 
-            await using var fs = new FileStream(
+            using var fs = new FileStream(
                 localFilePath, FileMode.Open, FileAccess.Read, FileShare.Read, bufferSize: 4096, useAsync: true);
 
             if (fileSize <= 150 * 1024 * 1024)
@@ -514,8 +514,8 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
             var iv = new byte[16];
             RandomNumberGenerator.Fill(iv);
 
-            await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            await using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
             await outputFileStream.WriteAsync(iv, 0, iv.Length, cancellationToken);
             int bytesRead;
@@ -558,7 +558,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
 
             using (var response = await _client.Files.DownloadAsync(filePath))
             {
-                await using var stream = await response.GetContentAsStreamAsync();
+                using var stream = await response.GetContentAsStreamAsync();
                 
                 using var md5 = MD5.Create();
                 var md5Hash = await md5.ComputeHashAsync(stream, cancellationToken);

@@ -83,8 +83,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
             foreach (var folder in folders.SkipLast(1))
             {
-                var id = await _managerTransfer.GetItemId(folderName: folder, parentId: parentId,
-                    ownerType: "folder");
+                var id = await _managerTransfer.GetItemId(itemName: folder, parentId: parentId,
+                    type: "folder");
                 // A missing folder yields Nothing rather than an exception.
                 if (id == null)
                     return ExecutionStatus.Failed;
@@ -116,8 +116,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             // اطمینان از وجود مسیر پوشه و ایجاد فایل
             Directory.CreateDirectory(Path.GetDirectoryName(localFilePath!)!);
 
-            await using var downloadStream = await response.Content.ReadAsStreamAsync();
-            await using var fileStream = new FileStream(localFilePath!, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var downloadStream = await response.Content.ReadAsStreamAsync();
+            using var fileStream = new FileStream(localFilePath!, FileMode.Create, FileAccess.Write, FileShare.None);
             await downloadStream.CopyToAsync(fileStream);
 
             return ExecutionStatus.Success;
@@ -139,8 +139,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             // Resolve parent folders
             foreach (var folder in folders.SkipLast(1))
             {
-                var id = await _managerTransfer.GetItemId(folderName: folder, parentId: parentId,
-                    ownerType: "folder");
+                var id = await _managerTransfer.GetItemId(itemName: folder, parentId: parentId,
+                    type: "folder");
                 // A missing folder or file returns null instead of throwing.
                 if (id == null) return null;
                 parentId = id;
@@ -425,7 +425,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             }
 
             var directoryParentId =
-                await _managerTransfer.GetItemId(folderName: rootDirectory, parentId: null, ownerType: "folder");
+                await _managerTransfer.GetItemId(itemName: rootDirectory, parentId: null, type: "folder");
 
             // مرحله دوم: بررسی والد بودن پوشه
             if (directoryParentId == null)
@@ -482,7 +482,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             using var form = new MultipartFormDataContent();
 
 
-            await using var fileStream = File.OpenRead(localFilePath);
+            using var fileStream = File.OpenRead(localFilePath);
             var fileName = Path.GetFileName(localFilePath);
             var fileContent = new StreamContent(fileStream);
             form.Add(fileContent, "file", fileName);
@@ -553,8 +553,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             var iv = new byte[16];
             RandomNumberGenerator.Fill(iv);
 
-            await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            await using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
             // نوشتن IV در ابتدای فایل
             await outputFileStream.WriteAsync(iv, 0, iv.Length, cancellationToken);
@@ -587,13 +587,14 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
         try
         {
             var crypto = new BcCryptoCreator().FactoryMethod();
-            var buffer = new byte[1024 * 1024];
+            // One encrypted chunk: 100 MB of data plus one AES block of padding.
+            var buffer = new byte[100 * 1024 * 1024 + 16];
 
-            await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             // This drops the last three characters, matching the ".pb" suffix appended by
             // EncryptFileAsync. The output is written next to the input.
             var outputFileName = filePath[..^3]; // remove .pb if exists
-            await using var outputFileStream = new FileStream(outputFileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var outputFileStream = new FileStream(outputFileName, FileMode.Create, FileAccess.Write, FileShare.None);
 
 
             var iv = new byte[16];
@@ -639,7 +640,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
         try
         {
-            await using var rawStream = await DownloadStreamAsync(filePath);
+            using var rawStream = await DownloadStreamAsync(filePath);
 
             
             using var md5 = MD5.Create();

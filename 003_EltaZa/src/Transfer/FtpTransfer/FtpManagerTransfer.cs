@@ -234,7 +234,7 @@ namespace EltaZa.Transfer.FtpTransfer
                     {
                         Name = itemList.Name,
                         FullName = itemList.FullName,
-                        ObjectType = itemList.Type,
+                        ObjectType = (ObjectType)itemList.Type,
                         Size = await ftpClient.GetFileSize(itemList.FullName),
                         ModifiedTime = await ftpClient.GetModifiedTime(itemList.FullName)
                     };
@@ -304,7 +304,7 @@ namespace EltaZa.Transfer.FtpTransfer
                             {
                                 Name = itemList.Name,
                                 FullName = itemList.FullName,
-                                ObjectType = itemList.Type,
+                                ObjectType = (ObjectType)itemList.Type,
                                 Size = await ftp.GetFileSize(itemList.FullName)
                             };
 
@@ -340,10 +340,8 @@ namespace EltaZa.Transfer.FtpTransfer
         {
             try
             {
-                // The host part of the stored endpoint is swapped for apiBaseUrl, so the endpoint
-                // constant must contain that exact prefix or the request goes to the unchanged
-                // URL.
-                var url = ApiEndPoint.GetFolderSizeOnDisc.Replace("https://backup-api.example:81",apiBaseUrl);
+                // The host part of the stored endpoint is swapped for apiBaseUrl.
+                var url = ApiEndPoint.GetFolderSizeOnDisc.Replace(ApiEndPoint.BaseUrl, apiBaseUrl);
 
                 using var client = new HttpClient();
 

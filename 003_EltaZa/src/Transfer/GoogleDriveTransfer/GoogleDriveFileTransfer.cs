@@ -68,7 +68,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 // removed.
                 await DecryptFileAsync(localPath, aesKey);
                 File.Delete(localPath);
-                return ExecutionStatus.Canceled;
+                return ExecutionStatus.Success;
             }
             catch (GoogleApiException ex)
             {
@@ -141,7 +141,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
             try
             {
                 ICrypto crypto = new BcCryptoCreator().FactoryMethod();
-                byte[] buffer = new byte[1048576];
+                // One encrypted chunk: 100 MB of data plus one AES block of padding.
+                byte[] buffer = new byte[1024 * 1024 * 100 + 16];
                 FileStream inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read,FileShare.ReadWrite);
                 try
                 {
@@ -564,8 +565,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 // output so that decryption can read it back.
                 RandomNumberGenerator.Fill(iv);
 
-                await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read,FileShare.ReadWrite);
-                await using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write,FileShare.None);
+                using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read,FileShare.ReadWrite);
+                using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write,FileShare.None);
                 await outputFileStream.WriteAsync(iv, 0, iv.Length, cancellationToken);
                 int readBytes;
                 while ((readBytes = await inputFileStream.ReadAsync(buffer, 0, buffer.Length, cancellationToken)) > 0)
@@ -779,7 +780,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     };
                     // The file is reopened on every attempt, so each retry uploads again from byte
                     // 0.
-                    await using var stream = new FileStream(localFilePath, FileMode.Open);
+                    using var stream = new FileStream(localFilePath, FileMode.Open);
 
                     var request = _driveService.Files.Create(fileMetadata, stream, "application/octet-stream");
                     request.Fields = "id";

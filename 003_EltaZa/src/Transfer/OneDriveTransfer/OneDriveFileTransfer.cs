@@ -256,7 +256,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
         try
         {
             var crypto = new BcCryptoCreator().FactoryMethod();
-            var inputBufferSize = 1024 * 1024; // 1MB
+            var inputBufferSize = 100 * 1024 * 1024 + 16; // one encrypted chunk: 100MB plus one AES block of padding
             var buffer = new byte[inputBufferSize];
             int bytesRead;
 
@@ -803,7 +803,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
 
                 // Compute the MD5 checksum of the downloaded content.
-                await using var stream = await response.Content.ReadAsStreamAsync(cancellationToken);
+                using var stream = await response.Content.ReadAsStreamAsync(cancellationToken);
                 using var md5 = MD5.Create();
                 var buffer = new byte[4 * 1024 * 1024]; // 4MB
                 int bytesRead;

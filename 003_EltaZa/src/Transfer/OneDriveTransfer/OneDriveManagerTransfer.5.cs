@@ -2,9 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using EltaZa.Transfer.Contracts;
 using SelbeRio.Exceptions;
-using SelbeRio.Transfer.Contracts;
-using SelbeRio.Transfer.Models;
-using SelbeRio.Transfer.Models.DirectoriesSpace;
 using SelbeRio.Common;
 
 namespace EltaZa.Transfer.OneDriveTransfer;

@@ -1,8 +1,4 @@
-using EltaZa.PublicClasses.TransferClasses;
-using EltaZa.Transfer.Attributes;
 using EltaZa.Transfer.Contracts;
-using EltaZa.Transfer.GoogleDriveTransfer.Exceptions;
-using EltaZa.Transfer.OneDriveTransfer.Responses;
 using SelbeRio.Exceptions;
 using System.Collections.Concurrent;
 using System.Net.Http.Headers;
