@@ -108,7 +108,7 @@ namespace DorvoTix.Workers
                     }
                 }
 
-                Logger.Log(LogType.Information, $@"App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
+                Logger.Log(LogType.Info, $@"App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
 
                 var ftpDestination = await _destinationRepository.GetFtpDestinationAsync();
 
@@ -118,7 +118,7 @@ namespace DorvoTix.Workers
                 }
                 var fileTransferOptions = new FileTransferOptions
                 {
-                    DestinationType = DestinationType.ftp,
+                    DestinationType = DestinationType.WeldetorCloud,
                     Address = ftpDestination.Address,
                     Username = ftpDestination.Username + "_PB",
                     Password = ftpDestination.Password
@@ -134,19 +134,19 @@ namespace DorvoTix.Workers
                 // The old copy is deleted before the upload so the new one replaces it.
                 // CancellationToken.None keeps service shutdown from interrupting the delete.
                 await _jobModel.DeleteFileOrDirectoryOnServerAsync(ftpTransfer,
-                    EltaZa.Transfer.Enums.DeleteAction.deleteFile, pathToDelete, CancellationToken.None);
+                    EltaZa.Transfer.Enums.DeleteAction.DeleteFile, pathToDelete, CancellationToken.None);
 
                 var status = await _jobModel.GetBackupAppDatabase(ftpTransfer, ftpDestination.DestinationId, ftpDestination.FileStorageRootPath, Convert.ToInt64(await ftpDestination.GetMaximumUploadSpace()));
 
                 // Statuses other than these three are not logged.
                 switch (status)
                 {
-                    case SelbeRio.Backup.Enums.ExecutionStatus.Successful:
-                        Logger.Log(LogType.Information, $@"App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
+                    case SelbeRio.Backup.Enums.ExecutionStatus.Success:
+                        Logger.Log(LogType.Info, $@"App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
                         break;
                     case SelbeRio.Backup.Enums.ExecutionStatus.Failed:
-                    case SelbeRio.Backup.Enums.ExecutionStatus.FailedDiskFull:
-                        Logger.Log(LogType.Warning, $@"App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
+                    case SelbeRio.Backup.Enums.ExecutionStatus.NoSpaceLeft:
+                        Logger.Log(LogType.Warn, $@"App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
                         break;
                 }
 

@@ -54,7 +54,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
             // The decrypt step runs only for a Passed download with a key; every other status is
             // returned unchanged.
-            if (status.ToString() != ExecutionStatus.Passed.ToString() || aesKey == null)
+            if (status.ToString() != ExecutionStatus.Success.ToString() || aesKey == null)
                 return Enum.Parse<ExecutionStatus>(status.ToString());
 
             await DecryptFileAsync(localPath, aesKey);
@@ -83,17 +83,17 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
             foreach (var folder in folders.SkipLast(1))
             {
-                var id = await _managerTransfer.GetItemId(folderName: folder, parentId: parentId,
-                    ownerType: "folder");
+                var id = await _managerTransfer.GetItemId(itemName: folder, parentId: parentId,
+                    type: "folder");
                 // A missing folder yields Nothing rather than an exception.
                 if (id == null)
-                    return ExecutionStatus.Nothing;
+                    return ExecutionStatus.Failed;
                 parentId = id;
             }
 
             var itemId = await _managerTransfer.GetItemId(folders.Last(), parentId, null, "folder");
             if (itemId == null)
-                return ExecutionStatus.Nothing;
+                return ExecutionStatus.Failed;
             var directDownloadUrl = $"{BaseUrl}/file-entries/{itemId}";
 
             // درخواست دانلود فایل با متد GET
@@ -111,16 +111,16 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             if (contentLength == 0 || contentType != null &&
                 (contentType.Contains("json", StringComparison.OrdinalIgnoreCase)
                  || contentType.Contains("text", StringComparison.OrdinalIgnoreCase)))
-                return ExecutionStatus.Nothing;
+                return ExecutionStatus.Failed;
 
             // اطمینان از وجود مسیر پوشه و ایجاد فایل
             Directory.CreateDirectory(Path.GetDirectoryName(localFilePath!)!);
 
-            await using var downloadStream = await response.Content.ReadAsStreamAsync();
-            await using var fileStream = new FileStream(localFilePath!, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var downloadStream = await response.Content.ReadAsStreamAsync();
+            using var fileStream = new FileStream(localFilePath!, FileMode.Create, FileAccess.Write, FileShare.None);
             await downloadStream.CopyToAsync(fileStream);
 
-            return ExecutionStatus.Passed;
+            return ExecutionStatus.Success;
         }
         catch (Exception exception)
         {
@@ -139,8 +139,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             // Resolve parent folders
             foreach (var folder in folders.SkipLast(1))
             {
-                var id = await _managerTransfer.GetItemId(folderName: folder, parentId: parentId,
-                    ownerType: "folder");
+                var id = await _managerTransfer.GetItemId(itemName: folder, parentId: parentId,
+                    type: "folder");
                 // A missing folder or file returns null instead of throwing.
                 if (id == null) return null;
                 parentId = id;
@@ -285,7 +285,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Nothing;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{exception.Message}\n{exception.InnerException}";
                 }
             }
@@ -389,7 +389,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Nothing;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{exception.Message}\n{exception.InnerException}";
                 }
             }
@@ -425,11 +425,11 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             }
 
             var directoryParentId =
-                await _managerTransfer.GetItemId(folderName: rootDirectory, parentId: null, ownerType: "folder");
+                await _managerTransfer.GetItemId(itemName: rootDirectory, parentId: null, type: "folder");
 
             // مرحله دوم: بررسی والد بودن پوشه
             if (directoryParentId == null)
-                return ExecutionStatus.Nothing;
+                return ExecutionStatus.Failed;
 
             // The first segment is the root folder, and the rest is sent as the relative path
             // under it. For example, "Backup/a/b.txt" gives root "Backup" and relative path
@@ -446,11 +446,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
                 switch (execution)
                 {
-                    case ExecutionStatus.Passed:
-                        status = ExecutionStatus.Passed;
-                        break;
-                    case ExecutionStatus.Nothing:
-                        status = ExecutionStatus.Nothing;
+                    case ExecutionStatus.Success:
+                        status = ExecutionStatus.Success;
                         break;
                     case ExecutionStatus.Failed:
                         status = ExecutionStatus.Failed;
@@ -485,7 +482,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             using var form = new MultipartFormDataContent();
 
 
-            await using var fileStream = File.OpenRead(localFilePath);
+            using var fileStream = File.OpenRead(localFilePath);
             var fileName = Path.GetFileName(localFilePath);
             var fileContent = new StreamContent(fileStream);
             form.Add(fileContent, "file", fileName);
@@ -502,7 +499,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             var responseBody = await response.Content.ReadAsStringAsync(cancellationToken);
             // A non-success response returns Nothing rather than throwing, so RetryAttemptAsync
             // does not retry it.
-            return response.IsSuccessStatusCode ? ExecutionStatus.Passed : ExecutionStatus.Nothing;
+            return response.IsSuccessStatusCode ? ExecutionStatus.Success : ExecutionStatus.Failed;
         }
         catch (TaskCanceledException) when (cancellationToken.IsCancellationRequested)
         {
@@ -556,8 +553,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             var iv = new byte[16];
             RandomNumberGenerator.Fill(iv);
 
-            await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            await using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
             // نوشتن IV در ابتدای فایل
             await outputFileStream.WriteAsync(iv, 0, iv.Length, cancellationToken);
@@ -590,13 +587,14 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
         try
         {
             var crypto = new BcCryptoCreator().FactoryMethod();
-            var buffer = new byte[1024 * 1024];
+            // One encrypted chunk: 100 MB of data plus one AES block of padding.
+            var buffer = new byte[100 * 1024 * 1024 + 16];
 
-            await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             // This drops the last three characters, matching the ".pb" suffix appended by
             // EncryptFileAsync. The output is written next to the input.
             var outputFileName = filePath[..^3]; // remove .pb if exists
-            await using var outputFileStream = new FileStream(outputFileName, FileMode.Create, FileAccess.Write, FileShare.None);
+            using var outputFileStream = new FileStream(outputFileName, FileMode.Create, FileAccess.Write, FileShare.None);
 
 
             var iv = new byte[16];
@@ -632,7 +630,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
         // This is an ordinal string comparison, so both checksums must use the same hex format and
         // letter case to match.
         return localChecksum == remoteChecksum
-            ? ExecutionStatus.Passed
+            ? ExecutionStatus.Success
             : ExecutionStatus.Failed;
     }
 
@@ -642,7 +640,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
         try
         {
-            await using var rawStream = await DownloadStreamAsync(filePath);
+            using var rawStream = await DownloadStreamAsync(filePath);
 
             
             using var md5 = MD5.Create();

@@ -58,7 +58,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
             {
                 _driveService = await _driveProvider();
                 ExecutionStatus downloadResult = await DownloadFileByPathAsync(localPath, remotePath, _driveService);
-                if ((ExecutionStatus)Enum.Parse(typeof(ExecutionStatus), downloadResult.ToString()) != ExecutionStatus.Succeeded || aesKey == null)
+                if ((ExecutionStatus)Enum.Parse(typeof(ExecutionStatus), downloadResult.ToString()) != ExecutionStatus.Success || aesKey == null)
                 {
                     return (ExecutionStatus)Enum.Parse(typeof(ExecutionStatus), downloadResult.ToString());
                 }
@@ -68,7 +68,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 // removed.
                 await DecryptFileAsync(localPath, aesKey);
                 File.Delete(localPath);
-                return ExecutionStatus.CancelByUser;
+                return ExecutionStatus.Success;
             }
             catch (GoogleApiException ex)
             {
@@ -141,7 +141,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
             try
             {
                 ICrypto crypto = new BcCryptoCreator().FactoryMethod();
-                byte[] buffer = new byte[1048576];
+                // One encrypted chunk: 100 MB of data plus one AES block of padding.
+                byte[] buffer = new byte[1024 * 1024 * 100 + 16];
                 FileStream inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read,FileShare.ReadWrite);
                 try
                 {
@@ -231,7 +232,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
         private async Task<ExecutionStatus> DownloadFileAsync(string fileId, string savePath,DriveService driveService)
         {
             var fileRequest = driveService.Files.Get(fileId);
-            ExecutionStatus status = ExecutionStatus.Succeeded;
+            ExecutionStatus status = ExecutionStatus.Success;
             try
             {
                 using (var stream = new MemoryStream()) 
@@ -245,7 +246,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                                 using(var fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write)) {
                                     stream.WriteTo(fileStream);
                                 }
-                                status = ExecutionStatus.Succeeded;
+                                status = ExecutionStatus.Success;
                                 break;
                             }
                             case DownloadStatus.Failed: {
@@ -253,7 +254,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                                 throw new Exception("Download from Google drive failed");
                             }
                             case DownloadStatus.Downloading: {
-                                status = ExecutionStatus.InProgress;
+                                status = ExecutionStatus.NoStatus;
                                 break;
                             }
                             case DownloadStatus.NotStarted:
@@ -376,7 +377,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     {
                         await UploadFileAsync(localFilePath, fileBackupDetails.RemoteFilePath, uploadItem.RetryAttempt, cancellationToken);
                         fileBackupDetails.ExecutionStatus = await CompareChecksum(localFilePath, fileBackupDetails.RemoteFilePath, cancellationToken);
-                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Field ? "The file was not sent correctly" : string.Empty;
+                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Failed ? "The file was not sent correctly" : string.Empty;
                     }
                     else
                     {
@@ -385,7 +386,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 }
                 catch (OperationCanceledException)
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.CancelByUser;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Canceled;
                 }
                 catch (GoogleApiException ex)
                 {
@@ -400,7 +401,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     if (ex.Message.Contains("Timeout"))
                     {
                         fileBackupDetails.ExecutionStatus = await CompareChecksum(localFilePath, fileBackupDetails.RemoteFilePath, cancellationToken);
-                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Field ? "The file was not sent correctly" : string.Empty;
+                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Failed ? "The file was not sent correctly" : string.Empty;
                     }
                     else
                     { 
@@ -470,7 +471,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     {
                         await UploadFileAsync(localFilePath, fileBackupDetails.RemoteFilePath, uploadItem.RetryAttempt, cancellationToken);
                         fileBackupDetails.ExecutionStatus = await CompareChecksum(localFilePath, fileBackupDetails.RemoteFilePath, cancellationToken);
-                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Field ? "The file was not sent correctly" : string.Empty;
+                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Failed ? "The file was not sent correctly" : string.Empty;
                     }
                     else
                     {
@@ -479,7 +480,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 }
                 catch (OperationCanceledException)
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.CancelByUser;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Canceled;
                 }
                 catch (GoogleApiException ex)
                 {
@@ -492,7 +493,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     if (ex.Message.Contains("Timeout"))
                     {
                         fileBackupDetails.ExecutionStatus = await CompareChecksum(localFilePath, fileBackupDetails.RemoteFilePath, cancellationToken);
-                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Field ? "The file was not sent correctly" : string.Empty;
+                        fileBackupDetails.MessageStatus = fileBackupDetails.ExecutionStatus == ExecutionStatus.Failed ? "The file was not sent correctly" : string.Empty;
                     }
                     else
                     {
@@ -523,8 +524,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
             var localChecksum = Utils.CalculateMd5(localFilePath);
             var remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
             return localChecksum == remoteChecksum
-                ? ExecutionStatus.Succeeded
-                : ExecutionStatus.Field;
+                ? ExecutionStatus.Success
+                : ExecutionStatus.Failed;
         }
 
         /// <summary>
@@ -540,7 +541,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 var fileInfo = new FileInfo(filePath);
                 ICrypto crypto = new BcCryptoCreator().FactoryMethod();
                 // The temp directory sits on the partition with the most free space.
-                var drivePath = new BackupFile().GetPartitionList(PartitionType.AllPartition)
+                var drivePath = new BackupFile().GetPartitionList(PartitionType.Fixed)
                     .MaxBy(p => p.TotalFreeSpace)?.Name + @"\TempBackup";
                 var account = new WindowsAccountManagement();
                 var usersControl = new Dictionary<string, FileSystemRights>
@@ -564,8 +565,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 // output so that decryption can read it back.
                 RandomNumberGenerator.Fill(iv);
 
-                await using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read,FileShare.ReadWrite);
-                await using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write,FileShare.None);
+                using var inputFileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read,FileShare.ReadWrite);
+                using var outputFileStream = new FileStream(pathOfNewFile, FileMode.Create, FileAccess.Write,FileShare.None);
                 await outputFileStream.WriteAsync(iv, 0, iv.Length, cancellationToken);
                 int readBytes;
                 while ((readBytes = await inputFileStream.ReadAsync(buffer, 0, buffer.Length, cancellationToken)) > 0)
@@ -745,7 +746,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
         {
             try
             {
-                ExecutionStatus status = ExecutionStatus.InProgress;
+                ExecutionStatus status = ExecutionStatus.NoStatus;
                 _driveService = await _driveProvider();
                 string[] pathParts = remoteFilePath.Split('/', StringSplitOptions.RemoveEmptyEntries);
                 if (pathParts.Length == 0)
@@ -779,7 +780,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     };
                     // The file is reopened on every attempt, so each retry uploads again from byte
                     // 0.
-                    await using var stream = new FileStream(localFilePath, FileMode.Open);
+                    using var stream = new FileStream(localFilePath, FileMode.Open);
 
                     var request = _driveService.Files.Create(fileMetadata, stream, "application/octet-stream");
                     request.Fields = "id";
@@ -789,7 +790,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     switch (result.Status)
                     {
                         case UploadStatus.Completed:
-                            status = ExecutionStatus.Succeeded;
+                            status = ExecutionStatus.Success;
                             break;
                         case UploadStatus.Failed:
                             status = ExecutionStatus.Failed;
