@@ -23,4 +23,5 @@ public class FileTransferOptions
     public int ExpiresIn { get; set; }
     public string? KeyId { get; set; }
     public string? MasterApplicationKey { get; set; }
+    public string? FileStorageRootPath { get; set; }
 }
