@@ -50,7 +50,7 @@ public static class Logger
                 }
             }).GetAwaiter().GetResult();
 
-            new LogEmailRepository().AddAfterInsertLog(logType);
+            new MideVio.Repository.LogEmailRepository().AddAfterInsertLog(logType);
         }
         catch (Exception)
         {
