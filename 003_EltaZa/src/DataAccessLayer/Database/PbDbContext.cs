@@ -46,7 +46,8 @@ public class PbDbContext : DbContext
     protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
     {
         var databaseFilePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)!, "PBDB.db");
-        optionsBuilder.UseSqlite("Data Source=" + databaseFilePath);
+        optionsBuilder.UseSqlite("Data Source=" + databaseFilePath)
+            .AddInterceptors(new SynchronousSqliteConnectionInterceptor(), new SynchronousSqliteTransactionInterceptor());
     }
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
