@@ -277,7 +277,7 @@ namespace ApiServer
 
                 var conversations = (JArray)ticket["Conversations"]!;
                 var folder = Path.Combine(Path.GetDirectoryName(file)!, (conversations.Count + 1).ToString());
-                Directory.CreateDirectory(folder);
+                if (parts.Count > 0) Directory.CreateDirectory(folder);
                 foreach (var (name, bytes) in parts) File.WriteAllBytes(Path.Combine(folder, name), bytes);
                 conversations.Add(new JObject
                 {
