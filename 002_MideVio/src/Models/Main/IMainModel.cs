@@ -16,7 +16,7 @@ namespace MideVio.Models.Main
         /// Each tuple names the table and column a schema change touches, so a caller can check the
         /// column with CheckColumnExistsAsync before applying it.
         /// </summary>
-        Task<IEnumerable<(string alterTable, string tableName, string columnName)>> GetAppDbAlterCommand(string appDbAlterFilePath);
+        Task<IEnumerable<(string FinalCommand, string Tablename, string ColumnName)>> GetAppDbAlterCommand(string appDbAlterFilePath);
         Task<IEnumerable<string>> GetAppDbCreateCommand(string appDbCreateFilePath);
     }
 }

@@ -1,0 +1,8 @@
+using MideVio.Models.Base;
+
+namespace MideVio.Models.AccountInfo
+{
+    public interface IAccountInfoModel : IBaseModel
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using MideVio.Models.Base;
+
+namespace MideVio.Models.BackupRestore
+{
+    public interface IBackupRestoreModel : IBaseModel
+    {
+    }
+}

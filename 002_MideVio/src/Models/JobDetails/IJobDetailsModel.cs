@@ -1,0 +1,6 @@
+namespace MideVio.Models.JobDetails
+{
+    public interface IJobDetailsModel
+    {
+    }
+}
