@@ -1,0 +1,145 @@
+using System.Net;
+using System.Net.Sockets;
+using Dropbox.Api;
+using EltaZa.Transfer;
+using EltaZa.Transfer.Creators;
+using EltaZa.Transfer.Enums;
+using EltaZa.Transfer.Models;
+using FubarDev.FtpServer;
+using FubarDev.FtpServer.FileSystem.DotNet;
+using Microsoft.Extensions.DependencyInjection;
+using SelbeRio.Backup.Enums;
+using SelbeRio.Backup.Models;
+using Xunit;
+
+namespace SyvoLor.Tests;
+
+/// <summary>
+/// Uploads a folder through the facade that TransferFacadeFactory builds and reads each file back.
+/// </summary>
+public class TransferRoundTripTests : IDisposable
+{
+    private readonly string _root = Path.Combine(Path.GetTempPath(), "tr-" + Guid.NewGuid().ToString("N"));
+    private string Source => Path.Combine(_root, "source");
+    private string Remote => Path.Combine(_root, "remote");
+    private string Restore => Path.Combine(_root, "restore");
+
+    public TransferRoundTripTests()
+    {
+        var random = new Random(7);
+        foreach (var (name, size) in new[] { ("a.txt", 10), ("b.bin", 300_000), ("sub/c.dat", 4096), ("sub/d.log", 0), ("sub/deep/e.txt", 77), ("f.txt", 16) })
+        {
+            var path = Path.Combine(Source, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path)!);
+            var bytes = new byte[size];
+            random.NextBytes(bytes);
+            File.WriteAllBytes(path, bytes);
+        }
+
+        Directory.CreateDirectory(Remote);
+        Directory.CreateDirectory(Restore);
+    }
+
+    public void Dispose() => Directory.Delete(_root, true);
+
+    private List<FileBackupDetails> Folder(string remoteRoot) =>
+        Directory.GetFiles(Source, "*", SearchOption.AllDirectories)
+            .Select((file, i) => new FileBackupDetails
+            {
+                Number = i,
+                LocalFilePath = file,
+                RemoteFilePath = remoteRoot + "/" + file.Substring(Source.Length + 1).Replace('\\', '/'),
+                ExecutionStatus = ExecutionStatus.Failed
+            })
+            .ToList();
+
+    /// <summary>
+    /// Uploads the source folder, then downloads every file (decrypting with the key when given)
+    /// and compares it with its source.
+    /// </summary>
+    private async Task RoundTripAsync(ITransferFacade facade, string remoteRoot, byte[]? aesKey = null, bool verify = false)
+    {
+        var files = Folder(remoteRoot);
+        var results = await facade.UploadBatchAsync(
+            new UploadItem { FileBackupDetailsList = files, AesKey = aesKey, IsVerifying = verify }, CancellationToken.None);
+
+        Assert.Equal(files.Count, results.Count);
+        Assert.All(results, r => Assert.True(r.ExecutionStatus == ExecutionStatus.Success, r.RemoteFilePath + ": " + r.MessageStatus));
+
+        foreach (var file in files)
+        {
+            var local = Path.Combine(Restore, Path.GetFileName(file.LocalFilePath));
+            // An encrypted download is saved as <name>.pb and decrypted beside it.
+            var status = await facade.DownloadFileAsync(aesKey == null ? local : local + ".pb", file.RemoteFilePath, aesKey);
+            Assert.Equal(ExecutionStatus.Success, status);
+            Assert.Equal(File.ReadAllBytes(file.LocalFilePath), File.ReadAllBytes(local));
+        }
+    }
+
+    private static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    /// <summary>
+    /// A FubarDev FTP server on 127.0.0.1 serving the Remote folder to anonymous users.
+    /// </summary>
+    private async Task<(ServiceProvider Provider, IFtpServerHost Host, int Port)> StartFtpServerAsync()
+    {
+        var port = FreePort();
+        var services = new ServiceCollection();
+        services.Configure<DotNetFileSystemOptions>(opt => opt.RootPath = Remote);
+        services.Configure<FtpServerOptions>(opt =>
+        {
+            opt.ServerAddress = "127.0.0.1";
+            opt.Port = port;
+        });
+        services.AddFtpServer(builder => builder.UseDotNetFileSystem().EnableAnonymousAuthentication());
+        var provider = services.BuildServiceProvider();
+        var host = provider.GetRequiredService<IFtpServerHost>();
+        await host.StartAsync(CancellationToken.None);
+        return (provider, host, port);
+    }
+
+    private static ITransferFacade FtpFacade(int port) =>
+        new TransferFacadeFactory().Create(new TransferContext
+        {
+            DestinationType = DestinationType.WeldetorCloud,
+            Ftp = new FtpOptions { Server = "127.0.0.1", Port = port, Username = "anonymous", Password = "backup@example.org" }
+        });
+
+    [Fact]
+    public async Task Ftp_storage_round_trip_returns_the_same_bytes()
+    {
+        var (provider, host, port) = await StartFtpServerAsync();
+        try
+        {
+            await RoundTripAsync(FtpFacade(port), "/Backups/2024-01-01");
+            Assert.True(File.Exists(Path.Combine(Remote, "Backups", "2024-01-01", "sub", "deep", "e.txt")));
+        }
+        finally
+        {
+            await host.StopAsync(CancellationToken.None);
+            provider.Dispose();
+        }
+    }
+
+    [Fact]
+    public async Task Dropbox_storage_round_trip_returns_the_same_bytes()
+    {
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, Remote);
+        var facade = new TransferFacadeFactory().Create(new TransferContext
+        {
+            DestinationType = DestinationType.Dropbox,
+            DropboxClientProvider = () => Task.FromResult(new DropboxClient("access-token")),
+            DropboxTokens = new DropboxTokens()
+        });
+
+        await RoundTripAsync(facade, "/Backups/2024-01-01", verify: true);
+        Assert.True(File.Exists(Path.Combine(Remote, "Backups", "2024-01-01", "sub", "deep", "e.txt")));
+    }
+}
