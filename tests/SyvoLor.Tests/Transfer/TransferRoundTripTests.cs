@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
 using Dropbox.Api;
+using EltaZa.Crypto.Creator;
 using EltaZa.Transfer;
 using EltaZa.Transfer.Creators;
 using EltaZa.Transfer.Enums;
@@ -128,6 +129,28 @@ public class TransferRoundTripTests : IDisposable
         }
     }
 
+    /// <summary>
+    /// Encryption writes into a TempBackup folder granted to "Authenticated Users"
+    /// (WindowsAccountManagement), an account that only Windows can map.
+    /// </summary>
+    [WindowsFact]
+    public async Task Ftp_storage_round_trip_with_encryption_stores_ciphertext_and_restores_the_same_bytes()
+    {
+        var aesKey = new BcCryptoCreator().FactoryMethod().GenerateAesKey(256);
+        var (provider, host, port) = await StartFtpServerAsync();
+        try
+        {
+            await RoundTripAsync(FtpFacade(port), "/Backups/2024-01-02", aesKey, verify: true);
+            var stored = File.ReadAllBytes(Path.Combine(Remote, "Backups", "2024-01-02", "b.bin"));
+            Assert.NotEqual(File.ReadAllBytes(Path.Combine(Source, "b.bin")), stored.Skip(16).Take(300_000).ToArray());
+        }
+        finally
+        {
+            await host.StopAsync(CancellationToken.None);
+            provider.Dispose();
+        }
+    }
+
     [Fact]
     public async Task Dropbox_storage_round_trip_returns_the_same_bytes()
     {
@@ -141,5 +164,17 @@ public class TransferRoundTripTests : IDisposable
 
         await RoundTripAsync(facade, "/Backups/2024-01-01", verify: true);
         Assert.True(File.Exists(Path.Combine(Remote, "Backups", "2024-01-01", "sub", "deep", "e.txt")));
+    }
+}
+
+/// <summary>
+/// A fact that runs on Windows only.
+/// </summary>
+public sealed class WindowsFactAttribute : FactAttribute
+{
+    public WindowsFactAttribute()
+    {
+        if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            Skip = "Needs Windows account mapping (Authenticated Users).";
     }
 }
