@@ -1,6 +1,6 @@
 using EltaZa.Service.Base;
 
-namespace EltaZa.Service.Contact
+namespace EltaZa.Service.Contacts
 {
     public class ContactResponse : BaseResponse
     {
