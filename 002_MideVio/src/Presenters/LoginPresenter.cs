@@ -18,6 +18,7 @@ using MideVio.Models.RemoteSetting;
 using MideVio.Models.Server;
 using MideVio.Models.Settings;
 using MideVio.Models.SupportDiagnostics;
+using Project = MideVio.Presenters.Common.UtilsDesktopApp;
 
 namespace MideVio.Presenters
 {

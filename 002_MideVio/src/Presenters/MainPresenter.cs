@@ -8,7 +8,6 @@ using MideVio.Models.Settings;
 using MideVio.Views.Main;
 using EltaZa;
 using EltaZa.Logging.Enums;
-using EltaZa.Objects;
 using EltaZa.Service.Applications;
 using EltaZa.Transfer;
 using SelbeRio.Backup.Enums;

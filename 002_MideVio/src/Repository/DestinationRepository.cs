@@ -2,7 +2,6 @@ using MideVio.Models.Base;
 using MideVio.Models.DTO.Destination;
 using MideVio.Models.Destination;
 using EltaZa.DataAccessLayer.Repositories;
-using SelbeRio.Account;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;

@@ -1,4 +1,3 @@
-using Microsoft.Extensions.Hosting;
 using MideVio.Models.DTO.Email;
 using MideVio.Models.DTO.Service;
 using MideVio.Models.DTO.VersionApp;
@@ -9,7 +8,6 @@ using System.Linq;
 using EltaZa.Domain.Emails;
 using EltaZa.DataAccessLayer.Repositories;
 using EltaZa.Domain.Services;
-using EltaZa.SendEmail;
 
 namespace MideVio.Repository
 {

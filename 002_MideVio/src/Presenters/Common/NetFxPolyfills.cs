@@ -1,3 +1,5 @@
+using System.Diagnostics;
+
 namespace MideVio;
 
 /// <summary>
@@ -14,5 +16,35 @@ internal static class NetFxPolyfills
         foreach (var item in source)
             if (seen.Add(keySelector(item)))
                 yield return item;
+    }
+
+    public static ValueTask DisposeAsync(this Stream stream)
+    {
+        stream.Dispose();
+        return default;
+    }
+
+    public static Task WaitForExitAsync(this Process process) => Task.Run(process.WaitForExit);
+
+    extension(Enum)
+    {
+        public static TEnum Parse<TEnum>(string value) where TEnum : struct, Enum =>
+            (TEnum)Enum.Parse(typeof(TEnum), value);
+    }
+
+    extension(File)
+    {
+        public static async Task<string> ReadAllTextAsync(string path)
+        {
+            using var reader = File.OpenText(path);
+            return await reader.ReadToEndAsync();
+        }
+
+        public static void Move(string sourceFileName, string destFileName, bool overwrite)
+        {
+            if (overwrite && File.Exists(destFileName))
+                File.Delete(destFileName);
+            File.Move(sourceFileName, destFileName);
+        }
     }
 }

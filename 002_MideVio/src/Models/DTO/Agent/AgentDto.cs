@@ -19,4 +19,9 @@ public class AgentDto
     public string? AgentType { get; set; }
     [ReadOnly(true)]
     public string? RegisterDate { get; set; }
+    /// <summary>
+    /// Whether the agent answered the last health check.
+    /// </summary>
+    [ReadOnly(true)]
+    public bool IsConnect { get; set; }
 }
