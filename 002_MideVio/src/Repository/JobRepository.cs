@@ -331,12 +331,9 @@ namespace MideVio.Repository
                     jobInc.SourceId = jobDto.SourceId ?? throw new Exception("Invalid Source Id");
                     unitOfWork.JobRepository.Update(jobInc);
 
-                    // This destination link is looked up by jobDto.ParentJobId together with the
-                    // current DestinationId. GetByValueAsync sets ParentJobId to the child's own
-                    // JobId, so the child's link is found only if the destination value still
-                    // matches.
-                    var jobDestinationInc = (await unitOfWork.JobDestinationRepository.GetAsync(p => p.JobId == jobDto.ParentJobId 
-                                                                                                     && p.DestinationId == jobDto.DestinationId)).First();
+                    // The child's destination link is looked up by jobDto.ParentJobId, which
+                    // GetByValueAsync sets to the child's own JobId.
+                    var jobDestinationInc = (await unitOfWork.JobDestinationRepository.GetAsync(p => p.JobId == jobDto.ParentJobId)).First();
                     jobDestinationInc.DestinationId = jobDto.DestinationId ?? throw new Exception("Invalid Destination Id");
                     unitOfWork.JobDestinationRepository.Update(jobDestinationInc);
 
@@ -1019,9 +1016,10 @@ namespace MideVio.Repository
         /// </summary>
         private string GetDateOfWeekDay(string weekDay, int nextWeeks)
         {
-            // The parse ignores case. When it fails, dayOfWeek keeps its default, Sunday. A
-            // multi-day list such as "Monday,Friday" does not parse as a single day.
-            Enum.TryParse(weekDay, true, out DayOfWeek dayOfWeek);
+            // The scheduling pages write the day list with a trailing ',' ("Monday,"), which is
+            // trimmed before the parse. The parse ignores case. When it fails, dayOfWeek keeps its
+            // default, Sunday.
+            Enum.TryParse(weekDay?.TrimEnd(','), true, out DayOfWeek dayOfWeek);
             var today = DateTime.Now.Date;
             var daysUntilTargetDay = ((int)dayOfWeek - (int)today.DayOfWeek + 7) % 7;
             // The same weekday as today counts as next week, never today. This keeps the gap in
