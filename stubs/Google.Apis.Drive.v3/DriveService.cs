@@ -58,7 +58,7 @@ namespace Google.Apis.Drive.v3
         internal string IdOf(string localPath) =>
             localPath.Length <= Root.Length ? "root" : localPath.Substring(Root.Length + 1).Replace(Path.DirectorySeparatorChar, '/');
 
-        internal DriveFile Describe(string localPath)
+        internal DriveFile Describe(string localPath, bool withChecksum = true)
         {
             var id = IdOf(localPath);
             var slash = id.LastIndexOf('/');
@@ -73,14 +73,19 @@ namespace Google.Apis.Drive.v3
             }
 
             var info = new FileInfo(localPath);
-            using var md5 = System.Security.Cryptography.MD5.Create();
-            using var stream = info.OpenRead();
-            return new DriveFile
+            var file = new DriveFile
             {
                 Id = id, Name = info.Name, MimeType = "application/octet-stream", Parents = new List<string> { parent },
-                Size = info.Length, ModifiedTime = info.LastWriteTime, Trashed = false,
-                Md5Checksum = BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant()
+                Size = info.Length, ModifiedTime = info.LastWriteTime, Trashed = false
             };
+            if (withChecksum)
+            {
+                using var md5 = System.Security.Cryptography.MD5.Create();
+                using var stream = new FileStream(localPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                file.Md5Checksum = BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant();
+            }
+
+            return file;
         }
 
         internal string PathFor(DriveFile body)
@@ -99,7 +104,7 @@ namespace Google.Apis.Drive.v3
         /// Answers the query forms the callers send: clauses joined by "and", each one of
         /// 'id' in parents, name='x', name contains 'x', mimeType='x', mimeType!='x', trashed=false.
         /// </summary>
-        internal IList<DriveFile> Query(string q)
+        internal IList<DriveFile> Query(string q, string fields)
         {
             var clauses = (q ?? string.Empty).Split(new[] { " and " }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(c => c.Trim()).ToList();
@@ -111,7 +116,9 @@ namespace Google.Apis.Drive.v3
                 candidates = Directory.Exists(parentPath) ? Directory.EnumerateFileSystemEntries(parentPath) : Enumerable.Empty<string>();
             }
 
-            var files = candidates.Select(Describe).ToList();
+            // As on Drive, the checksum is only worked out when the fields ask for it.
+            var withChecksum = fields == null || fields.Contains("md5Checksum");
+            var files = candidates.Select(path => Describe(path, false)).ToList();
             foreach (var clause in clauses.Where(c => !c.EndsWith(" in parents")))
             {
                 var (field, op, value) = Split(clause);
@@ -130,7 +137,7 @@ namespace Google.Apis.Drive.v3
                 }).ToList();
             }
 
-            return files;
+            return withChecksum ? files.Select(f => f.MimeType == DriveService.FolderMimeType ? f : Describe(Local(f.Id))).ToList() : files;
         }
 
         private static (string Field, string Op, string Value) Split(string clause)
@@ -248,7 +255,7 @@ namespace Google.Apis.Drive.v3
             /// </summary>
             public Task<Data.FileList> ExecuteAsync(CancellationToken cancellationToken = default)
             {
-                return Task.FromResult(new Data.FileList { Files = _store.Query(Q) });
+                return Task.FromResult(new Data.FileList { Files = _store.Query(Q, Fields) });
             }
         }
 
