@@ -32,7 +32,7 @@ namespace PB_Components
         /// <summary>
         /// Marks the field this label names as required: a red star follows the text.
         /// </summary>
-        public void SetRequiredLabel(bool isRequired)
+        public void SetRequiredLabel(bool isRequired = true)
         {
             _isRequired = isRequired;
             if (AutoSize)
