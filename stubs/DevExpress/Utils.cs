@@ -260,12 +260,12 @@ namespace DevExpress.Utils.Drawing
     /// </summary>
     public class GraphicsCache
     {
-        public GraphicsCache(Graphics graphics)
+        internal GraphicsCache(Graphics graphics)
         {
             Graphics = graphics;
         }
 
-        public Graphics Graphics { get; }
+        internal Graphics Graphics { get; }
     }
 
     public enum ProgressAnimationMode

@@ -736,7 +736,7 @@ namespace DevExpress.XtraEditors.Controls
             Kind = kind;
         }
 
-        public ButtonPredefines Kind { get; }
+        internal ButtonPredefines Kind { get; }
     }
 
     public class EditorButtonCollection : List<EditorButton>
@@ -764,8 +764,6 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public int Add(object item) => _items.Add(item);
-
-        public void AddRange(object[] items) => _items.AddRange(items);
 
         public void Remove(object item) => _items.Remove(item);
 

@@ -287,14 +287,6 @@ namespace DevExpress.XtraGrid.Columns
             _view.OnColumnAdded(column);
         }
 
-        public void AddRange(GridColumn[] columns)
-        {
-            foreach (var column in columns)
-            {
-                Add(column);
-            }
-        }
-
         public void Clear()
         {
             foreach (var column in _columns)
@@ -516,7 +508,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        public int RowCount => _rows.Count;
+        internal int RowCount => _rows.Count;
 
         /// <summary>
         /// The row the user is on: the current row of the table, else the first row;
@@ -544,7 +536,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private DataGridView Canvas => GridControl?.Canvas;
 
-        public object GetRow(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count ? _rows[rowHandle] : null;
+        private object GetRow(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count ? _rows[rowHandle] : null;
 
         public object GetRowCellValue(int rowHandle, string fieldName)
         {

@@ -339,10 +339,6 @@ namespace DevExpress.XtraTreeList.Columns
     public class TreeListColumn
     {
         public bool Visible { get; set; }
-
-        public string Caption { get; set; }
-
-        public string FieldName { get; set; }
     }
 
     public class TreeListColumnCollection : List<TreeListColumn>
@@ -406,19 +402,11 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
 
-        public bool Checked
-        {
-            get => CheckState == CheckState.Checked;
-            set => CheckState = value ? CheckState.Checked : CheckState.Unchecked;
-        }
-
         /// <summary>
         /// The value of the column at this index; null when the node holds none there.
         /// </summary>
         public object GetValue(int columnIndex) =>
             columnIndex >= 0 && columnIndex < _values.Length ? _values[columnIndex] : null;
-
-        public object GetValue(TreeListColumn column) => GetValue(TreeList.Columns.IndexOf(column));
 
         internal void SetCheckStateFromView(CheckState state) => _checkState = state;
     }
@@ -442,8 +430,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Count => Items.Count;
 
         public TreeListNode this[int index] => (TreeListNode)Items[index].Tag;
-
-        public TreeListNode FirstNode => Count > 0 ? this[0] : null;
 
         public void Clear()
         {

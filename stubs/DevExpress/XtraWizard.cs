@@ -52,8 +52,6 @@ namespace DevExpress.XtraWizard
 
         public void RemoveAt(int index) => Remove(_pages[index]);
 
-        public int IndexOf(WizardPage page) => _pages.IndexOf(page);
-
         public IEnumerator<WizardPage> GetEnumerator() => _pages.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -151,7 +149,7 @@ namespace DevExpress.XtraWizard
             }
         }
 
-        public WizardPage SelectedPage => _selectedPageIndex >= 0 ? Pages[_selectedPageIndex] : null;
+        private WizardPage SelectedPage => _selectedPageIndex >= 0 ? Pages[_selectedPageIndex] : null;
 
         public event WizardCustomizeCommandButtonsEventHandler CustomizeCommandButtons;
 
@@ -189,6 +187,12 @@ namespace DevExpress.XtraWizard
             SelectedPageIndex = index;
         }
 
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            PerformLayout();
+        }
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
@@ -211,7 +215,9 @@ namespace DevExpress.XtraWizard
             var bottom = area.Bottom;
             foreach (Control control in Controls)
             {
-                if (!control.Visible || control is WizardPage)
+                // Before the wizard shows, Visible is false for every child, so only a shown
+                // wizard can tell a hidden docked control.
+                if (control is WizardPage || (Visible && !control.Visible))
                 {
                     continue;
                 }
