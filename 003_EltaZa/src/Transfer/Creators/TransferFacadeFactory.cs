@@ -28,9 +28,9 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
 
         return ctx.DestinationType switch
         {
-            SelbeRio.Backup.Enums.DestinationType.Ftp => CreateFtp(ctx),
+            SelbeRio.Backup.Enums.DestinationType.WeldetorCloud => CreateFtp(ctx),
             SelbeRio.Backup.Enums.DestinationType.ArvanCloud => CreateArvanCloud(ctx),
-            SelbeRio.Backup.Enums.DestinationType.Backblaze => CreateBackblaze(ctx),
+            SelbeRio.Backup.Enums.DestinationType.BackBlaze => CreateBackblaze(ctx),
             SelbeRio.Backup.Enums.DestinationType.Dropbox => CreateDropbox(ctx),
             SelbeRio.Backup.Enums.DestinationType.FilesIr => CreateFilesIr(ctx),
             SelbeRio.Backup.Enums.DestinationType.GoogleDrive => CreateGoogleDrive(ctx),
@@ -56,7 +56,7 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
             .Build();
 
         return new TransferFacade(
-            SelbeRio.Backup.Enums.DestinationType.Ftp,
+            SelbeRio.Backup.Enums.DestinationType.WeldetorCloud,
             fileTransfer,
             fileTransfer,
             managerTransfer,
@@ -100,7 +100,7 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
         var managerTransfer = new BackblazeManagerTransfer(ctx.BackblazeB2Client!);
 
         return new TransferFacade(
-            SelbeRio.Backup.Enums.DestinationType.Backblaze,
+            SelbeRio.Backup.Enums.DestinationType.BackBlaze,
             fileTransfer,
             fileTransfer,
             managerTransfer,
