@@ -59,6 +59,11 @@ public class WindowsAccountManagement
                 }
             }
 
+            // Windows accounts and ACLs exist only on Windows; under Mono on Unix the folder keeps
+            // the file system's own permissions.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return;
+
             var directoryInfo = new DirectoryInfo(directoryPath);
 
             var directorySecurity = new DirectorySecurity();

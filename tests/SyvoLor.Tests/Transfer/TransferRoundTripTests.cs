@@ -129,11 +129,7 @@ public class TransferRoundTripTests : IDisposable
         }
     }
 
-    /// <summary>
-    /// Encryption writes into a TempBackup folder granted to "Authenticated Users"
-    /// (WindowsAccountManagement), an account that only Windows can map.
-    /// </summary>
-    [WindowsFact]
+    [Fact]
     public async Task Ftp_storage_round_trip_with_encryption_stores_ciphertext_and_restores_the_same_bytes()
     {
         var aesKey = new BcCryptoCreator().FactoryMethod().GenerateAesKey(256);
@@ -164,17 +160,5 @@ public class TransferRoundTripTests : IDisposable
 
         await RoundTripAsync(facade, "/Backups/2024-01-01", verify: true);
         Assert.True(File.Exists(Path.Combine(Remote, "Backups", "2024-01-01", "sub", "deep", "e.txt")));
-    }
-}
-
-/// <summary>
-/// A fact that runs on Windows only.
-/// </summary>
-public sealed class WindowsFactAttribute : FactAttribute
-{
-    public WindowsFactAttribute()
-    {
-        if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-            Skip = "Needs Windows account mapping (Authenticated Users).";
     }
 }
