@@ -101,7 +101,7 @@ namespace MideVio.Presenters
                 }
 
                 // ساخت فایل zip
-                await using (var zipStream = new FileStream(zipPath, FileMode.Create))
+                using (var zipStream = new FileStream(zipPath, FileMode.Create))
                 using (var archive = new ZipArchive(zipStream, ZipArchiveMode.Create))
                 {
                     // Missing files are skipped, and each entry is named by file name alone.

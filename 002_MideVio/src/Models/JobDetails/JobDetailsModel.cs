@@ -1,4 +1,3 @@
-using MideVio.Models.DTO.Key;
 
 namespace MideVio.Models.JobDetails
 {

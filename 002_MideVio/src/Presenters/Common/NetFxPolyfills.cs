@@ -18,12 +18,6 @@ internal static class NetFxPolyfills
                 yield return item;
     }
 
-    public static ValueTask DisposeAsync(this Stream stream)
-    {
-        stream.Dispose();
-        return default;
-    }
-
     public static Task WaitForExitAsync(this Process process) => Task.Run(process.WaitForExit);
 
     extension(Enum)
@@ -34,6 +28,17 @@ internal static class NetFxPolyfills
 
     extension(File)
     {
+        public static async Task<byte[]> ReadAllBytesAsync(string path)
+        {
+            using var stream = File.OpenRead(path);
+            var bytes = new byte[stream.Length];
+            var offset = 0;
+            int read;
+            while (offset < bytes.Length && (read = await stream.ReadAsync(bytes, offset, bytes.Length - offset)) > 0)
+                offset += read;
+            return bytes;
+        }
+
         public static async Task<string> ReadAllTextAsync(string path)
         {
             using var reader = File.OpenText(path);

@@ -33,7 +33,7 @@ public class PbAgentJob : IPbAgentJob
 
             // The port must match the one the agent listens on; every method here hardcodes 1381.
             using (TcpClient client = new TcpClient(destinationAddress, 1381))
-            await using (NetworkStream stream = client.GetStream())
+            using (NetworkStream stream = client.GetStream())
             {
                 // ارسال داده
                 byte[] data = Encoding.UTF8.GetBytes(param);
@@ -93,7 +93,7 @@ public class PbAgentJob : IPbAgentJob
             var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.PartitionList});
 
             using (TcpClient client = new TcpClient(destinationAddress, 1381))
-            await using (NetworkStream stream = client.GetStream())
+            using (NetworkStream stream = client.GetStream())
             {
                 // ارسال داده
                 byte[] data = Encoding.UTF8.GetBytes(param);
@@ -132,7 +132,7 @@ public class PbAgentJob : IPbAgentJob
             var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.DirectoryList,GetDirectoryPath = sourcePath});
 
             using (TcpClient client = new TcpClient(destinationAddress, 1381))
-            await using (NetworkStream stream = client.GetStream())
+            using (NetworkStream stream = client.GetStream())
             {
                 // ارسال داده
                 byte[] data = Encoding.UTF8.GetBytes(param);
@@ -169,7 +169,7 @@ public class PbAgentJob : IPbAgentJob
             var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.UserProfileList});
 
             using (TcpClient client = new TcpClient(destinationAddress, 1381))
-            await using (NetworkStream stream = client.GetStream())
+            using (NetworkStream stream = client.GetStream())
             {
                 // ارسال داده
                 byte[] data = Encoding.UTF8.GetBytes(param);
