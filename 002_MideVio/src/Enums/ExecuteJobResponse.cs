@@ -9,5 +9,6 @@ public enum ExecuteJobResponse
     JobStarted,
     JobRunning,
     JobAlreadyRunning,
-    JobNotRunning
+    JobNotRunning,
+    InvalidRequest
 }

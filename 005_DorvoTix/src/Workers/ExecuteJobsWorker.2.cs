@@ -158,7 +158,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     var uploadFolderName = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
                     var uploadFolderDateTimeNow = uploadFolderName.Replace('/', '-').Replace(':', '-');
                     var driveList = new BackupFile().GetPartitionList(PartitionType.SortByFreeSpace);
-                    var drive = driveList.MaxBy(p => p.TotalFreeSpace)?.Name;
+                    var drive = driveList.OrderByDescending(p => p.TotalFreeSpace).FirstOrDefault()?.Name;
                     var tempPath = $@"{drive}\TempBackup\{uploadFolderDateTimeNow}\";
                     var accountManagement = new WindowsAccountManagement();
                     var accessRule = new Dictionary<string, FileSystemRights> { { "Authenticated Users", FileSystemRights.FullControl } };
@@ -166,7 +166,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     var fileBackupDetailsBag = new List<FileBackupDetails>();
                     var time = DateTime.Now;
                     var timeNow = $"{time:MM-dd-yyyy HH-mm-ss}";
-                    var databasesName = job.SqlDatabasesName.Split('།', StringSplitOptions.RemoveEmptyEntries);
+                    var databasesName = job.SqlDatabasesName.Split(new[] { '།' }, StringSplitOptions.RemoveEmptyEntries);
 
                     for (int i = 0; i < databasesName.Length; i++)
                     {
@@ -560,13 +560,13 @@ public partial class ExecuteJobsWorker : BackgroundService
                                                     if (!Directory.Exists(monitorBackupFolderPath))
                                                         Directory.CreateDirectory(monitorBackupFolderPath);
 
-                                                    File.Move(Path.Combine(_ftpRootPath, backupFileName), monitorArchiveBackupFilePath, true);
+                                                    File.Delete(monitorArchiveBackupFilePath); File.Move(Path.Combine(_ftpRootPath, backupFileName), monitorArchiveBackupFilePath);
                                                 }
 
                                                 if (uploadBackupListFileResult)
                                                 {
                                                     var monitorArchiveListFilePath = Path.Combine(monitorBackupFolderPath, "full-backup-filelist.txt");
-                                                    File.Move(Path.Combine(_ftpRootPath, "full-backup-filelist.txt"), monitorArchiveListFilePath, true);
+                                                    File.Delete(monitorArchiveListFilePath); File.Move(Path.Combine(_ftpRootPath, "full-backup-filelist.txt"), monitorArchiveListFilePath);
                                                     monitorBackupListPath = monitorArchiveListFilePath;
                                                     monitorBackupFileName = backupFileName;
                                                 }
@@ -626,14 +626,14 @@ public partial class ExecuteJobsWorker : BackgroundService
                                                     if (!Directory.Exists(backupFolderPath))
                                                         Directory.CreateDirectory(backupFolderPath);
 
-                                                    File.Move(sourceFilePath, destinationFilePath, true);
+                                                    File.Delete(destinationFilePath); File.Move(sourceFilePath, destinationFilePath);
 
                                                     if (command[1] == "MonitorBackup")
                                                     {
                                                         uploadFileToFtpResult = await _jobModel.SendIppbxBackupToFtp(_ippbx, job, job.SourceAddress, job.SourcePort ?? 22, job.SourceUsername, await job.GetSourcePassword(), item, "full-backup-filelist.txt", cancellationToken);
                                                         sourceFilePath = Path.Combine(_ftpRootPath, "full-backup-filelist.txt");
                                                         destinationFilePath = Path.Combine(backupFolderPath, "full-backup-filelist.txt");
-                                                        File.Move(sourceFilePath, destinationFilePath, true);
+                                                        File.Delete(destinationFilePath); File.Move(sourceFilePath, destinationFilePath);
                                                         monitorBackupListPath = destinationFilePath;
                                                         monitorBackupFileName = command[2];
                                                     }

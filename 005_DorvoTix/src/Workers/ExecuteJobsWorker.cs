@@ -150,14 +150,14 @@ namespace DorvoTix.Workers
             var cancellationToken = op.CancellationTokenSource.Token;
 
             // CancellationToken.None makes sure the task always starts. Cancellation is seen only
-            // inside ExecuteJob through the job's own token.
+            // inside ExecuteEachJob through the job's own token.
             var task = Task.Run(async () =>
             {
                 try
                 {
                     // A cancellation from a stop request is swallowed, so a stopped job is not
                     // logged as an error.
-                    await ExecuteJob(job, cancellationToken, stateStartJob, executionType).ConfigureAwait(false);
+                    await ExecuteEachJob(job, stateStartJob, cancellationToken, executionType).ConfigureAwait(false);
                 }
                 catch (OperationCanceledException)
                 {
@@ -198,17 +198,17 @@ namespace DorvoTix.Workers
                         "ExecuteJobsWorkerPipe",
                         PipeDirection.InOut,
                         1,
-                        PipeTransmissionMode.Message,
+                        PipeTransmissionMode.Byte,
                         PipeOptions.Asynchronous);
 
                     await pipeServer.WaitForConnectionAsync(cancellationToken);
 
                     using var reader = new StreamReader(pipeServer);
-                    await using var writer = new StreamWriter(pipeServer);
+                    using var writer = new StreamWriter(pipeServer);
 
                     // One request per connection, in the form "Action:JobId", for example
                     // "Start:12". A null line means the client closed without sending anything.
-                    var command = await reader.ReadLineAsync(cancellationToken);
+                    var command = await reader.ReadLineAsync();
                     if (command != null)
                     {
                         var parts = command.Split(':');
@@ -220,12 +220,12 @@ namespace DorvoTix.Workers
                         }
 
                         var action = parts[0];
-                        // An unknown job id gets an empty operation, so Check answers
+                        // An unknown job id gets an empty operation, so Status answers
                         // JobNotRunning and Start creates a slot for the job.
                         var op = _jobOperations.GetOrAdd(jobId, _ => new JobOperation());
 
                         // The action must match an ExecuteJobRequest name such as Start, Stop or
-                        // Check.
+                        // Status.
                         if (!Enum.TryParse<ExecuteJobRequest>(action, out var request))
                         {
                             await writer.WriteLineAsync("InvalidRequest");
@@ -263,7 +263,7 @@ namespace DorvoTix.Workers
                                     await writer.WriteLineAsync("JobAlreadyRunning");
                                 break;
 
-                            case ExecuteJobRequest.Check:
+                            case ExecuteJobRequest.Status:
                                 var isRunning = op.IsRunning == true ? "JobRunning" : "JobNotRunning";
                                 await writer.WriteLineAsync(isRunning);
                                 break;

@@ -28,7 +28,7 @@ namespace DorvoTix.Workers;
 
 internal class SendJobToServerWorker : BackgroundService
 {
-    private readonly ILogger<SendLogToServerWorker> _logger;
+    private readonly ILogger<SendJobToServerWorker> _logger;
     private readonly IJobLogRepository _jobLogRepository;
     private readonly IJobRepository _jobRepository;
     private readonly ISettingRepository _settingRepository;
@@ -38,7 +38,7 @@ internal class SendJobToServerWorker : BackgroundService
 
 
     public SendJobToServerWorker(
-        ILogger<SendLogToServerWorker> logger,
+        ILogger<SendJobToServerWorker> logger,
         IServiceScopeFactory scopeFactory)
 
     {
