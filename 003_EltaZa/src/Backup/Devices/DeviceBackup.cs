@@ -1,4 +1,3 @@
-using EltaZa.Shared.Validation;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
 using Renci.SshNet;
@@ -7,10 +6,7 @@ using FluentFTP;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using EltaZa.Backup.Devices.Firewall;
-using EltaZa.Backup.Devices.Interfaces;
 using tik4net;
-using tik4net.Objects;
-using tik4net.Objects.Certificate;
 
 namespace EltaZa.Backup.Devices
 {
@@ -82,19 +78,19 @@ namespace EltaZa.Backup.Devices
         {
             return await _nonStorageDeviceBackup.SshBackup(switchIp, sshUsername, sshPassword, ftpServerIp, configBackupName, vlanBackupName, enablePassword);
         }
-        public async Task<(bool ConnectionStatus, string ConnectionInfo)> TestConnectionTelnetWithUsername(string switchIp, int switchPort, string switchUsername, string switchPassword,
+        public async Task<(bool, string)> TestConnectionTelnetWithUsername(string switchIp, int switchPort, string switchUsername, string switchPassword,
             string enablePassword, string ftpServerIp, string ftpServerPath)
         {
             return await _nonStorageDeviceBackup.TestConnectionTelnetWithUsername(switchIp, switchPort, switchUsername, switchPassword, enablePassword, ftpServerIp, ftpServerPath);
         }
 
-        public async Task<(bool ConnectionStatus, string ConnectionInfo)> TestConnectionTelnetWithoutUsername(string switchIp, int switchPort, string switchPassword, string enablePassword,
+        public async Task<(bool, string)> TestConnectionTelnetWithoutUsername(string switchIp, int switchPort, string switchPassword, string enablePassword,
             string ftpServerIp, string ftpServerPath)
         {
             return await _nonStorageDeviceBackup.TestConnectionTelnetWithoutUsername(switchIp, switchPort, switchPassword, enablePassword, ftpServerIp, ftpServerPath);
         }
 
-        public async Task<(bool ConnectionStatus, string ConnectionInfo)> TestConnectionSsh(string switchIp, string sshUsername, string sshPassword, string ftpServerIp
+        public async Task<(bool, string)> TestConnectionSsh(string switchIp, string sshUsername, string sshPassword, string ftpServerIp
             , string ftpServerPath, string enablePassword = null)
         {
             return await _nonStorageDeviceBackup.TestConnectionSsh(switchIp, sshUsername, sshPassword, ftpServerIp, ftpServerPath, enablePassword);

@@ -1,5 +1,4 @@
 using System.Net;
-using System.Runtime.Intrinsics.X86;
 using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
@@ -406,7 +405,7 @@ Dictionary<int, string> previousChangeIds)
                     DiskChangeInfo changes = srcVm.QueryChangedDiskAreas(snap, disk.Key, 0, prevChangeId);
                     if (changes?.ChangedArea == null || changes.ChangedArea.Length == 0) continue;
 
-                    string datastorePath = "F:/VmBackups/MyVM_Full/VM_Tshoot.vmdk";
+                    string datastorePath = ((VirtualDeviceFileBackingInfo)disk.Backing).FileName;
 
                     string outDir = Path.Combine(backupRoot, $"disk_{key}");
                     Directory.CreateDirectory(outDir);
@@ -503,7 +502,7 @@ Dictionary<int, string> previousChangeIds)
                     if (changes?.ChangedArea == null || changes.ChangedArea.Length == 0) continue;
 
 
-                    string datastorePath = "F:\\VmBackups\\MyVM_Full\\VM_Tshoot.vmdk";
+                    string datastorePath = ((VirtualDeviceFileBackingInfo)disk.Backing).FileName;
 
 
 
@@ -627,7 +626,7 @@ Dictionary<int, string> previousChangeIds)
                     Directory.CreateDirectory(diskFolder);
 
                     // local path of the disk image the blocks are read from
-                    string localVmdkPath = "F:/VmBackups/MyVM_Full/VM_Tshoot.vmdk";
+                    string localVmdkPath = backing.FileName;
 
                     DiscUtils.Setup.SetupHelper.RegisterAssembly(typeof(DiscUtils.Vmdk.Disk).Assembly);
 
@@ -675,7 +674,8 @@ Dictionary<int, string> previousChangeIds)
                             }
 
                             // 2) Atomic move to final name (overwrites if re-run)
-                            File.Move(tempPath, finalPath, overwrite: true);
+                            File.Copy(tempPath, finalPath, true);
+                            File.Delete(tempPath);
                         }
                     }
 
@@ -701,7 +701,7 @@ Dictionary<int, string> previousChangeIds)
                 }
                 catch (Exception)
                 {
-                    throw new PbException("Failed to remove snapshot {Snap}");
+                    throw new PbException($"Failed to remove snapshot {snap.Value}");
                 }
             }
         }

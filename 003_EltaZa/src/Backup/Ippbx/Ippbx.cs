@@ -1,4 +1,3 @@
-using SelbeRio.Backup.Ippbx;
 
 namespace EltaZa.Backup.Ippbx;
 

@@ -1,5 +1,4 @@
 using System.IO;
-using SelbeRio.Backup.Interfaces;
 using SelbeRio.Backup.Models.InfoSummary;
 using EltaZa.Backup.Preparing;
 using SelbeRio.Backup.Models;

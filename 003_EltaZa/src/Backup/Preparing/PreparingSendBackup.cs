@@ -11,7 +11,6 @@ using SelbeRio.Backup.Enums;
 using SelbeRio.Backup.Models;
 using SelbeRio.Backup.Models.InfoSummary;
 using SelbeRio.Exceptions;
-using SelbeRio.Exceptions.V1;
 
 namespace EltaZa.Backup.Preparing;
 

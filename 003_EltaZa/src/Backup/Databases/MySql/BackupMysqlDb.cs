@@ -1,4 +1,4 @@
-using MySql.Data.MySqlClient;
+using MySqlConnector;
 using SelbeRio.Exceptions;
 using static SelbeRio.Common.Utils;
 
