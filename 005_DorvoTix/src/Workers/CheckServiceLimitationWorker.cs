@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using DorvoTix.Helper;
-using EltaZa.Corpus;
 using EltaZa.Crypto;
 using EltaZa.Logging.Enums;
 using EltaZa.Service;
@@ -75,7 +74,7 @@ internal class CheckServiceLimitationWorker : BackgroundService
 
             ServiceChecker.SetSettingsService(serviceSettings);
 
-            Logger.Log(LogType.Info, $"LoadService Jobs expiration date information from DorvoTix!", UniqueId.EmptyJobs);
+            Logger.Log(LogType.Info, $"LoadService Jobs expiration date information from DorvoTix!", ActionType.GetDataFromServer);
 
             var result = await _mainModel.GetServiceInfoFromServerByServiceId(serviceSettings.Id);
             if (result?.Data == null) return;
@@ -111,7 +110,7 @@ internal class CheckServiceLimitationWorker : BackgroundService
             catch (Exception ex)
             {
                 _logger.LogError(ex.Message);
-                Logger.Log(LogType.Error, "Message:" + ex.Message, UniqueId.LogError);
+                Logger.Log(LogType.Error, "Message:" + ex.Message, ActionType.ExceptionOnCodes);
             }
 
 
@@ -127,19 +126,19 @@ internal class CheckServiceLimitationWorker : BackgroundService
 
             // Only the date part of now is compared, so an expiry at midnight today does not count
             // as lapsed until tomorrow.
-            if (expireDate < DateTime.Now.Date) Logger.Log(LogType.Warn, "Your credit has expired!", UniqueId.EmptyJobs);
+            if (expireDate < DateTime.Now.Date) Logger.Log(LogType.Warn, "Your credit has expired!", ActionType.GetDataFromServer);
 
         }
         catch (PbException pb)
         {
             _logger.LogError(pb.Message);
-            Logger.Log(LogType.Error, $"Message:{pb.Message}\n{pb.Details}", UniqueId.LogError);
+            Logger.Log(LogType.Error, $"Message:{pb.Message}\n{pb.Details}", ActionType.ExceptionOnCodes);
 
         }
         catch (Exception ex)
         {
             _logger.LogError(ex.Message);
-            Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName(nameof(CheckServiceExpire))}", UniqueId.LogError);
+            Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName(nameof(CheckServiceExpire))}", ActionType.ExceptionOnCodes);
         }
     }
 }

@@ -3,7 +3,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-using EltaZa.Corpus;
 using EltaZa.Logging.Enums;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
@@ -80,13 +79,13 @@ namespace DorvoTix.Workers
             catch (PbException pb)
             {
                 _logger.LogError(pb.Message);
-                Logger.Log(LogType.Error, $"Message:{pb.Message}\n{pb.Details}", UniqueId.LogError);
+                Logger.Log(LogType.Error, $"Message:{pb.Message}\n{pb.Details}", ActionType.ExceptionOnCodes);
 
             }
             catch (Exception ex)
             {
                 _logger.LogError(ex.Message);
-                Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName(nameof(TokenValidationAsync))}", UniqueId.LogError);
+                Logger.Log(LogType.Error, $"Message:{ex.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName(nameof(TokenValidationAsync))}", ActionType.ExceptionOnCodes);
 
             }
         }

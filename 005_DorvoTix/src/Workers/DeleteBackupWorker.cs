@@ -75,7 +75,7 @@ namespace DorvoTix.Workers
 
                 ServiceChecker.SetSettingsService(settingService);
 
-                string endDate = await settingService.GetExpirationDate(ServiceTypeKeys.Service1);
+                string endDate = await settingService.GetExpirationDate(ServiceTypeKeys.Backup);
                 // Expiry is compared by calendar date, so the job still runs on the expiry day
                 // itself. DateTime.Parse uses the current culture, and an unparsable date throws
                 // into the general catch below.
@@ -157,7 +157,7 @@ namespace DorvoTix.Workers
 
                                     if (isExists)
                                     {
-                                        var res = await _jobModel.DeleteFileOrDirectoryOnServerAsync(transfer, DeleteAction.DeleteDirectory, jobPath.FullName);
+                                        var res = await _jobModel.DeleteFileOrDirectoryOnServerAsync(transfer, DeleteAction.DeleteDirectory, jobPath.FullName, CancellationToken.None);
                                         // If the server delete fails, the log row stays, so a
                                         // later run tries that folder again.
                                         if (res == false) continue;
@@ -246,7 +246,7 @@ namespace DorvoTix.Workers
 
                 // The old copy is deleted first, and the result is ignored, so a missing file does
                 // not stop the new upload.
-                _ = await _jobModel.DeleteFileOrDirectoryOnServerAsync(ftpTransfer, DeleteAction.DeleteFile, serverPath);
+                _ = await _jobModel.DeleteFileOrDirectoryOnServerAsync(ftpTransfer, DeleteAction.DeleteFile, serverPath, CancellationToken.None);
 
                 //Backup ProgramDatabase to server
                 var appDatabaseResult = await _jobModel.GetBackupAppDatabase(ftpTransfer, ftpDestination.DestinationId, ftpDestination.FileStorageRootPath, Convert.ToInt64(await ftpDestination.GetMaximumUploadSpace()));

@@ -160,7 +160,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     var driveList = new BackupFile().GetPartitionList(PartitionType.Fixed);
                     var drive = driveList.OrderByDescending(p => p.TotalFreeSpace).FirstOrDefault()?.Name;
                     var tempPath = $@"{drive}\TempBackup\{uploadFolderDateTimeNow}\";
-                    var accountManagement = new WindowsAccountManagement();
+                    var accountManagement = new EltaZa.Common.WindowsAccountManagement();
                     var accessRule = new Dictionary<string, FileSystemRights> { { "Authenticated Users", FileSystemRights.FullControl } };
                     accountManagement.SetUserAccessRuleToDirectory(accessRule, tempPath, true);
                     var fileBackupDetailsBag = new List<FileBackupDetails>();
@@ -175,7 +175,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         try
                         {
                             string backupResult;
-                            if (job.JobType == DatabaseType.MsSqlDatabase.ToString())
+                            if (job.JobType == SourceType.MsSqlDatabase.ToString())
                             {
                                 backupResult = await _jobModel.GetMsSqlDatabaseBackup(job, tempPath, databaseName, timeNow);
                             }
@@ -221,7 +221,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         }
                     }
 
-                    if (job.JobType == DatabaseType.MsSqlDatabase.ToString() && fileBackupDetailsBag.Select((p) => p.MessageStatus.Contains("Cannot perform a differential backup for database")).Any())
+                    if (job.JobType == SourceType.MsSqlDatabase.ToString() && fileBackupDetailsBag.Select((p) => p.MessageStatus.Contains("Cannot perform a differential backup for database")).Any())
                     {
                         var filteredFileBackup = fileBackupDetailsBag.Where(p => p.MessageStatus.Contains("Cannot perform a differential backup for database")).ToList();
                         foreach (var item in filteredFileBackup)
@@ -237,7 +237,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                 try
                 {
                     Logger.Log(LogType.Info, "Start uploading database files", "3515c5fb-8aba-4e8f-ab6f-34b8756c270b");
-                    if (job.JobType == DatabaseType.MsSqlDatabase.ToString())
+                    if (job.JobType == SourceType.MsSqlDatabase.ToString())
                     {
                             fileBackupDetailsBag.AddRange(
                                 await _jobModel.UploadMsSqlDatabaseBackup(
@@ -925,7 +925,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         if (!string.IsNullOrWhiteSpace(job.VolumeOfDocker) && job.VolumeOfDocker.Any())
                         {
                             var listVolumeName = job.VolumeOfDocker.Split(new char[] { '།' }).ToList();
-                            await _jobModel.GetBackupVolume((DockerType)Enum.Parse(typeof(DockerType), job.DockerType), dockerClient, listVolumeName, path, job.SourceAddress, job.SourceUsername, await job.GetSourcePassword());
+                            await _jobModel.GetBackupVolume((DockerType)Enum.Parse(typeof(DockerType), job.DockerType), dockerClient, listVolumeName, path, job.SourceAddress, job.SourceUsername, await job.GetSourcePassword(), AppDomain.CurrentDomain.BaseDirectory);
                         }
 
                         if (job.IsBackupDockerDaemon)
@@ -1026,7 +1026,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     $"{jobDestination.FileStorageRootPath}/App Database File/{UtilsDesktopApp.ClientPhoneNumber}/PBDB.db" :
                     $"{jobDestination.FileStorageRootPath}/App Database File/PBDB.db";
                 
-                await _jobModel.DeleteFileOrDirectoryOnServerAsync(serverTransfer, DeleteAction.DeleteFile, pbDbBackupServerFullPath);
+                await _jobModel.DeleteFileOrDirectoryOnServerAsync(serverTransfer, DeleteAction.DeleteFile, pbDbBackupServerFullPath, cancellationToken);
 
                 var backupResult = await _jobModel.GetBackupAppDatabase(serverTransfer, job.DestinationId,
                     jobDestination.FileStorageRootPath,

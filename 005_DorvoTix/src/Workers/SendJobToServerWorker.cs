@@ -10,7 +10,7 @@ using MideVio.Models.Job;
 using MideVio.Models.JobLogs;
 using MideVio.Models.Settings;
 using MideVio.Presenters.Common;
-using MideVio.Presenters.Common.CryptoData;
+using static MideVio.Presenters.Common.CryptoData;
 using MideVio.Presenters.Common.Storages.Ftp;
 using MideVio.Presenters.Common.Stream;
 using DorvoTix.Helper;
@@ -91,7 +91,7 @@ internal class SendJobToServerWorker : BackgroundService
 
             // The expiry is compared by date only, so a subscription that expires today still runs
             // this pass. A date string that cannot be parsed throws and is logged below.
-            if (DateTime.Parse(await service.GetExpirationDate(ServiceTypeKeys.pb)) < DateTime.Now.Date)
+            if (DateTime.Parse(await service.GetExpirationDate(ServiceTypeKeys.Backup)) < DateTime.Now.Date)
                 return;
 
             // Get jobs to send to server job and job logs
@@ -169,14 +169,15 @@ internal class SendJobToServerWorker : BackgroundService
 
             // Delete the previous file before making a new backup
             await _jobModel.DeleteFileOrDirectoryOnServerAsync(
-                ftpTransfer: ftpTransfer,
-                deleteAction: EltaZa.Transfer.Enums.DeleteAction.Delete,
-                address: appDbBackupAddress);
+                transferFacade: ftpTransfer,
+                deleteAction: EltaZa.Transfer.Enums.DeleteAction.DeleteFile,
+                path: appDbBackupAddress,
+                cancellationToken: CancellationToken.None);
 
             // The previous copy was deleted just before this, so if the upload fails, no copy of
             // the database stays at that address.
             var executionStatusAppDbFile = await _jobModel.GetBackupAppDatabase(
-                ftpTransfer: ftpTransfer,
+                transferFacade: ftpTransfer,
                 destinationId: ftpDestination.DestinationId,
                 fileStorageRootPath: ftpDestination.FileStorageRootPath,
                 maximumUploadSpace: Convert.ToInt64(await ftpDestination.GetMaximumUploadSpace()));

@@ -78,7 +78,7 @@ namespace DorvoTix.Workers
                 // The expiry day itself still counts as valid, because only dates strictly before
                 // today stop the run. A date string DateTime.Parse cannot read throws and ends the
                 // run in the catch below.
-                if (DateTime.Parse(await service.GetExpirationDate(CryptoData.ServiceTypeKeys.backup)) < DateTime.Now.Date) { return;}
+                if (DateTime.Parse(await service.GetExpirationDate(CryptoData.ServiceTypeKeys.Backup)) < DateTime.Now.Date) { return;}
 
                 var listOfLogForSendingToServer = await _logRepository.GetAllLogAsync();
 
@@ -125,7 +125,7 @@ namespace DorvoTix.Workers
                     // The old copy is deleted before the upload so the new one replaces it.
                     // CancellationToken.None keeps service shutdown from interrupting the delete.
                     await _jobModel.DeleteFileOrDirectoryOnServerAsync(ftpTransfer,
-                        EltaZa.Transfer.Enums.DeleteAction.deleteFile, pathToDelete, CancellationToken.None);
+                        EltaZa.Transfer.Enums.DeleteAction.DeleteFile, pathToDelete, CancellationToken.None);
 
                     var status = await _jobModel.GetBackupAppDatabase(ftpTransfer, ftpDestination.DestinationId, ftpDestination.FileStorageRootPath, Convert.ToInt64(await ftpDestination.GetMaximumUploadSpace()));
 
@@ -136,7 +136,7 @@ namespace DorvoTix.Workers
                             Logger.Log(LogType.Info, $@"App database file backup successfully", "63d5f05e-351a-4b50-b870-9783064e7b22");
                             break;
                         case SelbeRio.Backup.Enums.ExecutionStatus.Failed:
-                        case SelbeRio.Backup.Enums.ExecutionStatus.FailedDiskFull:
+                        case SelbeRio.Backup.Enums.ExecutionStatus.NoSpaceLeft:
                             Logger.Log(LogType.Warn, $@"App database file backup failed", "63d5f05e-351a-4b50-b870-9783064e7b22");
                             break;
                     }
