@@ -59,7 +59,7 @@ namespace EltaZa.Backup.Devices
             {
                 // The original exception text is replaced with the class and method names for
                 // display.
-                throw new PbException(message: e.Message, messageToShow:
+                throw new PbException(message: e.Message, details:
                     $"Class:{this.GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}");
             }
             finally

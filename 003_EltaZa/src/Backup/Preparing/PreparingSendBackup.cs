@@ -73,7 +73,7 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                     }
                     case SendBackupSqlDbItem:
                     {
-                        f = (newRemoteDestinationPath + "/" + item.FullName.Split(@"\").Last()).Replace(@"\", @"/").Replace("//", "/");
+                        f = (newRemoteDestinationPath + "/" + item.FullName.Split('\\').Last()).Replace(@"\", @"/").Replace("//", "/");
                         break;
                     }
                     case SendBackupDeviceItem sendBackupDeviceItem:
@@ -93,7 +93,7 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                         // No "/" is added before the path; the text before "Receive
                         // Files-<DirectoryJobId>" is cut off, and the path starts with the
                         // separator that follows that marker.
-                        f = newRemoteDestinationPath + item.FullName.Split(':').Last().Replace(@"\", @"/").Replace("//", "/").Split("Receive Files-" + sendBackupPbAgentItem.DirectoryJobId).Last();
+                        f = newRemoteDestinationPath + item.FullName.Split(':').Last().Replace(@"\", @"/").Replace("//", "/").Split(new[] { "Receive Files-" + sendBackupPbAgentItem.DirectoryJobId }, StringSplitOptions.None).Last();
                         break;
                     }
                     case SendBackupEmailItem sendBackupEmailItem:
@@ -122,20 +122,20 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                     RemoteFileName = remoteFilePath.Split('/').Last(),
                     FileSize = item.Length,
                     RemoteRootFilePath = newRemoteDestinationPath,
-                    ExecutionStatus = ExecutionStatus.Error,
+                    ExecutionStatus = ExecutionStatus.Failed,
                 };
 
                 switch (sendBackupItem.BackupType)
                 {
-                    // Sql and Ippbx backups always send every file.
-                    case BackupType.Sql or BackupType.Ippbx:
+                    // Full and differential backups always send every file.
+                    case BackupType.Full or BackupType.Differential:
                     {
                         listFileDetails.Add(fileDetails);
                         break;
                     }
-                    // For AppData a file is skipped when the previous backup has the same relative
+                    // For Incremental a file is skipped when the previous backup has the same relative
                     // path and the same size. Other backup types add nothing to the list.
-                    case BackupType.AppData:
+                    case BackupType.Incremental:
                     {
                         switch (sendBackupItem)
                         {
@@ -192,7 +192,7 @@ public class PreparingSendBackup<T> where T : SendBackupItem
             long spaceUsedOnDestinationDrive;
             if (sendBackupItem.Transfer is TransferFacade tf)
             {
-                if (tf.DestinationType == DestinationType.Ftp)
+                if (tf.DestinationType == DestinationType.WeldetorCloud)
                 {
                     spaceUsedOnDestinationDrive = await tf.GetSpaceUsedOnFtpAsync(sendBackupItem.DestinationId, sendBackupItem.StaticToken, sendBackupItem.ApiBaseUrl);
                 }
@@ -217,11 +217,11 @@ public class PreparingSendBackup<T> where T : SendBackupItem
             if (aesKey == null)
                 return listFileDetails;
 
-            await using StreamWriter file = File.CreateText(encryptedAesKeyFilePath);
+            using StreamWriter file = File.CreateText(encryptedAesKeyFilePath);
             await file.WriteLineAsync(rsaKey);
             // The file is closed here so the upload can read it; the using disposal that follows
             // does nothing more.
-            await file.DisposeAsync();
+            file.Dispose();
             var tempFileDetails = new FileBackupDetails
             {
                 LocalFilePath = encryptedAesKeyFilePath,

@@ -34,7 +34,7 @@ public class SftpIssabelManager : IIppbxManager
                 {
                     // FileMode.Open throws if the local list file is missing, and the catch below
                     // turns that into a PbException.
-                    await using (var fileStream = new FileStream(txtFilePath, FileMode.Open))
+                    using (var fileStream = new FileStream(txtFilePath, FileMode.Open))
                     {
                         await Task.Run(() => { sftp.UploadFile(fileStream, issabelFilePath); });
                     }
