@@ -7,7 +7,6 @@ using EltaZa.Transfer.FilesIrTransfer;
 using EltaZa.Transfer.FtpTransfer;
 using EltaZa.Transfer.GoogleDriveTransfer;
 using EltaZa.Transfer.OneDriveTransfer;
-using SelbeRio.Backup.Contracts;
 
 namespace EltaZa.Transfer.Creators;
 
@@ -47,12 +46,14 @@ public sealed class TransferFacadeFactory : ITransferFacadeFactory
             .Server(ctx.Ftp!.Server)
             .Username(ctx.Ftp!.Username)
             .Password(ctx.Ftp!.Password)
+            .Port(ctx.Ftp!.Port)
             .Build();
 
         var managerTransfer = new FtpManagerTransfer.Builder()
             .Server(ctx.Ftp!.Server)
             .Username(ctx.Ftp!.Username)
             .Password(ctx.Ftp!.Password)
+            .Port(ctx.Ftp!.Port)
             .Build();
 
         return new TransferFacade(
