@@ -207,7 +207,7 @@ namespace EltaZa.Backup.Docker
                 string jsonString = JsonSerializer.Serialize(data, options);
 
                 // ذخیره در فایل به صورت ناهمگام
-                await File.WriteAllTextAsync(filePath + ".json", jsonString);
+                File.WriteAllText(filePath + ".json", jsonString);
             }
             catch (Exception ex)
             {
