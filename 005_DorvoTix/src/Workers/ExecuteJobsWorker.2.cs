@@ -8,8 +8,8 @@ using MideVio.Models.DTO.Ippbx;
 using MideVio.Models.DTO.Job;
 using MideVio.Models.Job;
 using MideVio.Presenters.Common;
+using MideVio.Presenters.Common.Storages.Ftp;
 using DorvoTix.Helper;
-using DorvoTix.Helper.SignalR;
 using EltaZa;
 using EltaZa.Backup.Models;
 using EltaZa.Common;
@@ -23,13 +23,9 @@ using SelbeRio.Common;
 using SelbeRio.Exceptions;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.DependencyInjection;
-using MideVio.Presenters.Enum;
-using DorvoTix.Utils;
 using EltaZa.Backup.Devices;
-using EltaZa.Helper;
 using EltaZa.Backup.Ippbx;
 using EltaZa.Backup.Ippbx.SshIppbx;
-using EltaZa.Backup.Models.Restic;
 
 namespace DorvoTix.Workers;
 

@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-using MideVio.Data;
 using MideVio.Models.DTO.Destination;
 using MideVio.Models.DTO.Job;
 using MideVio.Models.DTO.JobLog;
@@ -12,7 +11,6 @@ using MideVio.Models.Settings;
 using MideVio.Presenters.Common;
 using static MideVio.Presenters.Common.CryptoData;
 using MideVio.Presenters.Common.Storages.Ftp;
-using MideVio.Presenters.Common.Stream;
 using DorvoTix.Helper;
 using EltaZa;
 using EltaZa.Logging.Enums;
@@ -22,7 +20,6 @@ using EltaZa.Transfer;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
-using static SelbeRio.Backup.Enums.Enums;
 
 namespace DorvoTix.Workers;
 
