@@ -83,26 +83,9 @@ namespace DorvoTix.Workers
                     return;
                 }
 
-                var logEmails = await _logEmailRepository.GetAllForSendEmailAsync();
-
-                if (!logEmails.Any())
+                if (!await SendQueuedEmailsAsync())
                 {
                     return;
-                }
-        
-                foreach (var logEmail in logEmails)
-                {
-                    var emailInfo = await _settingRepository.GetEmailAsync();
-
-                    var result = await _jobModel.SendEmail(emailInfo, logEmail.AddressEmail, logEmail.Subject, logEmail.Body);
-
-                    // Only a message reported as sent is marked; a failed one keeps its flag and
-                    // is not retried within this run.
-                    if (result)
-                    {
-                        logEmail.IsSendToEmail = true;
-                        await _logEmailRepository.EditAsync(logEmail);
-                    }
                 }
 
                 Logger.Log(LogType.Info, $@"App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
@@ -163,6 +146,36 @@ namespace DorvoTix.Workers
                 _logger.LogError(exception.Message);
                 Logger.Log(LogType.Error, $"Message:{exception.Message}\nClass:{this.GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}", "697c14af-22f8-42d1-8e3e-65e26df90687");
             }
+        }
+
+        /// <summary>
+        /// Sends the queued e-mails; false when none is queued.
+        /// </summary>
+        private async Task<bool> SendQueuedEmailsAsync()
+        {
+            var logEmails = await _logEmailRepository.GetAllForSendEmailAsync();
+
+            if (!logEmails.Any())
+            {
+                return false;
+            }
+
+            foreach (var logEmail in logEmails)
+            {
+                var emailInfo = await _settingRepository.GetEmailAsync();
+
+                var result = await _jobModel.SendEmail(emailInfo, logEmail.AddressEmail, logEmail.Subject, logEmail.Body);
+
+                // Only a message reported as sent is marked; a failed one keeps its flag and
+                // is not retried within this run.
+                if (result)
+                {
+                    logEmail.IsSendToEmail = true;
+                    await _logEmailRepository.EditAsync(logEmail);
+                }
+            }
+
+            return true;
         }
     }
 }
