@@ -65,10 +65,10 @@ namespace SelbeRio.Common
             var safeVolume = (volumeToSnapshot ?? string.Empty).Replace("\r", string.Empty).Replace("\n", string.Empty);
 
             // Diskshadow script
-            string scriptText = $@"set context persistentt
-add volume {safeVolume}:
-createe
-list shadows alll
+            string scriptText = $@"set context persistent
+add volume {safeVolume}
+create
+list shadows all
 ";
 
             // Storage script in temp file

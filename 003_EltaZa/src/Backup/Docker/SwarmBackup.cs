@@ -153,13 +153,11 @@ namespace EltaZa.Backup.Docker
                 var inspectSwarm = client.Swarm.InspectSwarmAsync().GetAwaiter().GetResult();
                 if (type == DockerType.Windows)
                 {
-                    // The file name comes from the inspect object's ToString(), not from an ID
-                    // field.
-                    await SaveAsJsonAsync(inspectSwarm, Path.Combine(swarmDirectory, inspectSwarm.ToString()));
+                    await SaveAsJsonAsync(inspectSwarm, Path.Combine(swarmDirectory, inspectSwarm.ID));
                 }
                 else
                 {
-                    await SaveSwarmDataToLinuxAsync(ip, username, password, inspectSwarm, swarmDirectory, inspectSwarm + ".json");
+                    await SaveSwarmDataToLinuxAsync(ip, username, password, inspectSwarm, swarmDirectory, inspectSwarm.ID + ".json");
                 }
             }
             catch (Exception ex)
@@ -217,10 +215,9 @@ namespace EltaZa.Backup.Docker
 
         /// <summary>
         /// Serializes data, uploads it to /home/&lt;username&gt;/tmp/backup on the host, then
-        /// downloads it into a Docker folder under the application base directory and deletes the
-        /// remote copy.
+        /// downloads it as windowsPath\fileName and deletes the remote copy.
         /// </summary>
-        private async Task SaveSwarmDataToLinuxAsync<T>(string ip, string username, string password, T data, string fileName,string windowsPath)
+        private async Task SaveSwarmDataToLinuxAsync<T>(string ip, string username, string password, T data, string windowsPath, string fileName)
         {
             var linuxPath = "/home/" + username + "/tmp/backup";
             try
@@ -254,7 +251,7 @@ namespace EltaZa.Backup.Docker
                     // own connection.
                     sftp.Disconnect();
                     // انتقال فایل به ویندوز
-                    await TransferBackupToWindows(ip, username, password, backupFilePath, fileName,Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Docker"), fileName + ".json"));
+                    await TransferBackupToWindows(ip, username, password, backupFilePath, fileName, Path.Combine(windowsPath, fileName));
                 }
             }
 

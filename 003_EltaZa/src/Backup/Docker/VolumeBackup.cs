@@ -46,7 +46,7 @@ namespace EltaZa.Backup.Docker
                 // it is loaded locally from imageAddress\alpine_latest.tar.
                 if (type == DockerType.Linux)
                 {
-                    SendFileToLinux(ip, username, password, imageAddress);
+                    SendFileToLinux(ip, username, password, Path.Combine(imageAddress ?? "", "alpine_latest.tar"));
                     LinuxInstall(ip, username, password);
                 }
                 else

@@ -56,6 +56,8 @@ public class MikrotikBackup : IStorageDeviceBackup
             fetchCommand.AddParameter("user", "anonymous", TikCommandParameterFormat.NameValue);
             fetchCommand.AddParameter("password", "guest@router.local", TikCommandParameterFormat.NameValue);
             fetchCommand.AddParameter("mode", "ftp", TikCommandParameterFormat.NameValue);
+            // src-path names the exported file on the router; upload=yes needs it.
+            fetchCommand.AddParameter("src-path", backupFileName, TikCommandParameterFormat.NameValue);
             // The leading slash makes dst-path the file's path on the FTP server.
             fetchCommand.AddParameter("dst-path", "/" + backupFileName, TikCommandParameterFormat.NameValue);
             fetchCommand.AddParameter("upload", "yes", TikCommandParameterFormat.NameValue);
