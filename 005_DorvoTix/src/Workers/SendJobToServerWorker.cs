@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-using MideVio.Data;
 using MideVio.Models.DTO.Destination;
 using MideVio.Models.DTO.Job;
 using MideVio.Models.DTO.JobLog;
@@ -10,9 +9,8 @@ using MideVio.Models.Job;
 using MideVio.Models.JobLogs;
 using MideVio.Models.Settings;
 using MideVio.Presenters.Common;
-using MideVio.Presenters.Common.CryptoData;
+using static MideVio.Presenters.Common.CryptoData;
 using MideVio.Presenters.Common.Storages.Ftp;
-using MideVio.Presenters.Common.Stream;
 using DorvoTix.Helper;
 using EltaZa;
 using EltaZa.Logging.Enums;
@@ -22,13 +20,12 @@ using EltaZa.Transfer;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
-using static SelbeRio.Backup.Enums.Enums;
 
 namespace DorvoTix.Workers;
 
 internal class SendJobToServerWorker : BackgroundService
 {
-    private readonly ILogger<SendLogToServerWorker> _logger;
+    private readonly ILogger<SendJobToServerWorker> _logger;
     private readonly IJobLogRepository _jobLogRepository;
     private readonly IJobRepository _jobRepository;
     private readonly ISettingRepository _settingRepository;
@@ -38,7 +35,7 @@ internal class SendJobToServerWorker : BackgroundService
 
 
     public SendJobToServerWorker(
-        ILogger<SendLogToServerWorker> logger,
+        ILogger<SendJobToServerWorker> logger,
         IServiceScopeFactory scopeFactory)
 
     {
@@ -91,7 +88,7 @@ internal class SendJobToServerWorker : BackgroundService
 
             // The expiry is compared by date only, so a subscription that expires today still runs
             // this pass. A date string that cannot be parsed throws and is logged below.
-            if (DateTime.Parse(await service.GetExpirationDate(ServiceTypeKeys.pb)) < DateTime.Now.Date)
+            if (DateTime.Parse(await service.GetExpirationDate(ServiceTypeKeys.Backup)) < DateTime.Now.Date)
                 return;
 
             // Get jobs to send to server job and job logs
@@ -169,14 +166,15 @@ internal class SendJobToServerWorker : BackgroundService
 
             // Delete the previous file before making a new backup
             await _jobModel.DeleteFileOrDirectoryOnServerAsync(
-                ftpTransfer: ftpTransfer,
+                transferFacade: ftpTransfer,
                 deleteAction: EltaZa.Transfer.Enums.DeleteAction.DeleteFile,
-                address: appDbBackupAddress);
+                path: appDbBackupAddress,
+                cancellationToken: CancellationToken.None);
 
             // The previous copy was deleted just before this, so if the upload fails, no copy of
             // the database stays at that address.
             var executionStatusAppDbFile = await _jobModel.GetBackupAppDatabase(
-                ftpTransfer: ftpTransfer,
+                transferFacade: ftpTransfer,
                 destinationId: ftpDestination.DestinationId,
                 fileStorageRootPath: ftpDestination.FileStorageRootPath,
                 maximumUploadSpace: Convert.ToInt64(await ftpDestination.GetMaximumUploadSpace()));

@@ -30,10 +30,10 @@ public class ImagesBackup
         try
         {
             CancellationToken cancellationToken = new CancellationToken();
-            await using Stream imageStream = await client.Images.SaveImageAsync(imageName, cancellationToken);
+            using Stream imageStream = await client.Images.SaveImageAsync(imageName, cancellationToken);
             // نوشتن استریم به فایل
-            await using FileStream fileStream = File.Create(savePath);
-            await imageStream.CopyToAsync(fileStream, cancellationToken); // کپی استریم به فایل
+            using FileStream fileStream = File.Create(savePath);
+            await imageStream.CopyToAsync(fileStream, 81920, cancellationToken); // کپی استریم به فایل
 
 
         }

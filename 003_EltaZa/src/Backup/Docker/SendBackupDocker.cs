@@ -90,7 +90,7 @@ public class SendBackupDocker
             // ارسال اطلاعات فولدر به عنوان متادیتا
             var fileAgentCommandDetails = JsonConvert.SerializeObject(fileAgentCommand);
             using TcpClient client = new TcpClient(sendBackupPbAgentItem.SourceAddress, 1383);
-            await using NetworkStream stream = client.GetStream();
+            using NetworkStream stream = client.GetStream();
             byte[] data = System.Text.Encoding.UTF8.GetBytes(fileAgentCommandDetails);
             await stream.WriteAsync(data, 0, data.Length, cancellationToken);
             // خواندن داده‌های فایل به صورت مرحله به مرحله
@@ -135,7 +135,7 @@ public class SendBackupDocker
             await Task.WhenAll(new ConcurrentBag<FileInfoSummary>(listFileInfo).Select(async fileInfo =>
             {
                 TcpClient localClient = new TcpClient(sendBackupPbAgentItem.SourceAddress, 1383);
-                await using NetworkStream localStream = localClient.GetStream();
+                using NetworkStream localStream = localClient.GetStream();
                 var fileInfoSerialized = JsonConvert.SerializeObject(new DockerCommandDetails()
                 {
                     DockerCommandType = DockerCommandType.ReceiveFile,

@@ -11,7 +11,6 @@ using SelbeRio.Backup.Enums;
 using SelbeRio.Backup.Models;
 using SelbeRio.Backup.Models.InfoSummary;
 using SelbeRio.Exceptions;
-using SelbeRio.Exceptions.V1;
 
 namespace EltaZa.Backup.Preparing;
 
@@ -74,7 +73,7 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                     }
                     case SendBackupSqlDbItem:
                     {
-                        f = (newRemoteDestinationPath + "/" + item.FullName.Split(@"\").Last()).Replace(@"\", @"/").Replace("//", "/");
+                        f = (newRemoteDestinationPath + "/" + item.FullName.Split('\\').Last()).Replace(@"\", @"/").Replace("//", "/");
                         break;
                     }
                     case SendBackupDeviceItem sendBackupDeviceItem:
@@ -94,7 +93,7 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                         // No "/" is added before the path; the text before "Receive
                         // Files-<DirectoryJobId>" is cut off, and the path starts with the
                         // separator that follows that marker.
-                        f = newRemoteDestinationPath + item.FullName.Split(':').Last().Replace(@"\", @"/").Replace("//", "/").Split("Receive Files-" + sendBackupPbAgentItem.DirectoryJobId).Last();
+                        f = newRemoteDestinationPath + item.FullName.Split(':').Last().Replace(@"\", @"/").Replace("//", "/").Split(new[] { "Receive Files-" + sendBackupPbAgentItem.DirectoryJobId }, StringSplitOptions.None).Last();
                         break;
                     }
                     case SendBackupEmailItem sendBackupEmailItem:
@@ -218,11 +217,11 @@ public class PreparingSendBackup<T> where T : SendBackupItem
             if (aesKey == null)
                 return listFileDetails;
 
-            await using StreamWriter file = File.CreateText(encryptedAesKeyFilePath);
+            using StreamWriter file = File.CreateText(encryptedAesKeyFilePath);
             await file.WriteLineAsync(rsaKey);
             // The file is closed here so the upload can read it; the using disposal that follows
             // does nothing more.
-            await file.DisposeAsync();
+            file.Dispose();
             var tempFileDetails = new FileBackupDetails
             {
                 LocalFilePath = encryptedAesKeyFilePath,

@@ -27,7 +27,7 @@ public class CiscoBackup : INonStorageDeviceBackup
                 sshClient.Connect();
                 try
                 {
-                    await using (var shellStream = sshClient.CreateShellStream("shellStream", 80, 24, 800, 600, 1024))
+                    using (var shellStream = sshClient.CreateShellStream("shellStream", 80, 24, 800, 600, 1024))
                     {
                         // Takes in the login banner and the first prompt, so they do not mix with
                         // the reply to the next command.
@@ -117,7 +117,7 @@ public class CiscoBackup : INonStorageDeviceBackup
             using (var client = new TcpClient())
             {
                 await client.ConnectAsync(switchIp, switchPort);
-                await using var stream = client.GetStream();
+                using var stream = client.GetStream();
 
                 // The Telnet copy is answered one prompt at a time: the command, then the host
                 // address, then the file name, then an Enter for the next question. If a reply
@@ -161,7 +161,7 @@ public class CiscoBackup : INonStorageDeviceBackup
         try
         {
             await client.ConnectAsync(switchIp, switchPort);
-            await using var stream = client.GetStream();
+            using var stream = client.GetStream();
 
             var response = await SendCommand(stream, "");
             response += await SendCommand(stream, switchPassword);
@@ -244,7 +244,7 @@ public class CiscoBackup : INonStorageDeviceBackup
         {
             using var client = new TcpClient();
             await client.ConnectAsync(switchIp, switchPort);
-            await using var stream = client.GetStream();
+            using var stream = client.GetStream();
 
             var response = await SendCommand(stream, "");
             response = await SendCommand(stream, switchUsername);
@@ -320,7 +320,7 @@ public class CiscoBackup : INonStorageDeviceBackup
         {
             using var client = new TcpClient();
             await client.ConnectAsync(switchIp, switchPort);
-            await using var stream = client.GetStream();
+            using var stream = client.GetStream();
 
             var response = await SendCommand(stream, "");
             response = await SendCommand(stream, switchPassword);
@@ -387,7 +387,7 @@ public class CiscoBackup : INonStorageDeviceBackup
         {
             sshClient.Connect();
 
-            await using var shellStream = sshClient.CreateShellStream("shellStream", 80, 24, 800, 600, 1024);
+            using var shellStream = sshClient.CreateShellStream("shellStream", 80, 24, 800, 600, 1024);
             var output = await ReadStream(shellStream);
 
             // Check enable password

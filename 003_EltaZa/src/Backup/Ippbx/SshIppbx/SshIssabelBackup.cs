@@ -21,7 +21,7 @@ public class SshIssabelBackup : IIppbxBackup
 
                 try
                 {
-                    await using var stream = client.CreateShellStream("shellStream", 80, 24, 800, 600, 8192);
+                    using var stream = client.CreateShellStream("shellStream", 80, 24, 800, 600, 8192);
 
 
                     //using incremental backup
@@ -77,7 +77,7 @@ public class SshIssabelBackup : IIppbxBackup
 
                 try
                 {
-                    await using var stream = client.CreateShellStream("xterm", 80, 24, 800, 600, 1024);
+                    using var stream = client.CreateShellStream("xterm", 80, 24, 800, 600, 1024);
 
                     stream.WriteLine("asterisk -rx \"core show version\"\r\n");
                     stream.WriteLine("\n");
@@ -151,7 +151,7 @@ public class SshIssabelBackup : IIppbxBackup
 
                 try
                 {
-                    await using var stream = client.CreateShellStream("shellStream", 80, 24, 800, 600, 8192);
+                    using var stream = client.CreateShellStream("shellStream", 80, 24, 800, 600, 8192);
 
                     stream.WriteLine(correctCommand);
                     stream.WriteLine("\n");
@@ -188,7 +188,7 @@ public class SshIssabelBackup : IIppbxBackup
 
                 try
                 {
-                    await using var stream = client.CreateShellStream("shellStream", 80, 24, 800, 600, 1024);
+                    using var stream = client.CreateShellStream("shellStream", 80, 24, 800, 600, 1024);
 
                     stream.WriteLine(sendCommandZip);
                     stream.WriteLine("\n");
