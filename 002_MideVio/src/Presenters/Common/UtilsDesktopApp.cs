@@ -3,9 +3,9 @@ namespace MideVio.Presenters.Common;
 /// <summary>
 /// Process-wide state of the desktop app and the service (token, phone number, which services the
 /// subscription holds) and the small helpers the screens share. The LoginView reads it under the
-/// alias Project.
+/// alias Project, so it holds the font and texts of PB_Components.Project as well.
 /// </summary>
-public class UtilsDesktopApp
+public class UtilsDesktopApp : PB_Components.Project
 {
     /// <summary>
     /// Bearer token of the vendor API, taken from the loaded service.
