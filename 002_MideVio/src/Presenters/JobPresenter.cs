@@ -180,13 +180,13 @@ public class JobPresenter
 				await _jobRepository.GetByValueForActivationAsync(_jobView.SelectedJobId);
 			foreach (var job in jobsForActivation)
 			{
-				// Every status other than DeActive activates the job. The success text below says
+				// Every status other than Inactive activates the job. The success text below says
 				// "activated" only for Active.
-				job.IsActive = _jobView.ActivationStatusJob != ActiveStatus.DeActive;
+				job.IsActive = _jobView.ActivationStatusJob != ActiveStatus.Inactive;
 				// The stored format is month/day/year with 24-hour time and no seconds.
 				job.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm");
 				await _jobRepository.ActivationAsync(job);
-				Logger.Log(LogType.Information,
+				Logger.Log(LogType.Info,
 					job.JobName + " job " +
 					(_jobView.ActivationStatusJob == ActiveStatus.Active ? "activated" : "deactivated") +
 					" successfully", "89f8292b-a677-4a66-8856-16d799f684ea");
@@ -256,12 +256,12 @@ public class JobPresenter
 							if (await _jobModel.IsDirectoryExists(fileTransfer, remotePath))
 							{
 								await _jobModel.DeleteFileOrDirectoryOnServerAsync(fileTransfer,
-									EltaZa.Transfer.Enums.DeleteAction.JustDirectory, remotePath,
+									EltaZa.Transfer.Enums.DeleteAction.DeleteDirectory, remotePath,
 									CancellationToken.None);
 							}
 						}
 
-						Logger.Log(LogType.Information, job.JobName + " job deleted successfully",
+						Logger.Log(LogType.Info, job.JobName + " job deleted successfully",
 							"f6174147-679f-4164-9638-187c56d3bc5e");
 					}
 				}

@@ -11,7 +11,6 @@ using EltaZa.Crypto.Creator;
 using EltaZa.Transfer.Contracts;
 using EltaZa.Transfer.Enums;
 using EltaZa.Transfer.Models;
-using EltaZa.Transfer.Models.ConfigOfSending;
 using SelbeRio.Backup.Files;
 using SelbeRio.Backup.Models;
 using SelbeRio.Backup.Models.InfoSummary;
@@ -36,7 +35,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
     private ICreateDirectoryTransfer _createDirectoryTransfer = createDirectoryTransfer;
     private static readonly ConcurrentDictionary<string, bool> FolderCache = new();
     private readonly IAmazonS3 _s3Client = s3Client;
-    private const string BucketName = "backup-bucket";
+    private const string BucketName = "weldetor-cloud";
 
     public async Task<ExecutionStatus> DownloadFileAsync(string localPath, string remotePath, byte[] aesKey = null)
     {
@@ -124,12 +123,13 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
         {
             ICrypto crypto = new BcCryptoCreator().FactoryMethod();
 
-            byte[] buffer = new byte[1024 * 1024 * 1];
+            // One encrypted chunk: 100 MB of data plus one AES block of padding.
+            byte[] buffer = new byte[1024 * 1024 * 100 + 16];
 
-            await using (FileStream inputFileStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream inputFileStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 var pathOfNewFile = filePath[..^3];
-                await using (FileStream outputFileStream = new(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None))
+                using (FileStream outputFileStream = new(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
                     byte[] iv = new byte[16];
                     await inputFileStream.ReadAsync(iv, 0, iv.Length);
@@ -177,11 +177,11 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
         }
         catch (AmazonS3Exception)
         {
-            return ExecutionStatus.Error;
+            return ExecutionStatus.Failed;
         }
         catch (Exception)
         {
-            return ExecutionStatus.Error;
+            return ExecutionStatus.Failed;
         }
     }
 
@@ -266,7 +266,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Error;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{ex.Message}\n{ex.InnerException}";
                 }
             }
@@ -350,7 +350,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 }
                 else
                 {
-                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Error;
+                    fileBackupDetails.ExecutionStatus = ExecutionStatus.Failed;
                     fileBackupDetails.MessageStatus = $"{ex.Message}\n{ex.InnerException}";
                 }
             }
@@ -377,7 +377,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
     {
         try
         {
-            ExecutionStatus status = ExecutionStatus.Pending;
+            ExecutionStatus status = ExecutionStatus.NoStatus;
             var remotePathParts = remoteFilePath.Split('/', StringSplitOptions.RemoveEmptyEntries);
             var keyName = remotePathParts.First() != BucketName ? string.Join("/", remotePathParts) : string.Join("/", remotePathParts.Skip(1));
             var directoryPath = string.Join("/", remotePathParts.Take(remotePathParts.Length - 1));
@@ -390,7 +390,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 {
                     var isCreatedDirectory = await _createDirectoryTransfer.CreateDirectoryAsync(directoryPath);
                     if (!isCreatedDirectory)
-                        return ExecutionStatus.Success;
+                        return ExecutionStatus.Failed;
                 }
 
                 FolderCache[directoryPath] = true;
@@ -405,9 +405,6 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 {
                     case ExecutionStatus.Success:
                         status = ExecutionStatus.Success;
-                        break;
-                    case ExecutionStatus.Error:
-                        status = ExecutionStatus.Error;
                         break;
                     case ExecutionStatus.Failed:
                         status = ExecutionStatus.Failed;
@@ -450,7 +447,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
             ICrypto crypto = new BcCryptoCreator().FactoryMethod();
 
             var backupFile = new BackupFile();
-            var localPartition = backupFile.GetPartitionList(PartitionType.FixedAndRemovable).MaxBy(p => p.TotalFreeSpace);
+            var localPartition = backupFile.GetPartitionList(PartitionType.Fixed | PartitionType.Removable).MaxBy(p => p.TotalFreeSpace);
 
             var tempDirectory = $@"{localPartition?.Name}\TempBackup";
             var windowsAccountManagement = new WindowsAccountManagement();
@@ -471,8 +468,8 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
             var iv = new byte[16];
             RandomNumberGenerator.Fill(iv);
 
-            await using FileStream inputFileStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            await using FileStream outputFileStream = new(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
+            using FileStream inputFileStream = new(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            using FileStream outputFileStream = new(pathOfNewFile, FileMode.Create, FileAccess.Write, FileShare.None);
 
             await outputFileStream.WriteAsync(iv, 0, iv.Length, cancellationToken);
 
@@ -519,7 +516,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
 
             var request = new GetObjectRequest { BucketName = bucketName, Key = fileUrl };
             using var response = await _s3Client.GetObjectAsync(request, cancellationToken);
-            await using var responseStream = response.ResponseStream;
+            using var responseStream = response.ResponseStream;
             using var md5 = MD5.Create();
             var hash = await md5.ComputeHashAsync(responseStream, cancellationToken);
             var md5Hex = BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant();
@@ -597,7 +594,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
             };
 
             var completeResponse = await client.CompleteMultipartUploadAsync(completeRequest, token);
-            return completeResponse.HttpStatusCode == HttpStatusCode.OK ? ExecutionStatus.Success : ExecutionStatus.Error;
+            return completeResponse.HttpStatusCode == HttpStatusCode.OK ? ExecutionStatus.Success : ExecutionStatus.Failed;
         }
         catch (OperationCanceledException)
         {
@@ -615,7 +612,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 await AbortUploadAsync(client, bucketName, keyName, initResponse.UploadId, token);
             }
 
-            return ExecutionStatus.Error;
+            return ExecutionStatus.Failed;
         }
         catch (Exception)
         {
@@ -624,7 +621,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 await AbortUploadAsync(client, bucketName, keyName, initResponse.UploadId, token);
             }
 
-            return ExecutionStatus.Error;
+            return ExecutionStatus.Failed;
         }
     }
 
