@@ -1,4 +1,3 @@
-using MideVio.Classes;
 using MideVio.Properties;
 
 namespace MideVio.Views;

@@ -1,5 +1,4 @@
 using PB_Components;
-using MideVio.Models.Common;
 using MideVio.Models.DTO.Agent;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
@@ -11,18 +10,11 @@ using MideVio.Properties;
 using MideVio.Models.DTO.Source;
 using MideVio.Views.Main;
 using MideVio.Views.SourceWizard;
-using MideVio.Models.DTO.DownloadFile;
-using MideVio.Presenters.Report;
-using MideVio.Repository.Report;
-using MideVio.Services;
-using MideVio.Views.Report;
 using MideVio.Views.Restore;
 using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using MideVio.Repository.User;
-using MideVio.Services.User;
 using PH = MideVio.Properties.Resources;
 using MideVio.Views.UserControls.Source;
 

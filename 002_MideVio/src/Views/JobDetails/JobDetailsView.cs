@@ -7,8 +7,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using PB_Components;
 using MideVio.Models.DTO.JobLog;
-using MideVio.Presenters.JobDetails;
-using MideVio.Views.Base;
 
 namespace MideVio.Views.JobDetails;
 

@@ -21,7 +21,7 @@ namespace MideVio.Views.Ticketing
         /// <summary>
         /// Values pair each entry's name with its length.
         /// </summary>
-        public Dictionary<string, (string name, long length)> FilesDictionary { get; set; }
+        public Dictionary<string, (string FilePath, long FileSize)> FilesDictionary { get; set; }
 
         public string FullName { get; set; }
         public string TicketTitle { get; set; }

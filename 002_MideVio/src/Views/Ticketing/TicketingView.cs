@@ -19,7 +19,7 @@ public partial class TicketingView : Form, ITicketingView
     public List<AgencyResultItem> AgencyResultItems { get; set; }
     public AgencyResultItem AgencySelected { get; set; }
     public FormTicketItem FormTicketSelected { get; set; }
-    public Dictionary<string, (string FullPath, long FileSize)> FilesDictionary { get; set; }
+    public Dictionary<string, (string FilePath, long FileSize)> FilesDictionary { get; set; }
     public string FullName { get; set; }
     public string TicketTitle { get; set; }
     public string TicketMessage { get; set; }

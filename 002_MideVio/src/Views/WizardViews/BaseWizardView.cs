@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DevExpress.XtraWizard;
 using PB_Components;
-using MideVio.Classes;
 using MideVio.Views.UserControls;
 
 namespace MideVio.Views.WizardViews;

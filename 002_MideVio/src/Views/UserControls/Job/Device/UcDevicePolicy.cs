@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MideVio.Models.DTO.JobDevice;
 using MideVio.Presenters.Common;
 using EltaZa.Logging.Enums;
 using SelbeRio.Common;

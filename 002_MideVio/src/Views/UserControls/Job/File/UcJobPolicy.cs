@@ -5,7 +5,6 @@ using Pb = EltaZa;
 using Environment = System.Environment;
 using ServiceProcess = System.ServiceProcess;
 using System.ComponentModel;
-using MideVio.Presenters.Common.Services;
 using SelbeRio.Exceptions;
 using SelbeRio.Common;
 using MideVio.Models.DTO.Service;

@@ -5,7 +5,6 @@ using SelbeRio.Backup.Models.InfoSummary;
 using SelbeRio.Exceptions;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Project = MideVio.Presenters.Properties.ProjectConfigProperties;
 
 
 namespace MideVio.Views.UserControls.Job.PbAgent;

@@ -13,7 +13,6 @@ using MideVio.Models.Job;
 using MideVio.Presenters.Common;
 using SelbeRio.Backup.Models.InfoSummary;
 using SelbeRio.Exceptions;
-using Project = MideVio.Presenters.Properties.ProjectConfigProperties;
 
 namespace MideVio.Views.UserControls.Job.PbAgent;
 

@@ -1,4 +1,3 @@
-using MideVio.Views.UI.Menu.Source;
 
 namespace MideVio.Views.UserControls.Source.Database;
 

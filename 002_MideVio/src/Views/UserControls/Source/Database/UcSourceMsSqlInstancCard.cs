@@ -2,7 +2,6 @@ using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWaitForm;
 using MideVio.Models.Job;
-using MideVio.Views.UI.Menu.Source;
 using SelbeRio.Exceptions;
 
 namespace MideVio.Views.UserControls.Source.Database;

@@ -3,7 +3,6 @@ using System.Reflection;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.ButtonPanel;
 using Microsoft.Extensions.Hosting;
-using MideVio.Forms;
 using MideVio.Models.DTO.Source;
 using MideVio.Models.Job;
 using MideVio.Presenters.Common;

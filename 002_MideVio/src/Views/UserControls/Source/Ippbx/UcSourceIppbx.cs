@@ -9,7 +9,6 @@ using MideVio.Presenters.Common;
 using MideVio.Properties;
 using MideVio.Views.WizardViews;
 using EltaZa.Backup.Ippbx;
-using EltaZa.MiddleWare.Pb;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Exceptions;
 using ButtonPb = PB_Components.ButtonPb;

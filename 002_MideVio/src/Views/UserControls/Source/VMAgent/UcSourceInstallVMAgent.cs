@@ -22,7 +22,6 @@ using EltaZa.Backup.Esxi;
 using EltaZa.Logging.Enums;
 using EltaZa.Service.Applications;
 using EltaZa.Transfer;
-using SelbeRio.Backup.Dto.Transfer;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Common;
 

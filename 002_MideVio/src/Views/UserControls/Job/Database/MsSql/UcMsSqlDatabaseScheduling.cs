@@ -1,9 +1,6 @@
 using DevExpress.Utils.Extensions;
 using DevExpress.Utils.Svg;
 using PB_Components;
-using MideVio.Views.Forms.Job;
-using MideVio.Views.UserControls.Job.Fs.WindowsClient;
-using MideVio.Views.UserControls.Job.Fs.WindowsServer;
 using System;
 using System.Linq;
 using System.Text;

@@ -7,7 +7,6 @@ using MideVio.Presenters.Common;
 using EltaZa.Logging.Enums;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
-using SelbeRio.Model.Base;
 using System.ComponentModel;
 using System.Text;
 

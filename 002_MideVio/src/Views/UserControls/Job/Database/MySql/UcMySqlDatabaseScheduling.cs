@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using PB_Components;
 using System.Text;
-using SyvoLor.Classes;
-using MideVio.Models.Class;
 
 namespace MideVio.Views.UserControls.Job.Database.MySql
 {
