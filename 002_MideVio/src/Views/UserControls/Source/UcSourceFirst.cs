@@ -18,13 +18,13 @@ public partial class UcSourceFirst : UserControl
 
     private void AddItemsType()
     {
-        // Items are the raw enum names, which the wizard compares with its page branches. A local
-        // folder (File) has no wizard page, so it is not offered.
-        foreach (var valString in Enum.GetNames(typeof(SourceType)))
+        // Items are the raw enum names of the types the wizard has pages for; it compares the
+        // combo text with these names.
+        cmbType.Properties.Items.AddRange(new object[]
         {
-            if (valString == nameof(SourceType.File))
-                continue;
-            cmbType.Properties.Items.Add(valString);
-        }
+            nameof(SourceType.PbAgent), nameof(SourceType.NetworkFileShare), nameof(SourceType.MsSqlDatabase),
+            nameof(SourceType.Device), nameof(SourceType.Ippbx), nameof(SourceType.MySqlDatabase),
+            nameof(SourceType.Email), nameof(SourceType.Docker), nameof(SourceType.PbVMAgent)
+        });
     }
 }
