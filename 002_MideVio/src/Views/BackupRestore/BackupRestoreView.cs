@@ -1,6 +1,4 @@
 using MideVio.Presenters.Common;
-using SyvoLor_Lib.Common;
-using SyvoLor_Lib.Common.Constants;
 using System.ComponentModel;
 
 namespace MideVio.Views.BackupRestore
@@ -131,7 +129,7 @@ namespace MideVio.Views.BackupRestore
                 {
                     // Only exactly empty text is rejected here.
                     UtilsDesktopApp.ShowMessage("Please choose a path in order to restore.",
-                      TextContainerDesktop.SyvoLorDesktop, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                      Project.Project_Name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     btnBrowse.Focus();
                     return;
                 }
@@ -141,7 +139,7 @@ namespace MideVio.Views.BackupRestore
                     // Answering No leaves the file and aborts; Yes deletes it here, on the UI
                     // thread, before the worker starts.
                     if (UtilsDesktopApp.ShowMessage("There is a database file in the selected path, do you want to overwrite it?",
-                        TextContainerDesktop.SyvoLorDesktop, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                        Project.Project_Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
                         return;
                     }
@@ -176,12 +174,12 @@ namespace MideVio.Views.BackupRestore
             if (IsSuccessOperation)
             {
                 UtilsDesktopApp.ShowMessage(Message,
-                      TextContainerDesktop.SyvoLorDesktop);
+                      Project.Project_Name);
             }
             else
             {
                 UtilsDesktopApp.ShowMessage(Message,
-                      TextContainerDesktop.SyvoLorDesktop, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                      Project.Project_Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             //Enable the button
@@ -201,13 +199,13 @@ namespace MideVio.Views.BackupRestore
             if (IsSuccessOperation)
             {
                 UtilsDesktopApp.ShowMessage(Message,
-                      TextContainerDesktop.SyvoLorDesktop);
+                      Project.Project_Name);
                 btnBrowse.Focus();
             }
             else
             {
                 UtilsDesktopApp.ShowMessage(Message,
-                      TextContainerDesktop.SyvoLorDesktop, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                      Project.Project_Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             //Enable the button
