@@ -20,11 +20,12 @@ public partial class UcSourceFirst : UserControl
     {
         // Items are the raw enum names of the types the wizard has pages for; it compares the
         // combo text with these names.
-        cmbType.Properties.Items.AddRange(new object[]
-        {
-            nameof(SourceType.PbAgent), nameof(SourceType.NetworkFileShare), nameof(SourceType.MsSqlDatabase),
-            nameof(SourceType.Device), nameof(SourceType.Ippbx), nameof(SourceType.MySqlDatabase),
-            nameof(SourceType.Email), nameof(SourceType.Docker), nameof(SourceType.PbVMAgent)
-        });
+        foreach (var valString in new[]
+                 {
+                     nameof(SourceType.PbAgent), nameof(SourceType.NetworkFileShare), nameof(SourceType.MsSqlDatabase),
+                     nameof(SourceType.Device), nameof(SourceType.Ippbx), nameof(SourceType.MySqlDatabase),
+                     nameof(SourceType.Email), nameof(SourceType.Docker), nameof(SourceType.PbVMAgent)
+                 })
+            cmbType.Properties.Items.Add(valString);
     }
 }
