@@ -32,7 +32,7 @@ public class FortigateBackup : IFortigateBackup
                 var filePath = Path.GetFullPath(Path.Combine(baseDirectory, transfer.Filename));
                 // The trailing separator stops "/data/backups2" from passing as inside
                 // "/data/backups".
-                var basePrefix = Path.EndsInDirectorySeparator(baseDirectory) ? baseDirectory : baseDirectory + Path.DirectorySeparatorChar;
+                var basePrefix = baseDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()) ? baseDirectory : baseDirectory + Path.DirectorySeparatorChar;
                 if (!filePath.StartsWith(basePrefix, StringComparison.Ordinal))
                 {
                     transfer.Cancel(TftpErrorPacket.AccessViolation);
