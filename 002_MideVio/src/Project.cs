@@ -1,10 +1,12 @@
 namespace MideVio;
 
 /// <summary>
-/// The desktop app's shared values: the ones of the controls (font, combo placeholder) from
-/// PB_Components.Project, plus the window caption and the wizard button texts the screens read.
+/// The desktop app's shared values as the screens and presenters of namespace MideVio read them
+/// under the name Project: those of the controls (font, combo placeholder, from
+/// PB_Components.Project) and of the app (UtilsDesktopApp), plus the window caption and the wizard
+/// button texts.
 /// </summary>
-public class Project : PB_Components.Project
+public class Project : Presenters.Common.UtilsDesktopApp
 {
     public const string Project_Name = "SyvoLor Desktop";
 

@@ -5,7 +5,7 @@ namespace MideVio.Presenters.Common;
 /// subscription holds) and the small helpers the screens share. The LoginView reads it under the
 /// alias Project.
 /// </summary>
-public class UtilsDesktopApp : Project
+public class UtilsDesktopApp : PB_Components.Project
 {
     /// <summary>
     /// Bearer token of the vendor API, taken from the loaded service.
