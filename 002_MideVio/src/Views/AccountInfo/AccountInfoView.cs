@@ -2,7 +2,7 @@ using MideVio.Models.DTO.Destination;
 using MideVio.Models.DTO.Email;
 using MideVio.Models.DTO.Service;
 using MideVio.Presenters.Common;
-using MideVio.Presenters.Common.CryptoData;
+using static MideVio.Presenters.Common.CryptoData;
 using System;
 using System.ComponentModel;
 using System.Linq;
