@@ -200,13 +200,17 @@ namespace MideVio.Views.AccountInfo
                 lblReceiveEmailTest.Text = GetEmailInfoDto.EmailRecipients.Split(';').First();
             }
 
-            if (IsSuccessLoadServiceInfo)
+            if (IsSuccessLoadFtpDestinationInfo)
             {
                 lblServerAddress.Text = GetFtpDestinationDto.Address;
                 lblUsername.Text = GetFtpDestinationDto.Username;
                 lblPassword.Text = new string('*', 25);
                 var space = Convert.ToInt64(await GetFtpDestinationDto.GetMaximumUploadSpace());
                 lblUploadLimitation.Text = UtilsDesktopApp.FormatFreeSpace(space);
+            }
+
+            if (IsSuccessLoadServiceInfo)
+            {
                 // The date is parsed with the current culture. In the custom format the "/"
                 // becomes the culture's date separator, so 2025-03-07 shows as 03/07/2025 under
                 // en-US.

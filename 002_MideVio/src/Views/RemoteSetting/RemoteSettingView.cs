@@ -60,6 +60,9 @@ namespace MideVio.Views.RemoteSetting
 
             btnSave.Click += (_, _) =>
             {
+                // Copied on the UI thread, like ServerAddress below: the presenter reads it from
+                // the worker thread.
+                RemotePassword = ucRemotePassword.txtPassword.Text;
                 // Empty or null stops here, before the progress panel shows or the button is
                 // disabled.
                 if (string.IsNullOrEmpty(RemotePassword))
