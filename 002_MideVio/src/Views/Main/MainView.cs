@@ -131,6 +131,12 @@ namespace MideVio.Views.Main
         private bool _isClickedCheckAppVersion;
         private bool IsFirstLoad { get; set; }
 
+        /// <summary>
+        /// The screens kept as one instance (GetInstance) that already have their presenter. A
+        /// second presenter on the same screen would run each of its actions once more.
+        /// </summary>
+        private readonly HashSet<object> _viewsWithPresenter = new HashSet<object>();
+
         #endregion
 
         #region Events
@@ -477,7 +483,8 @@ namespace MideVio.Views.Main
                         new BaseCommonModel());
 
                     IDestinationRepository repo = new DestinationRepository();
-                    new BackupRestorePresenter(view, model, repo);
+                    if (_viewsWithPresenter.Add(view))
+                        new BackupRestorePresenter(view, model, repo);
                 }
                 else
                 {
@@ -495,7 +502,8 @@ namespace MideVio.Views.Main
                 {
                     var view = SendLogToEmailView.GetInstance(this);
                     ISettingRepository repo = new SettingRepository();
-                    new SendLogToEmailPresenter(view, repo);
+                    if (_viewsWithPresenter.Add(view))
+                        new SendLogToEmailPresenter(view, repo);
                 }
                 else
                 {
@@ -562,7 +570,8 @@ namespace MideVio.Views.Main
 
                     ISettingRepository repo = new SettingRepository();
                     IDestinationRepository repo2 = new DestinationRepository();
-                    new AccountInfoPresenter(view, model, repo, repo2);
+                    if (_viewsWithPresenter.Add(view))
+                        new AccountInfoPresenter(view, model, repo, repo2);
                     ShowProfileMenu();
                 }
                 else
@@ -1170,7 +1179,8 @@ namespace MideVio.Views.Main
                     new BaseCommonModel());
 
                 IDestinationRepository repo = new DestinationRepository();
-                new DestinationPresenter(view, model, repo);
+                if (_viewsWithPresenter.Add(view))
+                    new DestinationPresenter(view, model, repo);
             }
             else
             {
@@ -1189,7 +1199,8 @@ namespace MideVio.Views.Main
                     new BaseCryptoModel(),
                     new BaseCommonModel());
 
-                new AgentPresenter(view, repo, model);
+                if (_viewsWithPresenter.Add(view))
+                    new AgentPresenter(view, repo, model);
             }
             else
             {
@@ -1203,7 +1214,8 @@ namespace MideVio.Views.Main
             {
                 var view = SourceView.GetInstance(this);
                 ISourceRepository repo = new SourceRepository();
-                new SourcePresenter(view, repo);
+                if (_viewsWithPresenter.Add(view))
+                    new SourcePresenter(view, repo);
             }
             else
             {
@@ -1253,14 +1265,16 @@ namespace MideVio.Views.Main
 
             IJobRepository jobRepository = new JobRepository();
             IDestinationRepository destinationRepository = new DestinationRepository();
-            new JobPresenter(view, model, jobRepository, destinationRepository);
+            if (_viewsWithPresenter.Add(view))
+                new JobPresenter(view, model, jobRepository, destinationRepository);
         }
 
         private void ShowServiceView()
         {
             var view = ServiceView.GetInstance(this);
             ISettingRepository repo = new SettingRepository();
-            new ServicePresenter(view, repo);
+            if (_viewsWithPresenter.Add(view))
+                new ServicePresenter(view, repo);
         }
 
         private void ShowTicketingView()
@@ -1268,7 +1282,8 @@ namespace MideVio.Views.Main
             ITicketingView view = TicketingView.GetInstance(this);
             var settingRepository = new SettingRepository();
             ITicketingModel model = new TicketingModel();
-            new TicketingPresenter(settingRepository, model, view);
+            if (_viewsWithPresenter.Add(view))
+                new TicketingPresenter(settingRepository, model, view);
         }
 
         #endregion
