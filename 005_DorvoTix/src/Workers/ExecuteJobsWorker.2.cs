@@ -8,8 +8,8 @@ using MideVio.Models.DTO.Ippbx;
 using MideVio.Models.DTO.Job;
 using MideVio.Models.Job;
 using MideVio.Presenters.Common;
+using MideVio.Presenters.Common.Storages.Ftp;
 using DorvoTix.Helper;
-using DorvoTix.Helper.SignalR;
 using EltaZa;
 using EltaZa.Backup.Models;
 using EltaZa.Common;
@@ -23,13 +23,9 @@ using SelbeRio.Common;
 using SelbeRio.Exceptions;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.DependencyInjection;
-using MideVio.Presenters.Enum;
-using DorvoTix.Utils;
 using EltaZa.Backup.Devices;
-using EltaZa.Helper;
 using EltaZa.Backup.Ippbx;
 using EltaZa.Backup.Ippbx.SshIppbx;
-using EltaZa.Backup.Models.Restic;
 
 namespace DorvoTix.Workers;
 
@@ -158,15 +154,15 @@ public partial class ExecuteJobsWorker : BackgroundService
                     var uploadFolderName = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
                     var uploadFolderDateTimeNow = uploadFolderName.Replace('/', '-').Replace(':', '-');
                     var driveList = new BackupFile().GetPartitionList(PartitionType.Fixed);
-                    var drive = driveList.MaxBy(p => p.TotalFreeSpace)?.Name;
+                    var drive = driveList.OrderByDescending(p => p.TotalFreeSpace).FirstOrDefault()?.Name;
                     var tempPath = $@"{drive}\TempBackup\{uploadFolderDateTimeNow}\";
-                    var accountManagement = new WindowsAccountManagement();
+                    var accountManagement = new EltaZa.Common.WindowsAccountManagement();
                     var accessRule = new Dictionary<string, FileSystemRights> { { "Authenticated Users", FileSystemRights.FullControl } };
                     accountManagement.SetUserAccessRuleToDirectory(accessRule, tempPath, true);
                     var fileBackupDetailsBag = new List<FileBackupDetails>();
                     var time = DateTime.Now;
                     var timeNow = $"{time:MM-dd-yyyy HH-mm-ss}";
-                    var databasesName = job.SqlDatabasesName.Split('།', StringSplitOptions.RemoveEmptyEntries);
+                    var databasesName = job.SqlDatabasesName.Split(new[] { '།' }, StringSplitOptions.RemoveEmptyEntries);
 
                     for (int i = 0; i < databasesName.Length; i++)
                     {
@@ -175,7 +171,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         try
                         {
                             string backupResult;
-                            if (job.JobType == DatabaseType.MsSqlDatabase.ToString())
+                            if (job.JobType == SourceType.MsSqlDatabase.ToString())
                             {
                                 backupResult = await _jobModel.GetMsSqlDatabaseBackup(job, tempPath, databaseName, timeNow);
                             }
@@ -221,7 +217,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         }
                     }
 
-                    if (job.JobType == DatabaseType.MsSqlDatabase.ToString() && fileBackupDetailsBag.Select((p) => p.MessageStatus.Contains("Cannot perform a differential backup for database")).Any())
+                    if (job.JobType == SourceType.MsSqlDatabase.ToString() && fileBackupDetailsBag.Select((p) => p.MessageStatus.Contains("Cannot perform a differential backup for database")).Any())
                     {
                         var filteredFileBackup = fileBackupDetailsBag.Where(p => p.MessageStatus.Contains("Cannot perform a differential backup for database")).ToList();
                         foreach (var item in filteredFileBackup)
@@ -237,7 +233,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                 try
                 {
                     Logger.Log(LogType.Info, "Start uploading database files", "3515c5fb-8aba-4e8f-ab6f-34b8756c270b");
-                    if (job.JobType == DatabaseType.MsSqlDatabase.ToString())
+                    if (job.JobType == SourceType.MsSqlDatabase.ToString())
                     {
                             fileBackupDetailsBag.AddRange(
                                 await _jobModel.UploadMsSqlDatabaseBackup(
@@ -560,13 +556,13 @@ public partial class ExecuteJobsWorker : BackgroundService
                                                     if (!Directory.Exists(monitorBackupFolderPath))
                                                         Directory.CreateDirectory(monitorBackupFolderPath);
 
-                                                    File.Move(Path.Combine(_ftpRootPath, backupFileName), monitorArchiveBackupFilePath, true);
+                                                    File.Delete(monitorArchiveBackupFilePath); File.Move(Path.Combine(_ftpRootPath, backupFileName), monitorArchiveBackupFilePath);
                                                 }
 
                                                 if (uploadBackupListFileResult)
                                                 {
                                                     var monitorArchiveListFilePath = Path.Combine(monitorBackupFolderPath, "full-backup-filelist.txt");
-                                                    File.Move(Path.Combine(_ftpRootPath, "full-backup-filelist.txt"), monitorArchiveListFilePath, true);
+                                                    File.Delete(monitorArchiveListFilePath); File.Move(Path.Combine(_ftpRootPath, "full-backup-filelist.txt"), monitorArchiveListFilePath);
                                                     monitorBackupListPath = monitorArchiveListFilePath;
                                                     monitorBackupFileName = backupFileName;
                                                 }
@@ -626,14 +622,14 @@ public partial class ExecuteJobsWorker : BackgroundService
                                                     if (!Directory.Exists(backupFolderPath))
                                                         Directory.CreateDirectory(backupFolderPath);
 
-                                                    File.Move(sourceFilePath, destinationFilePath, true);
+                                                    File.Delete(destinationFilePath); File.Move(sourceFilePath, destinationFilePath);
 
                                                     if (command[1] == "MonitorBackup")
                                                     {
                                                         uploadFileToFtpResult = await _jobModel.SendIppbxBackupToFtp(_ippbx, job, job.SourceAddress, job.SourcePort ?? 22, job.SourceUsername, await job.GetSourcePassword(), item, "full-backup-filelist.txt", cancellationToken);
                                                         sourceFilePath = Path.Combine(_ftpRootPath, "full-backup-filelist.txt");
                                                         destinationFilePath = Path.Combine(backupFolderPath, "full-backup-filelist.txt");
-                                                        File.Move(sourceFilePath, destinationFilePath, true);
+                                                        File.Delete(destinationFilePath); File.Move(sourceFilePath, destinationFilePath);
                                                         monitorBackupListPath = destinationFilePath;
                                                         monitorBackupFileName = command[2];
                                                     }
@@ -925,7 +921,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         if (!string.IsNullOrWhiteSpace(job.VolumeOfDocker) && job.VolumeOfDocker.Any())
                         {
                             var listVolumeName = job.VolumeOfDocker.Split(new char[] { '།' }).ToList();
-                            await _jobModel.GetBackupVolume((DockerType)Enum.Parse(typeof(DockerType), job.DockerType), dockerClient, listVolumeName, path, job.SourceAddress, job.SourceUsername, await job.GetSourcePassword());
+                            await _jobModel.GetBackupVolume((DockerType)Enum.Parse(typeof(DockerType), job.DockerType), dockerClient, listVolumeName, path, job.SourceAddress, job.SourceUsername, await job.GetSourcePassword(), AppDomain.CurrentDomain.BaseDirectory);
                         }
 
                         if (job.IsBackupDockerDaemon)
@@ -1026,7 +1022,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     $"{jobDestination.FileStorageRootPath}/App Database File/{UtilsDesktopApp.ClientPhoneNumber}/PBDB.db" :
                     $"{jobDestination.FileStorageRootPath}/App Database File/PBDB.db";
                 
-                await _jobModel.DeleteFileOrDirectoryOnServerAsync(serverTransfer, DeleteAction.DeleteFile, pbDbBackupServerFullPath);
+                await _jobModel.DeleteFileOrDirectoryOnServerAsync(serverTransfer, DeleteAction.DeleteFile, pbDbBackupServerFullPath, cancellationToken);
 
                 var backupResult = await _jobModel.GetBackupAppDatabase(serverTransfer, job.DestinationId,
                     jobDestination.FileStorageRootPath,
