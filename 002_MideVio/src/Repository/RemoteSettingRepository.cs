@@ -70,15 +70,13 @@ namespace MideVio.Repository
             using var unitOfWork = new UnitOfWork();
             try
             {
-                // The stored numeric RemoteId is compared as text, so "007" matches nothing when
-                // the stored value is 7.
-                return (await unitOfWork.RemoteSettingRepository.GetAsync(p => p.RemoteId.ToString() == remoteId))
+                // The id is parsed before the query (SQLite can't turn the stored number into text here).
+                var id = int.Parse(remoteId);
+                return (await unitOfWork.RemoteSettingRepository.GetAsync(p => p.RemoteId == id))
                     .Any();
             }
             catch (Exception e)
             {
-                // Rollback is called even though no transaction was begun in this method.
-                unitOfWork.Rollback();
                 throw new PbException(e.Message,
                     "Class:" + GetType().Name
                     + "\nMethod: " + Utils.GetActualAsyncMethodName());
