@@ -47,9 +47,17 @@ public class UtilsDesktopApp : PB_Components.Project
     public static string RustDeskUserConfigPath =>
         Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "RustDesk", "config", "RustDesk2.toml");
 
-    public static DialogResult ShowMessage(string message, string caption, MessageBoxButtons buttons = MessageBoxButtons.OK,
+    public static DialogResult ShowMessage(string message, string caption = "SyvoLor Desktop", MessageBoxButtons buttons = MessageBoxButtons.OK,
         MessageBoxIcon icon = MessageBoxIcon.None, MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1) =>
         MessageBox.Show(message, caption, buttons, icon, defaultButton);
+
+    /// <summary>
+    /// True for a dotted IPv4 address of four numbers 0-255, e.g. "192.168.1.10".
+    /// </summary>
+    public static bool IsValidIPv4(string? address) =>
+        address != null && address.Split('.').Length == 4 &&
+        System.Net.IPAddress.TryParse(address, out var ip) &&
+        ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork;
 
     /// <summary>
     /// Formats a size given in megabytes, e.g. 512 gives "512 MB" and 1536 gives "1.5 GB".

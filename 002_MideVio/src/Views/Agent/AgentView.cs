@@ -1,5 +1,6 @@
 using PB_Components;
 using MideVio.Models.DTO.Agent;
+using static SelbeRio.Backup.Enums.SourceType;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 using System.ComponentModel;

@@ -10,6 +10,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using PB_Components;
 using MideVio.Models.DTO.Source;
+using MideVio.Models.Source;
 using MideVio.Presenters;
 using MideVio.Presenters.Common;
 using MideVio.Properties;

@@ -700,7 +700,7 @@ public class SourceWizardView : BaseWizardView, ISourceWizardView
                     var ucSourceInstallVmAgent = new UcSourceInstallVMAgent(
                         new InstallAgentModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()),
                         new MainModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()),
-                        new DestinationRepository(), new SettingRepository(), new AgentInfoRepository());
+                        new MideVio.Repository.DestinationRepository(), new SettingRepository(), new AgentInfoRepository());
                     AddPageToWizardControl(TitleSourceVmAgent, DescSourceVmAgent, ucSourceInstallVmAgent);
                 }
 

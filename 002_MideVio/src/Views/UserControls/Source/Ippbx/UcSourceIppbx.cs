@@ -132,7 +132,7 @@ public class UcSourceIppbx : UserControl
                     IsIppbxConnectionSucceed =
                         await _jobModel.TestConnectionIppbx(_ippbx, txtAddress.Text.Trim(),
                             int.TryParse(txtPort.Text.Trim(), out var port) ? port : 22, txtUsername.Text.Trim(),
-                            ucPassword.txtPassword.Text.Trim(), ucDbPassword.txtPassword.Text.Trim());
+                            ucPassword.txtPassword.Text.Trim(), ucDbPassword.txtPassword.Text.Trim(), CancellationToken.None);
                 }
             }
             catch (PbException exception)

@@ -358,16 +358,16 @@ public partial class UcSourceInstallVMAgent : UserControl
         {
            var result = _installAgentModel.HealthCheckAsync(ip).GetAwaiter().GetResult();
 
-            var status = result.message.Contains("Service is running");
+            var status = result.Item2.Contains("Service is running");
             if (status)
             {
-                if (_agentInfoRepository.AgenteExists(result.dto.PcName).GetAwaiter().GetResult())
+                if (_agentInfoRepository.AgenteExists(result.Item1.PcName).GetAwaiter().GetResult())
                 {
-                    _agentInfoRepository.UpdateAgentAsync(result.dto).GetAwaiter().GetResult();
+                    _agentInfoRepository.UpdateAgentAsync(result.Item1).GetAwaiter().GetResult();
                 }
                 else
                 {
-                    _agentInfoRepository.AddAsync(result.dto).GetAwaiter().GetResult();
+                    _agentInfoRepository.AddAsync(result.Item1).GetAwaiter().GetResult();
                 }
             }
 
@@ -385,13 +385,13 @@ public partial class UcSourceInstallVMAgent : UserControl
         try
         {
             var res = _installAgentModel.CheckOS(ip, username, password);
-            var version = res.version;
-            if (res.version.Equals(string.Empty))
+            var version = res.Item1;
+            if (res.Item1.Equals(string.Empty))
             {
                 return version;
             }
 
-            var isOld = _installAgentModel.IsOldWindows(res.ver);
+            var isOld = _installAgentModel.IsOldWindows(res.Item2);
             if (!isOld)
             {
                 return version;
@@ -426,14 +426,14 @@ public partial class UcSourceInstallVMAgent : UserControl
             foreach (var item in strFiles)
             {
                 var r = _installAgentModel.CopySetupFiles(ip, username, password, version, item).GetAwaiter().GetResult();
-                if (r.flag == false)
+                if (r.Item1 == false)
                 {
-                    err = r.res;
+                    err = r.Item2;
                     message = err;
                     break;
                 }
 
-                res = r.res.Contains("exe") ? r.res : res;
+                res = r.Item2.Contains("exe") ? r.Item2 : res;
             }
 
             if (Uri.CheckHostName(ip) != UriHostNameType.Unknown)
@@ -445,9 +445,9 @@ public partial class UcSourceInstallVMAgent : UserControl
                 var r = _installAgentModel.InstallAgent(ip, username, password,
                     res, version);
 
-                if (r.falg == false)
+                if (r.Item1 == false)
                 {
-                    message = r.res;
+                    message = r.Item2;
                 }
             }
             else

@@ -37,7 +37,7 @@ partial class UcSourceLogginVMAgent
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.txtUsername = new PB_Components.TextBoxPb(this.components);
             this.lblUserName = new PB_Components.LabelPb(this.components);
-            this.ucPassword = new MideVio.Views.UserControls.Source.VMAgent.UcPasswordTextBox();
+            this.ucPassword = new MideVio.Views.UserControls.UcPasswordTextBox();
             this.lblPassword = new PB_Components.LabelPb(this.components);
             this.pnlConnectionIsSuccessfully = new PB_Components.PanelPb(this.components);
             this.lblConnectionSuccessfully = new PB_Components.LabelPb(this.components);

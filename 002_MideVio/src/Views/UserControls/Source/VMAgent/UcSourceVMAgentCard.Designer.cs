@@ -30,7 +30,7 @@ namespace MideVio.Views.UserControls.Source.VMAgent
         {
             this.components = new System.ComponentModel.Container();
             this.pnlMain = new PB_Components.PanelPb(this.components);
-            this.ucPassword = new MideVio.UcPasswordTextBox();
+            this.ucPassword = new MideVio.Views.UserControls.UcPasswordTextBox();
             this.lblIsNotWindows = new PB_Components.LabelPb(this.components);
             this.pBIsNotWindows = new System.Windows.Forms.PictureBox();
             this.bPbCopyToAll = new PB_Components.ButtonPb(this.components);

@@ -37,7 +37,7 @@ namespace MideVio.Views.UserControls.Job.Database.MsSql
             this.components = new System.ComponentModel.Container();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.sidePanel1 = new DevExpress.XtraEditors.SidePanel();
-            this.ucJobBaseScheduling1 = new MideVio.Views.UserControls.Job.Database.MsSql.UcJobBaseScheduling();
+            this.ucJobBaseScheduling1 = new MideVio.Views.UserControls.Job.UcJobBaseScheduling();
             this.sidePanel2 = new DevExpress.XtraEditors.SidePanel();
             this.rbDifferential = new PB_Components.RadioButtonPb(this.components);
             this.rbFull = new PB_Components.RadioButtonPb(this.components);

@@ -107,7 +107,7 @@ namespace MideVio.Views.UserControls.Job.Database.MySql
             this.rbKeepForDay = new PB_Components.RadioButtonPb(this.components);
             this.lblFullKeepFor = new PB_Components.LabelPb(this.components);
             this.sidePanel1 = new DevExpress.XtraEditors.SidePanel();
-            this.ucJobBaseScheduling1 = new MideVio.Views.UserControls.Job.Database.MySql.UcJobBaseScheduling();
+            this.ucJobBaseScheduling1 = new MideVio.Views.UserControls.Job.UcJobBaseScheduling();
             this.sidePanel2 = new DevExpress.XtraEditors.SidePanel();
             this.rbFull = new PB_Components.RadioButtonPb(this.components);
             this.labelPb1 = new PB_Components.LabelPb(this.components);
