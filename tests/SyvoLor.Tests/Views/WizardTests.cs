@@ -1,0 +1,188 @@
+using System.Net;
+using System.Net.Sockets;
+using EltaZa.DataAccessLayer.Repositories;
+using EltaZa.Domain.Destinations;
+using EltaZa.Domain.Sources;
+using FubarDev.FtpServer;
+using FubarDev.FtpServer.FileSystem.DotNet;
+using Microsoft.Extensions.DependencyInjection;
+using MideVio.Models.Base.Common;
+using MideVio.Models.Base.Crypto;
+using MideVio.Models.Base.Transfer;
+using MideVio.Models.Job;
+using MideVio.Presenters;
+using MideVio.Presenters.Common;
+using MideVio.Repository;
+using MideVio.Views.JobWizard;
+using MideVio.Views.SourceWizard;
+using MideVio.Views.UserControls.Job;
+using MideVio.Views.UserControls.Job.File;
+using MideVio.Views.UserControls.Source;
+using MideVio.Views.UserControls.Source.NetworkFileShare;
+using PB_Components;
+using Xunit;
+using static SyvoLor.Tests.WizardDriver;
+
+namespace SyvoLor.Tests;
+
+/// <summary>
+/// The source and job wizards as the Sources and Jobs screens open them, driven page by page as a
+/// user would, each against a fresh PBDB.db. The run is synchronous: the wizard's modal loop runs
+/// on the test thread.
+/// </summary>
+[Collection("PBDB")]
+public class WizardTests
+{
+    /// <summary>
+    /// The backup service's key pair, as login loads it into CryptoData.
+    /// </summary>
+    private static void LoadBackupKeys()
+    {
+        var crypto = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
+        var keyPair = crypto.GenerateRsaKeyAsync(1024).GetAwaiter().GetResult();
+        CryptoData.BackupPublicKeyString = crypto.GetPublicKeyAsString(keyPair);
+        CryptoData.BackupPrivateKeyString = crypto.GetPrivateKeyAsString(keyPair);
+    }
+
+    [Fact]
+    public void Source_wizard_adds_a_network_share_source_with_its_password_encrypted()
+    {
+        Task.Run(CreateFreshDatabaseAsync).GetAwaiter().GetResult();
+        LoadBackupKeys();
+        var page = new WizardPagePb { Title = "Add Source", Description = "Source type" };
+        page.Controls.Add(new UcSourceFirst { Dock = DockStyle.Fill });
+        var wizard = new SourceWizardView(new List<WizardPagePb> { page }, "Add Source");
+
+        using var driver = new WizardDriver()
+            .Then(() => wizard.Visible, () =>
+            {
+                var first = (UcSourceFirst)CurrentPage(wizard);
+                first.txtName.Text = "Shares";
+                first.cmbType.Text = "NetworkFileShare";
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcSourceNetworkFileShare, () =>
+            {
+                var share = (UcSourceNetworkFileShare)CurrentPage(wizard);
+                share.txtAddress.Text = @"\\127.0.0.1\backup";
+                share.txtUsername.Text = "backup";
+                share.ucPassword.txtPassword.Text = "S3cret!";
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcSourceDescription, () =>
+            {
+                ((UcSourceDescription)CurrentPage(wizard)).txtDescription.Text = "File server";
+                PressNext(wizard);
+            })
+            .Start();
+        var presenter = new SourceWizardPresenter(new SourceRepository(), wizard);
+
+        Assert.Null(driver.Error);
+        Assert.True(presenter.IsSaveDone, string.Join("\n", driver.Messages));
+        var source = Task.Run(() => new SourceRepository().GetAllAsync()).GetAwaiter().GetResult().Single();
+        Assert.Equal(("Shares", "NetworkFileShare", @"\\127.0.0.1\backup", "File server"),
+            (source.Name, source.Type, source.Address, source.Description));
+        var stored = Task.Run(() => new SourceRepository().GetByValueAsync(source.SourceId)).GetAwaiter().GetResult();
+        Assert.Equal("backup", stored.Username);
+        Assert.NotEqual("S3cret!", stored.Password);
+        Assert.Equal("S3cret!", Task.Run(stored.GetPassword).GetAwaiter().GetResult());
+    }
+
+    private static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    [Fact]
+    public void Job_wizard_creates_a_daily_file_backup_job_to_the_chosen_destination()
+    {
+        // The FTP storage (WeldetorCloud) the wizard checks for an existing job folder.
+        var remote = Path.Combine(Path.GetTempPath(), "jw-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(remote);
+        var port = FreePort();
+        var services = new ServiceCollection();
+        services.Configure<DotNetFileSystemOptions>(opt => opt.RootPath = remote);
+        services.Configure<FtpServerOptions>(opt =>
+        {
+            opt.ServerAddress = "127.0.0.1";
+            opt.Port = port;
+        });
+        services.AddFtpServer(builder => builder.UseDotNetFileSystem().EnableAnonymousAuthentication());
+        using var provider = services.BuildServiceProvider();
+        var ftpHost = provider.GetRequiredService<IFtpServerHost>();
+        ftpHost.StartAsync(CancellationToken.None).GetAwaiter().GetResult();
+
+        Task.Run(CreateFreshDatabaseAsync).GetAwaiter().GetResult();
+        var destinationId = Guid.NewGuid().ToString();
+        int sourceId;
+        using (var unitOfWork = new UnitOfWork())
+        {
+            var source = new Source { Name = "Documents", Type = "File", Address = "/" };
+            unitOfWork.SourceRepository.InsertAsync(source).GetAwaiter().GetResult();
+            unitOfWork.DestinationRepository.InsertAsync(new Destination
+            {
+                DestinationId = destinationId, Name = "Store", Type = "WeldetorCloud", Selectable = true,
+                Address = "127.0.0.1:" + port, Username = "anonymous", Password = "backup@example.org",
+                FileStorageRootPath = "/Backups"
+            }).GetAwaiter().GetResult();
+            unitOfWork.SaveAsync().GetAwaiter().GetResult();
+            sourceId = source.SourceId;
+        }
+
+        var page = new WizardPagePb { Title = "Add Job", Description = "Job type" };
+        page.Controls.Add(new UcJobFirst { Dock = DockStyle.Fill });
+        var wizard = new JobWizardView(new List<WizardPagePb> { page }, "Add Job");
+
+        using var driver = new WizardDriver()
+            .Then(() => wizard.Visible, () =>
+            {
+                var first = (UcJobFirst)CurrentPage(wizard);
+                first.txtJobName.Text = "Nightly";
+                first.rbFile.Checked = true;
+                PressNext(wizard);
+            })
+            .Then(() => Descendants<UcSourceCardView>(CurrentPage(wizard)).Any(), () =>
+            {
+                Click(Descendants<UcSourceCardView>(CurrentPage(wizard)).Single().pnlMain);
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcFileSelectDirectory { treeListDirecotory.Nodes.Count: > 0 }, () =>
+            {
+                ((UcFileSelectDirectory)CurrentPage(wizard)).treeListDirecotory.Nodes[0].CheckState = CheckState.Checked;
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcInsertFileType, () => PressNext(wizard))
+            .Then(() => CurrentPage(wizard) is UcJobPolicy, () => PressNext(wizard))
+            .Then(() => CurrentPage(wizard) is UcJobScheduling, () =>
+            {
+                ((UcJobScheduling)CurrentPage(wizard)).tpTimeOfJobsExecutions.Value = DateTime.Today.AddHours(2).AddMinutes(30);
+                PressNext(wizard);
+            })
+            .Then(() => Descendants<UcDestinationCardView>(CurrentPage(wizard)).Any(), () =>
+            {
+                Click(Descendants<UcDestinationCardView>(CurrentPage(wizard)).Single().pnlMain);
+                PressNext(wizard);
+            })
+            .Start();
+        var presenter = new JobWizardPresenter(new JobRepository(), wizard,
+            new JobModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()), new DestinationRepository());
+        ftpHost.StopAsync(CancellationToken.None).GetAwaiter().GetResult();
+        Directory.Delete(remote, true);
+
+        Assert.Null(driver.Error);
+        Assert.True(presenter.IsSaveDone, string.Join("\n", driver.Messages));
+        using (var unitOfWork = new UnitOfWork())
+        {
+            var job = unitOfWork.JobRepository.GetAsync(j => j.JobName == "Nightly", null, "JobPolicy").GetAwaiter().GetResult().Single();
+            Assert.Equal(sourceId, job.SourceId);
+            Assert.Equal(("Daily", "02:30", "/།", 0), (job.JobPolicy.Interval, job.JobPolicy.TimeOfNextExecutionJob,
+                job.JobPolicy.FoldersOfSource, job.JobPolicy.BackupType));
+            Assert.Single(unitOfWork.JobDestinationRepository.GetAsync(d => d.JobId == job.JobId && d.DestinationId == destinationId)
+                .GetAwaiter().GetResult());
+        }
+    }
+}
