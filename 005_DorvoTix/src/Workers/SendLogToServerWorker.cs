@@ -9,12 +9,9 @@ using MideVio.Models.Settings;
 using MideVio.Presenters.Common;
 using DorvoTix.Helper;
 using EltaZa.Logging.Enums;
-using EltaZa.Service.Helper;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
-using SelbeRio.Service.Enums;
-using SelbeRio.Service.Request;
 using EltaZa.Service;
 using EltaZa.Service.Base;
 using Microsoft.Extensions.DependencyInjection;
@@ -78,7 +75,7 @@ namespace DorvoTix.Workers
                 // The expiry day itself still counts as valid, because only dates strictly before
                 // today stop the run. A date string DateTime.Parse cannot read throws and ends the
                 // run in the catch below.
-                if (DateTime.Parse(await service.GetExpirationDate(CryptoData.ServiceTypeKeys.backup)) < DateTime.Now.Date) { return;}
+                if (DateTime.Parse(await service.GetExpirationDate(CryptoData.ServiceTypeKeys.Backup)) < DateTime.Now.Date) { return;}
 
                 var listOfLogForSendingToServer = await _logRepository.GetAllLogAsync();
 
