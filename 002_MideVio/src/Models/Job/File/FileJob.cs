@@ -105,7 +105,7 @@ namespace MideVio.Models.Job.File
                         FileAccessPolicy = fileAccessPolicy,
                         DestinationId = job.DestinationId,
                         StaticToken = UtilsDesktopApp.StaticToken,
-                        ApiBaseUrl = "https://backup-api.example:81".ReplaceIpAddressWithNameAddress()!,
+                        ApiBaseUrl = UtilsDesktopApp.ApiBaseUrl.ReplaceIpAddressWithNameAddress()!,
                         CompareFileDetails = lastJobLogFileBackupDetails
                     };
 
@@ -153,7 +153,7 @@ namespace MideVio.Models.Job.File
                         FileAccessPolicy = fileAccessPolicy,
                         DestinationId = job.DestinationId,
                         StaticToken = UtilsDesktopApp.StaticToken,
-                        ApiBaseUrl = "https://backup-api.example:81".ReplaceIpAddressWithNameAddress()!,
+                        ApiBaseUrl = UtilsDesktopApp.ApiBaseUrl.ReplaceIpAddressWithNameAddress()!,
                         CompareFileDetails = lastJobLogFileBackupDetails
                     };
 

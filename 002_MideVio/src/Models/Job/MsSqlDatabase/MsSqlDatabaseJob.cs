@@ -199,7 +199,7 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                 MaximumUploadSpace = Convert.ToInt64(await job.GetMaximumUploadSpace()) * 1024 * 1024,
                 DestinationId = job.DestinationId,
                 StaticToken = UtilsDesktopApp.StaticToken,
-                ApiBaseUrl = "https://backup-api.example:81".ReplaceIpAddressWithNameAddress(),
+                ApiBaseUrl = UtilsDesktopApp.ApiBaseUrl.ReplaceIpAddressWithNameAddress(),
                 PublicKey = job.PublicKey
             };
 

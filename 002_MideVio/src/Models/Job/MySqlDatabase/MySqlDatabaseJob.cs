@@ -100,7 +100,7 @@ public class MySqlDatabaseJob : IMySqlDatabaseJob
                 DateTimeNow = dateTimeNow,
                 DestinationId = job.DestinationId,
                 StaticToken = UtilsDesktopApp.StaticToken,
-                ApiBaseUrl = "https://api.backup-service.example:81".ReplaceIpAddressWithNameAddress(),
+                ApiBaseUrl = UtilsDesktopApp.ApiBaseUrl.ReplaceIpAddressWithNameAddress(),
                 PublicKey = job.PublicKey,
             };
         
