@@ -77,27 +77,8 @@ namespace DorvoTix.Workers
                 // run in the catch below.
                 if (DateTime.Parse(await service.GetExpirationDate(CryptoData.ServiceTypeKeys.Backup)) < DateTime.Now.Date) { return;}
 
-                var listOfLogForSendingToServer = await _logRepository.GetAllLogAsync();
-
-                if (!listOfLogForSendingToServer.Any())
+                if (await SendUnsentLogsAsync(service.Id))
                 {
-                    return;
-                }
-
-                // The whole list goes in one request, so the logs are marked as sent all together
-                // or not at all.
-                var insertLogsResponse = await _logModel.SendLog(listOfLogForSendingToServer, service.Id);
-
-                // A null response does not match this pattern and takes the warning branch, the
-                // same as IsSuccess false.
-                if (insertLogsResponse is { IsSuccess: true })
-                {
-                    listOfLogForSendingToServer.ForEach(item => item.IsSendToServer = true);
-
-                    // The marks are saved before the database backup, so a later failure in the
-                    // FTP steps still leaves the logs marked as sent.
-                    await _logRepository.EditAllLogAsync(listOfLogForSendingToServer);
-
                     Logger.Log(LogType.Info, $@"App database backup", "19a69987-10fa-471e-8410-4cf90dcdc7b1");
 
                     var ftpDestination = await _destinationRepository.GetFtpDestinationAsync();
@@ -142,10 +123,6 @@ namespace DorvoTix.Workers
                     await _jobModel.UpdateLastDateChangedStorageAsync(ftpDestination.DestinationId);
 
                 }
-                else
-                {
-                    Logger.Log(LogType.Warn, "There was an error sending the logs to the server!", "78968dbd-37af-4f47-a29a-699050a19faf");
-                }
             }
             catch(PbException exception)
             {
@@ -159,6 +136,39 @@ namespace DorvoTix.Workers
                 _logger.LogError(exception.Message);
                 Logger.Log(LogType.Error, $"Message:{exception.Message}\nClass:{this.GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}", "697c14af-22f8-42d1-8e3e-65e26df90687");
             }
+        }
+
+        /// <summary>
+        /// Sends the logs not yet sent and marks them sent; false when there are none or the
+        /// server did not take them.
+        /// </summary>
+        private async Task<bool> SendUnsentLogsAsync(string serviceId)
+        {
+            var listOfLogForSendingToServer = await _logRepository.GetAllLogAsync();
+
+            if (!listOfLogForSendingToServer.Any())
+            {
+                return false;
+            }
+
+            // The whole list goes in one request, so the logs are marked as sent all together
+            // or not at all.
+            var insertLogsResponse = await _logModel.SendLog(listOfLogForSendingToServer, serviceId);
+
+            // A null response does not match this pattern and takes the warning branch, the
+            // same as IsSuccess false.
+            if (insertLogsResponse is { IsSuccess: true })
+            {
+                listOfLogForSendingToServer.ForEach(item => item.IsSendToServer = true);
+
+                // The marks are saved before the database backup, so a later failure in the
+                // FTP steps still leaves the logs marked as sent.
+                await _logRepository.EditAllLogAsync(listOfLogForSendingToServer);
+                return true;
+            }
+
+            Logger.Log(LogType.Warn, "There was an error sending the logs to the server!", "78968dbd-37af-4f47-a29a-699050a19faf");
+            return false;
         }
     }
 }
