@@ -58,11 +58,11 @@ public class TransferRoundTripTests : IDisposable
     /// Uploads the source folder, then downloads every file (decrypting with the key when given)
     /// and compares it with its source.
     /// </summary>
-    private async Task RoundTripAsync(ITransferFacade facade, string remoteRoot, byte[]? aesKey = null, bool verify = false)
+    private async Task RoundTripAsync(ITransferFacade facade, string remoteRoot, byte[]? aesKey = null, bool verify = false, string apiBaseUrl = "")
     {
         var files = Folder(remoteRoot);
         var results = await facade.UploadBatchAsync(
-            new UploadItem { FileBackupDetailsList = files, AesKey = aesKey, IsVerifying = verify }, CancellationToken.None);
+            new UploadItem { FileBackupDetailsList = files, AesKey = aesKey, IsVerifying = verify, ApiBaseUrl = apiBaseUrl }, CancellationToken.None);
 
         Assert.Equal(files.Count, results.Count);
         Assert.All(results, r => Assert.True(r.ExecutionStatus == ExecutionStatus.Success, r.RemoteFilePath + ": " + r.MessageStatus));
@@ -134,9 +134,13 @@ public class TransferRoundTripTests : IDisposable
     {
         var aesKey = new BcCryptoCreator().FactoryMethod().GenerateAesKey(256);
         var (provider, host, port) = await StartFtpServerAsync();
+        // The upload is verified by the checksum the vendor API computes on its storage.
+        using var api = new ApiServer.StandInApiServer(FreePort(), Remote, "1.0.0", Path.Combine(_root, "api"),
+            Path.Combine(Path.GetDirectoryName(typeof(ApiServer.StandInApiServer).Assembly.Location)!, "ApiServerData.json"));
+        api.Start();
         try
         {
-            await RoundTripAsync(FtpFacade(port), "/Backups/2024-01-02", aesKey, verify: true);
+            await RoundTripAsync(FtpFacade(port), "/Backups/2024-01-02", aesKey, verify: true, api.BaseUrl);
             var stored = File.ReadAllBytes(Path.Combine(Remote, "Backups", "2024-01-02", "b.bin"));
             Assert.NotEqual(File.ReadAllBytes(Path.Combine(Source, "b.bin")), stored.Skip(16).Take(300_000).ToArray());
         }

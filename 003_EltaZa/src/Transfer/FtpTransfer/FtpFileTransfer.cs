@@ -5,6 +5,10 @@ using System.Security.Cryptography;
 using System.Threading.Channels;
 using FluentFTP;
 using FluentFTP.Exceptions;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using EltaZa.Service;
+using EltaZa.Service.Applications;
 using EltaZa.Crypto;
 using EltaZa.Crypto.Creator;
 using EltaZa.Transfer.Contracts;
@@ -19,8 +23,8 @@ namespace EltaZa.Transfer.FtpTransfer
 {
     /// <summary>
     /// File half of the FTP storage: uploads (optionally AES-encrypted, in up to four parallel
-    /// groups), downloads (optionally decrypted) and the MD5 of a remote file. The manager half is
-    /// FtpManagerTransfer.
+    /// groups), downloads (optionally decrypted) and the MD5 of a remote file (asked of the vendor
+    /// API). The manager half is FtpManagerTransfer.
     /// </summary>
     public class FtpFileTransfer : FtpSettings, IBaseTransfer, IChecksumTransfer
     {
@@ -373,30 +377,26 @@ namespace EltaZa.Transfer.FtpTransfer
         #region Common
 
         /// <summary>
-        /// MD5 of the remote file, read back over FTP.
+        /// MD5 of the remote file as the vendor's server computes it on its storage; the host part
+        /// of the endpoint is swapped for apiBaseUrl, as in FtpManagerTransfer.GetSpaceUsedOnFtpAsync.
         /// </summary>
         public async Task<string> GetChecksumFileAsync(string filePath, CancellationToken cancellationToken, string destinationId = "", string staticToken = "", string apiBaseUrl = "")
         {
             try
             {
-                using var ftpClient = CreateClient();
-                await ftpClient.AutoConnect(cancellationToken);
-                using var md5 = MD5.Create();
-                string checksum;
-                // The download is written through the hash, so the file is never held whole.
-                using (var hashStream = new CryptoStream(Stream.Null, md5, CryptoStreamMode.Write))
-                {
-                    if (!await ftpClient.DownloadStream(hashStream, filePath, 0, null, cancellationToken))
-                    {
-                        throw new FtpException("Download of '" + filePath + "' did not complete.");
-                    }
+                var url = ApiEndPoint.GetChecksumFile.Replace(ApiEndPoint.BaseUrl, apiBaseUrl)
+                          + $"?destinationId={destinationId}&filePath={Uri.EscapeDataString(filePath)}";
 
-                    hashStream.FlushFinalBlock();
-                    checksum = BitConverter.ToString(md5.Hash).Replace("-", "").ToLowerInvariant();
+                using var client = new HttpClient();
+                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", staticToken);
+                var response = await new ApiRepository(client).GetAsync<GetChecksumFileResponse>(url);
+
+                if (response?.Data == null)
+                {
+                    throw new PbException("An error occurred while retrieving information.", $"Class:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}");
                 }
 
-                await ftpClient.Disconnect(cancellationToken);
-                return checksum;
+                return response.Data.Checksum;
             }
             catch (Exception e)
             {
