@@ -19,6 +19,7 @@ internal sealed class WizardDriver : IDisposable
     public List<string> Messages { get; } = new();
     public Exception? Error { get; private set; }
     public int StepsLeft => _steps.Count;
+    public Func<string>? Describe { get; set; }
 
     public WizardDriver Then(Func<bool> ready, Action act)
     {
@@ -46,6 +47,7 @@ internal sealed class WizardDriver : IDisposable
 
         if (DateTime.Now > _deadline || Error != null)
         {
+            if (Error == null && Describe != null) Messages.Add("stuck at " + Describe());
             forms.ForEach(f => f.Close());
             return;
         }

@@ -1,6 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
-using EltaZa.DataAccessLayer.Repositories;
+using UnitOfWork = EltaZa.DataAccessLayer.Repositories.UnitOfWork;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Sources;
 using FubarDev.FtpServer;
@@ -78,7 +78,7 @@ public class WizardTests
         var presenter = new SourceWizardPresenter(new SourceRepository(), wizard);
 
         Assert.Null(driver.Error);
-        Assert.True(presenter.IsSaveDone, string.Join("\n", driver.Messages));
+        Assert.True(presenter.IsSaveDone, driver.StepsLeft + " steps left; " + string.Join("\n", driver.Messages));
         var source = Task.Run(() => new SourceRepository().GetAllAsync()).GetAwaiter().GetResult().Single();
         Assert.Equal(("Shares", "NetworkFileShare", @"\\127.0.0.1\backup", "File server"),
             (source.Name, source.Type, source.Address, source.Description));
@@ -168,13 +168,15 @@ public class WizardTests
                 PressNext(wizard);
             })
             .Start();
+        driver.Describe = () => CurrentPage(wizard).GetType().Name + " / " + wizard.ErrorMessage + " / " +
+                                (CurrentPage(wizard) is UcFileSelectDirectory d ? d.treeListDirecotory.Nodes.Count.ToString() : "");
         var presenter = new JobWizardPresenter(new JobRepository(), wizard,
             new JobModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()), new DestinationRepository());
         ftpHost.StopAsync(CancellationToken.None).GetAwaiter().GetResult();
         Directory.Delete(remote, true);
 
         Assert.Null(driver.Error);
-        Assert.True(presenter.IsSaveDone, string.Join("\n", driver.Messages));
+        Assert.True(presenter.IsSaveDone, driver.StepsLeft + " steps left; " + string.Join("\n", driver.Messages));
         using (var unitOfWork = new UnitOfWork())
         {
             var job = unitOfWork.JobRepository.GetAsync(j => j.JobName == "Nightly", null, "JobPolicy").GetAwaiter().GetResult().Single();

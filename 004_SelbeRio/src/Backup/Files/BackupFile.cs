@@ -223,10 +223,12 @@ namespace SelbeRio.Backup.Files
         {
             try
             {
-                // PartitionType is treated as a bit mask over DriveType values; drives not ready
-                // are left out, since their size properties would throw.
+                // PartitionType holds one flag per DriveType member of the same name (Fixed, the
+                // third, is 1 << 2); drives not ready are left out, since their size properties
+                // would throw.
                 var drives = DriveInfo.GetDrives()
-                    .Where(drive => drive.IsReady && ((int)partitionType & (int)drive.DriveType) != 0)
+                    .Where(drive => drive.IsReady && drive.DriveType != DriveType.Unknown &&
+                                    ((int)partitionType & (1 << ((int)drive.DriveType - 1))) != 0)
                     .Select(drive => new DriveInfoSummary
                     {
                         AvailableFreeSpace = drive.AvailableFreeSpace,
