@@ -449,7 +449,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
             var backupFile = new BackupFile();
             var localPartition = backupFile.GetPartitionList(PartitionType.Fixed | PartitionType.Removable).MaxBy(p => p.TotalFreeSpace);
 
-            var tempDirectory = $@"{localPartition?.Name}\TempBackup";
+            var tempDirectory = $@"{localPartition?.Name.TrimEnd('\\', '/')}\TempBackup";
             var windowsAccountManagement = new WindowsAccountManagement();
             var accessRule = new Dictionary<string, FileSystemRights>()
             {

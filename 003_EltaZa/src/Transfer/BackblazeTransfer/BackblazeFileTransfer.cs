@@ -614,7 +614,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 // "\TempBackup".
                 var tempDirectory = new BackupFile()
                     .GetPartitionList(PartitionType.Fixed)
-                    .MaxBy(p => p.TotalFreeSpace)?.Name + "\\TempBackup";
+                    .MaxBy(p => p.TotalFreeSpace)?.Name.TrimEnd('\\', '/') + "\\TempBackup";
 
                 var windowsAccountManagement = new WindowsAccountManagement();
                 var accounts = new Dictionary<string, FileSystemRights>

@@ -502,7 +502,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
             BackupFile backupFile = new();
             var list = backupFile.GetPartitionList(partitionType);
             var bestDisk = list.MaxBy(p => p.TotalFreeSpace);
-            string outCatalog = bestDisk?.Name + "\\" + "TempBackup";
+            string outCatalog = bestDisk?.Name.TrimEnd('\\', '/') + "\\" + "TempBackup";
 
             var account = new WindowsAccountManagement();
             var userRight = new Dictionary<string, FileSystemRights> { { "Authenticated Users", FileSystemRights.FullControl } };

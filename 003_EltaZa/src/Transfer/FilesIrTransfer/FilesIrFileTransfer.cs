@@ -526,7 +526,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             var bestPartition = new BackupFile().GetPartitionList(PartitionType.Fixed)
                 .MaxBy(p => p.TotalFreeSpace);
 
-            var tempPath = $"{bestPartition?.Name}\\TempBackup";
+            var tempPath = $"{bestPartition?.Name.TrimEnd('\\', '/')}\\TempBackup";
 
             // تنظیم دسترسی‌ها
             var wac = new WindowsAccountManagement();

@@ -313,7 +313,7 @@ namespace EltaZa.Transfer.FtpTransfer
                 var buffer = new byte[EncryptChunkSize];
 
                 var bestDisk = new BackupFile().GetPartitionList(PartitionType.Fixed).MaxBy(p => p.TotalFreeSpace);
-                string outCatalog = bestDisk?.Name + "\\" + "TempBackup";
+                string outCatalog = bestDisk?.Name.TrimEnd('\\', '/') + "\\" + "TempBackup";
 
                 var account = new WindowsAccountManagement();
                 var userRight = new Dictionary<string, FileSystemRights> { { "Authenticated Users", FileSystemRights.FullControl } };

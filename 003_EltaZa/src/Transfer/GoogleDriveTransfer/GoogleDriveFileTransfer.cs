@@ -542,7 +542,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 ICrypto crypto = new BcCryptoCreator().FactoryMethod();
                 // The temp directory sits on the partition with the most free space.
                 var drivePath = new BackupFile().GetPartitionList(PartitionType.Fixed)
-                    .MaxBy(p => p.TotalFreeSpace)?.Name + @"\TempBackup";
+                    .MaxBy(p => p.TotalFreeSpace)?.Name.TrimEnd('\\', '/') + @"\TempBackup";
                 var account = new WindowsAccountManagement();
                 var usersControl = new Dictionary<string, FileSystemRights>
                 {

@@ -713,7 +713,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             var fileInfo = new FileInfo(filePath);
             var crypto = new BcCryptoCreator().FactoryMethod();
             string tempPath = new BackupFile().GetPartitionList(PartitionType.Fixed)
-                .MaxBy(p => p.TotalFreeSpace)?.Name + @"\TempBackup";
+                .MaxBy(p => p.TotalFreeSpace)?.Name.TrimEnd('\\', '/') + @"\TempBackup";
             WindowsAccountManagement management = new WindowsAccountManagement();
             var value = new Dictionary<string, FileSystemRights> { { @"Authenticated Users", FileSystemRights.FullControl } };
             management.SetUserAccessRuleToDirectory(value, tempPath, true);

@@ -2,7 +2,10 @@ using System.Net;
 using System.Net.Sockets;
 using UnitOfWork = EltaZa.DataAccessLayer.Repositories.UnitOfWork;
 using EltaZa.Domain.Destinations;
+using EltaZa.Domain.Emails;
 using EltaZa.Domain.Sources;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using FubarDev.FtpServer;
 using FubarDev.FtpServer.FileSystem.DotNet;
 using Microsoft.Extensions.DependencyInjection;
@@ -14,6 +17,7 @@ using MideVio.Presenters;
 using MideVio.Presenters.Common;
 using MideVio.Repository;
 using MideVio.Views.JobWizard;
+using MideVio.Views.SendLogToEmail;
 using MideVio.Views.SourceWizard;
 using MideVio.Views.UserControls.Job;
 using MideVio.Views.UserControls.Job.File;
@@ -26,12 +30,12 @@ using static SyvoLor.Tests.WizardDriver;
 namespace SyvoLor.Tests;
 
 /// <summary>
-/// The source and job wizards as the Sources and Jobs screens open them, driven page by page as a
-/// user would, each against a fresh PBDB.db. The run is synchronous: the wizard's modal loop runs
-/// on the test thread.
+/// The screens these views add, opened as the app opens them and driven as a user would, each
+/// against a fresh PBDB.db. The run is synchronous: the screen's message loop runs on the test
+/// thread.
 /// </summary>
 [Collection("PBDB")]
-public class WizardTests
+public class ViewTests
 {
     /// <summary>
     /// The backup service's key pair, as login loads it into CryptoData.
@@ -185,6 +189,44 @@ public class WizardTests
                 job.JobPolicy.FoldersOfSource, job.JobPolicy.BackupType));
             Assert.Single(unitOfWork.JobDestinationRepository.GetAsync(d => d.JobId == job.JobId && d.DestinationId == destinationId)
                 .GetAwaiter().GetResult());
+        }
+    }
+
+    [Fact]
+    public void Log_email_screen_saves_the_ticks_changed_in_its_grid()
+    {
+        Task.Run(CreateFreshDatabaseAsync).GetAwaiter().GetResult();
+        using (var unitOfWork = new UnitOfWork())
+        {
+            unitOfWork.EmailPermissionRepository.InsertAsync(new EmailPermission
+                { AddressEmail = "ops@example.org", IsActiveEmail = true, IsSendWarningMsg = true }).GetAwaiter().GetResult();
+            unitOfWork.SaveAsync().GetAwaiter().GetResult();
+        }
+
+        // The screen is an MDI child of the main window; it opens the same way without one.
+        var view = SendLogToEmailView.GetInstance(null!);
+        var grid = (GridView)Descendants<GridControl>(view).Single().MainView;
+        using var driver = new WizardDriver()
+            .Then(() => grid.GetRowCellValue(0, "Email") != null, () =>
+            {
+                grid.SetRowCellValue(0, "Error", true);
+                Descendants<ButtonPb>(view).Single(b => b.Text == "Save").PerformClick();
+            })
+            .Start();
+        new SendLogToEmailPresenter(view, new SettingRepository());
+        var deadline = DateTime.Now.AddSeconds(60);
+        while (driver.Messages.Count == 0 && DateTime.Now < deadline)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+
+        view.Close();
+        Assert.Contains("Email Permission List has been updated successful.", string.Join("\n", driver.Messages));
+        using (var unitOfWork = new UnitOfWork())
+        {
+            var stored = unitOfWork.EmailPermissionRepository.GetAsync().GetAwaiter().GetResult().Single();
+            Assert.Equal((true, true, false, true), (stored.IsSendErrorMsg, stored.IsSendWarningMsg, stored.IsSendInformationMsg, stored.IsActiveEmail));
         }
     }
 }
