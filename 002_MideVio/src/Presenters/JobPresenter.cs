@@ -172,7 +172,14 @@ public class JobPresenter
 		}).GetAwaiter().GetResult();
 	}
 
-	private async void InactiveJob(object? sender, EventArgs e)
+	private void InactiveJob(object? sender, EventArgs e)
+	{
+		// Blocks like the other handlers, so the view's completion handler reads IsSuccess and
+		// Message once they are set.
+		Task.Run(InactiveJobAsync).GetAwaiter().GetResult();
+	}
+
+	private async Task InactiveJobAsync()
 	{
 		try
 		{
