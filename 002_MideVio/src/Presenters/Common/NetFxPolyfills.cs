@@ -20,6 +20,21 @@ internal static class NetFxPolyfills
 
     public static Task WaitForExitAsync(this Process process) => Task.Run(process.WaitForExit);
 
+    public static ValueTask DisposeAsync(this Stream stream)
+    {
+        stream.Dispose();
+        return default;
+    }
+
+    public static ValueTask DisposeAsync(this TextWriter writer)
+    {
+        writer.Dispose();
+        return default;
+    }
+
+    public static Task ConnectAsync(this System.IO.Pipes.NamedPipeClientStream pipe, TimeSpan timeout, CancellationToken cancellationToken) =>
+        pipe.ConnectAsync((int)timeout.TotalMilliseconds, cancellationToken);
+
     public static TValue? GetValueOrDefault<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue) =>
         dictionary.TryGetValue(key, out var value) ? value : defaultValue;
 

@@ -1,6 +1,5 @@
 using MideVio.Models.DTO.Job;
 using MideVio.Presenters.Common;
-using MideVio.Models.Enums;
 using EltaZa.Logging.Enums;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Backup.Models;
