@@ -18,7 +18,7 @@ namespace MideVio.Models.InstallAgent
             IBaseCommonModel baseCommonModel)
         : BaseModel(transferModel, cryptoModel, baseCommonModel), IInstallAgentModel
     {
-        public async Task<(bool IsOk, string Message)> CopySetupFiles(string ipAddress, string username, string password,
+        public async Task<(bool, string)> CopySetupFiles(string ipAddress, string username, string password,
             string rootDestinationPath, string sourceFilePath)
         {
             try
@@ -44,7 +44,7 @@ namespace MideVio.Models.InstallAgent
             }
         }
 
-        public (bool IsOk, string Message) InstallAgent(string ipAddress, string username, string password, string installerPath, string version)
+        public (bool, string) InstallAgent(string ipAddress, string username, string password, string installerPath, string version)
         {
             try
             {
@@ -113,7 +113,7 @@ namespace MideVio.Models.InstallAgent
                 var netUseInfo = new ProcessStartInfo
                 {
                     FileName = "net.exe",
-                    ArgumentList = { "use", $@"\\{ip}\c$", "/USER:" + username, password },
+                    Arguments = $@"use ""\\{ip}\c$"" ""/USER:{username}"" ""{password}""",
                     RedirectStandardOutput = true,
                     Verb = "runas",
                     RedirectStandardError = true,
@@ -138,7 +138,7 @@ namespace MideVio.Models.InstallAgent
         }
 
 
-        public (string OsType, string osCaption) CheckOS(string ip, string username, string password)
+        public (string, string) CheckOS(string ip, string username, string password)
         {
             try
             {
@@ -260,7 +260,7 @@ namespace MideVio.Models.InstallAgent
         }
 
 
-        public async Task<(AgentDto Agent, string Message)> HealthCheckAsync(string destinationAddress)
+        public async Task<(AgentDto, string)> HealthCheckAsync(string destinationAddress)
         {
             try
             {
@@ -269,7 +269,7 @@ namespace MideVio.Models.InstallAgent
 
 
                 using (var client = new TcpClient(destinationAddress, 1386))
-                await using (NetworkStream stream = client.GetStream())
+                using (NetworkStream stream = client.GetStream())
                 {
                     byte[] buffer = Encoding.UTF8.GetBytes(healthCheckShowSetting);
                     await stream.WriteAsync(buffer, 0, buffer.Length);

@@ -20,6 +20,55 @@ internal static class NetFxPolyfills
 
     public static Task WaitForExitAsync(this Process process) => Task.Run(process.WaitForExit);
 
+    public static TValue? GetValueOrDefault<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue) =>
+        dictionary.TryGetValue(key, out var value) ? value : defaultValue;
+
+    public static bool TryAdd<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key, TValue value)
+    {
+        if (dictionary.ContainsKey(key))
+            return false;
+        dictionary.Add(key, value);
+        return true;
+    }
+
+    public static string[] Split(this string text, char separator, StringSplitOptions options = StringSplitOptions.None) =>
+        text.Split(new[] { separator }, options);
+
+    public static string[] Split(this string text, string separator, StringSplitOptions options = StringSplitOptions.None) =>
+        text.Split(new[] { separator }, options);
+
+    extension(string)
+    {
+        public static string Join(char separator, IEnumerable<string> values) =>
+            string.Join(separator.ToString(), values);
+    }
+
+    extension(System.IO.Compression.ZipFile)
+    {
+        public static void ExtractToDirectory(string sourceArchiveFileName, string destinationDirectoryName, bool overwriteFiles)
+        {
+            if (!overwriteFiles)
+            {
+                System.IO.Compression.ZipFile.ExtractToDirectory(sourceArchiveFileName, destinationDirectoryName);
+                return;
+            }
+
+            using var archive = System.IO.Compression.ZipFile.OpenRead(sourceArchiveFileName);
+            foreach (var entry in archive.Entries)
+            {
+                var path = Path.GetFullPath(Path.Combine(destinationDirectoryName, entry.FullName));
+                if (entry.Name.Length == 0)
+                {
+                    Directory.CreateDirectory(path);
+                    continue;
+                }
+
+                Directory.CreateDirectory(Path.GetDirectoryName(path)!);
+                System.IO.Compression.ZipFileExtensions.ExtractToFile(entry, path, true);
+            }
+        }
+    }
+
     extension(Enum)
     {
         public static TEnum Parse<TEnum>(string value) where TEnum : struct, Enum =>

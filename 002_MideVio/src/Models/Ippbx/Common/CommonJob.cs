@@ -1,6 +1,5 @@
 using MideVio.Models.DTO.Job;
 using MideVio.Presenters.Common;
-using MideVio.Models.Enums;
 using EltaZa.Logging.Enums;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Backup.Models;
@@ -97,7 +96,7 @@ namespace MideVio.Models.Ippbx.Common
                     new NamedPipeClientStream(serverName, pipeName, PipeDirection.InOut, PipeOptions.Asynchronous);
                 try
                 {
-                    await pipeClient.ConnectAsync(TimeSpan.FromSeconds(10), CancellationToken.None);
+                    await pipeClient.ConnectAsync(10000, CancellationToken.None);
                     using var reader = new StreamReader(pipeClient);
                     StreamWriter writer = new StreamWriter(pipeClient);
                     try
@@ -111,13 +110,13 @@ namespace MideVio.Models.Ippbx.Common
                     finally
                     {
                         if (writer != null)
-                            await writer.DisposeAsync();
+                            writer.Dispose();
                     }
                 }
                 finally
                 {
                     if (pipeClient != null)
-                        await pipeClient.DisposeAsync();
+                        pipeClient.Dispose();
                 }
             }
             catch (Exception e)

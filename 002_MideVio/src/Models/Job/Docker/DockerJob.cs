@@ -244,7 +244,7 @@ namespace MideVio.Models.Job.Docker
                     DockerCommandType = DockerCommandType.HealthCheck
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
-                await using var stream = client.GetStream();
+                using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
                 var buffer = new byte[65536]; // 64 KB
@@ -277,7 +277,7 @@ namespace MideVio.Models.Job.Docker
                     DockerCommandType = DockerCommandType.ImageList
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
-                await using var stream = client.GetStream();
+                using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
                 var buffer = new byte[65536]; // 64 KB
@@ -312,7 +312,7 @@ namespace MideVio.Models.Job.Docker
                     DockerCommandType = DockerCommandType.VolumeList
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
-                await using var stream = client.GetStream();
+                using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
                 var buffer = new byte[65536]; // 64 KB
@@ -345,7 +345,7 @@ namespace MideVio.Models.Job.Docker
                     DockerCommandType = DockerCommandType.CheckSwarm
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
-                await using var stream = client.GetStream();
+                using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
                 var buffer = new byte[65536]; // 64 KB
@@ -380,7 +380,7 @@ namespace MideVio.Models.Job.Docker
                     SourceAddress = GetLocalIPAddress()
                 });
                 using TcpClient client = new TcpClient(destinationAddress, 1383);
-                await using var stream = client.GetStream();
+                using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
                 var buffer = new byte[65536]; // 64 KB
@@ -448,7 +448,7 @@ namespace MideVio.Models.Job.Docker
                                ? job.SourceAddress.Split(',').First()
                                : sourceIP;
                 using TcpClient client = new TcpClient(targetIP, 1383);
-                await using var stream = client.GetStream();
+                using var stream = client.GetStream();
 
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 // The caller's token only covers sending the request. The receive below uses its

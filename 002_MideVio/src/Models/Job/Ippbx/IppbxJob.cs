@@ -11,11 +11,11 @@ using System.IO;
 using System.Linq;
 using MideVio.Presenters.Common;
 using Google.Apis.Download;
-using MideVio.Models.DTO.Account;
 using EltaZa.Backup.Ippbx;
 using EltaZa.Backup.Models;
-using static EltaZa.Backup.Ippbx.SshIppbx;
+using EltaZa.Backup.Ippbx.SshIppbx;
 using SelbeRio.Common;
+using Common = SelbeRio.Common;
 
 namespace MideVio.Models.Job.Ippbx
 {
@@ -194,7 +194,7 @@ namespace MideVio.Models.Job.Ippbx
             {
                 // Blank and whitespace-only lines are skipped and each path is trimmed. A file
                 // with only blank lines gives an empty list, and duplicate paths are kept.
-                var lines = File.ReadAllLines(filePath);
+                var lines = System.IO.File.ReadAllLines(filePath);
                 foreach (var line in lines)
                 {
                     var recordPath = line.Trim();
@@ -222,7 +222,7 @@ namespace MideVio.Models.Job.Ippbx
                 int writtenCount = 0;
                 // The false argument overwrites an existing file instead of appending. A failed
                 // run can therefore leave a partly written list in place of the old one.
-                await using (var writer = new StreamWriter(filePath, false))
+                using (var writer = new StreamWriter(filePath, false))
                 {
                     foreach (var item in monitorBackupList.Where(dto => !string.IsNullOrEmpty(dto.RecordPath)))
                     {

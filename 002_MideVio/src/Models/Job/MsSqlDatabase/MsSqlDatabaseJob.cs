@@ -9,7 +9,6 @@ using EltaZa;
 using EltaZa.Backup.Databases;
 using EltaZa.Backup.Models;
 using EltaZa.Common;
-using EltaZa.EventLogger;
 using EltaZa.Transfer;
 using SelbeRio.Backup.Databases;
 using SelbeRio.Backup.Enums;
@@ -17,7 +16,7 @@ using SelbeRio.Backup.Models;
 using SelbeRio.Backup.Models.CommandDetails;
 using SelbeRio.Common;
 using SelbeRio.Exceptions;
-using PersianUtilities;
+using Utils = SelbeRio.Common.Utils;
 
 namespace MideVio.Models.Job.MsSqlDatabase;
 
@@ -105,7 +104,7 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                     BackupType = (BackupType)(int)job.BackupType,
                     DatabaseName = databaseForBackup,
                     Encryption = false,
-                    IsCompressFile = job.IsCompressSql
+                    IsCompressFile = Convert.ToBoolean(job.IsCompressSql)
                 };
 
                 if ((await job.GetSourcePassword()) != null)
@@ -127,7 +126,7 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                     : job.SourceAddress;
                 var address = sqlAddress.Contains(',') ? job.SourceAddress.Split(',').First() : sqlAddress;
                 using var client = new TcpClient(address, 1380);
-                await using var networkStream = client.GetStream();
+                using var networkStream = client.GetStream();
                 var data = Encoding.UTF8.GetBytes(jsonMessage);
                 networkStream.Write(data, 0, data.Length);
                 var stoppingToken = CancellationToken.None;
@@ -235,7 +234,7 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
 
             const int port = 1380;
             using var client = new TcpClient(destinationAddress, port);
-            await using var stream = client.GetStream();
+            using var stream = client.GetStream();
             var data = Encoding.UTF8.GetBytes(jsonMessage);
             stream.Write(data, 0, data.Length);
             var buffer = new byte[65536];
