@@ -94,4 +94,7 @@ public class GetJobExecuteDto : BaseDto
 
     public async Task<string?> GetSourceDbPassword() =>
         SourceDbPassword == null ? null : await DecryptRsa(ServiceTypeKeys.Backup, SourceDbPassword);
+
+    public async Task<string?> GetSourcePasswordEnableCisco() =>
+        PasswordEnableCisco == null ? null : await DecryptRsa(ServiceTypeKeys.Backup, PasswordEnableCisco);
 }
