@@ -6,6 +6,7 @@ using DorvoTix;
 using EltaZa.DataAccessLayer.Repositories;
 using EltaZa.Domain.Emails;
 using EltaZa.Domain.Logs;
+using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Xunit;
@@ -52,9 +53,19 @@ public class SendEmailWorkerTests
     public async Task Queued_mail_is_sent_over_smtp_and_flagged_sent()
     {
         await ServiceHostTests.CreateFreshDatabaseAsync();
+        // The SMTP settings row belongs to a service (Email.ServiceId references Service); no Service
+        // row is made, so the row goes in on a connection that does not check that reference.
+        using (var connection = new SqliteConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(typeof(UnitOfWork).Assembly.Location)!, "PBDB.db") + ";Foreign Keys=False"))
+        {
+            connection.Open();
+            using var command = connection.CreateCommand();
+            command.CommandText = "INSERT INTO Email (ServiceId, SmtpServerAddress, PortNumber, UserName) VALUES ('', @address, 25, @user)";
+            command.Parameters.AddWithValue("@address", "127.0.0.1");
+            command.Parameters.AddWithValue("@user", "backup@example.com");
+            command.ExecuteNonQuery();
+        }
         using (var unitOfWork = new UnitOfWork())
         {
-            await unitOfWork.EmailRepository.InsertAsync(new EltaZa.Domain.Services.Email { SmtpServerAddress = "127.0.0.1", PortNumber = 25, UserName = "backup@example.com" });
             await unitOfWork.EmailPermissionRepository.InsertAsync(new EmailPermission { EmailPermissionId = 1, AddressEmail = "ops@example.com", IsActiveEmail = true, IsSendErrorMsg = true });
             await unitOfWork.LogRepository.InsertAsync(new Log { LogId = 7, LogType = 1, LogTypeString = "Error", Date = "01/02/2024 10:00:00", Description = "Disk full", IpAddress = "10.0.0.5" });
             await unitOfWork.LogEmailRepository.InsertAsync(new LogEmail { LogEmailId = 1, LogId = 7, EmailPermissionId = 1 });

@@ -71,8 +71,14 @@ public class ServiceHostTests
         {
             // The desktop's client (JobModel.SendRequestPipeAsync) and its parse of the reply.
             var desktop = new CommonJob();
-            async Task<ExecuteJobResponse> Send(string request) =>
-                (ExecuteJobResponse)Enum.Parse(typeof(ExecuteJobResponse), await desktop.SendRequestPipeAsync(".", "ExecuteJobsWorkerPipe", request));
+            // Under Mono a named pipe is a Unix socket whose listener closes with the served pipe
+            // instance; a client that connects before the worker has made the next instance is
+            // reset, so each request waits a moment first.
+            async Task<ExecuteJobResponse> Send(string request)
+            {
+                await Task.Delay(300);
+                return (ExecuteJobResponse)Enum.Parse(typeof(ExecuteJobResponse), await desktop.SendRequestPipeAsync(".", "ExecuteJobsWorkerPipe", request));
+            }
 
             Assert.Equal(ExecuteJobResponse.JobNotRunning, await Send($"{ExecuteJobRequest.Status}:{jobId}"));
             Assert.Equal(ExecuteJobResponse.JobStarted, await Send($"{ExecuteJobRequest.Start}:{jobId}"));
