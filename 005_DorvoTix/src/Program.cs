@@ -1,3 +1,5 @@
+using System.IO;
+using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using MideVio.Models.Base;
@@ -35,7 +37,20 @@ namespace DorvoTix
     {
         public static void Main(string[] args)
         {
-            CreateHostBuilder(args).Build().Run();
+            var host = CreateHostBuilder(args).Build();
+
+            // The app database is made from AppDbCreate.txt beside the program, as the desktop app
+            // makes it at its start, so the service also runs where the desktop app has not yet.
+            var appDbCreateFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\AppDbCreate.txt";
+            if (File.Exists(appDbCreateFilePath))
+            {
+                using var scope = host.Services.CreateScope();
+                var appDbCreateCommandList = scope.ServiceProvider.GetRequiredService<IMainModel>().GetAppDbCreateCommand(appDbCreateFilePath).GetAwaiter().GetResult();
+                new MainRepository().ExecuteBatchSqlAsync(appDbCreateCommandList).GetAwaiter().GetResult();
+                File.Delete(appDbCreateFilePath);
+            }
+
+            host.Run();
         }
 
         public static IHostBuilder CreateHostBuilder(string[] args) =>
