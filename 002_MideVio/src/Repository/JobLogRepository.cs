@@ -279,10 +279,9 @@ public class JobLogRepository : IJobLogRepository
             using UnitOfWork unitOfWork = new();
             // Root paths containing "---" and empty root paths are excluded before dates are read.
             var jobLogList =( await unitOfWork.JobLogRepository.GetAsync((p => p.JobId == jobId && !p.RemoteRootFilePath.Contains("---") && !p.RemoteRootFilePath.Equals(string.Empty)))).ToList();
-            // DateOfEndSendFile must be exactly "MM/dd/yyyy HH:mm:ss", or ParseExact throws. Max
-            // on an empty list also throws, so a job with no matching entries ends in a
-            // PbException, not null.
-            var lastDateString = jobLogList.Select(x=>(DateTime.ParseExact(x.DateOfEndSendFile, "MM/dd/yyyy HH:mm:ss", null))).Max();
+            // DateOfEndSendFile must be exactly "MM/dd/yyyy HH:mm:ss", or ParseExact throws. A job
+            // with no matching entries gives null.
+            var lastDateString = jobLogList.Select(x=>(DateTime?)(DateTime.ParseExact(x.DateOfEndSendFile, "MM/dd/yyyy HH:mm:ss", null))).Max();
             return lastDateString;
         }
         catch (Exception e)

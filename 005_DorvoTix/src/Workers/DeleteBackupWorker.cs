@@ -177,7 +177,9 @@ namespace DorvoTix.Workers
                         RefreshToken = item.RefreshToken,
                         TokenType = item.TokenType,
                         Scope = item.Scope,
-                        ExpiresIn = item.ExpiresIn
+                        ExpiresIn = item.ExpiresIn,
+                        KeyId = item.KeyId,
+                        MasterApplicationKey = item.MasterApplicationKey
                     };
 
                     var transfer = FileTransfer.FileTransferMethod(fileTransferOptions);

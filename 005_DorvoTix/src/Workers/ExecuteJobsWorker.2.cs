@@ -174,7 +174,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                             }
 
                             var jobExecuteDto = await _jobRepository.GetJobExecuteAsync((int)job.ParentJobId!);
-                            StartJob(parentJobOperation!, jobExecuteDto, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatically);
+                            StartJob(parentJobOperation ?? _jobOperations.GetOrAdd((int)job.ParentJobId!, _ => new JobOperation()), jobExecuteDto, "d122719c-a35b-4e49-9410-04a05b7d9c97", ExecutionType.Automatically);
                             return;
                         }
                     }
@@ -309,7 +309,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         SizeTransferredLastExecutionJob = 0,
                         LastFilePathTransferred = string.Empty,
                         LastExecutionStatus = ExecutionStatus.Success.ToString(),
-                        ExecutionType = stateStartJob
+                        ExecutionType = executionType.ToString()
                     });
                 }
                 Logger.Log(LogType.Info, "End uploading database files", "3515c5fb-8aba-4e8f-ab6f-34b8756c270b");
@@ -323,7 +323,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     SizeTransferredLastExecutionJob = 0,
                     LastFilePathTransferred = string.Empty,
                     LastExecutionStatus = ExecutionStatus.Failed.ToString(),
-                    ExecutionType = stateStartJob
+                    ExecutionType = executionType.ToString()
                 });
                 Logger.Log(LogType.Error, "Message:" + ex.Message, "3515c5fb-8aba-4e8f-ab6f-34b8756c270b");
             }
@@ -872,6 +872,8 @@ public partial class ExecuteJobsWorker : BackgroundService
                     DateTimeNow = "",
                     IsVerifying = job.IsVerifying,
                     RetryAttempt = job.RetryAttempt,
+                    MaximumUploadSpace = Convert.ToInt64(await job.GetMaximumUploadSpace()) * 1024 * 1024,
+                    PublicKey = job.PublicKey,
                     DestinationId = job.DestinationId,
                     StaticToken = UtilsDesktopApp.StaticToken,
                     ApiBaseUrl = StringExtension.ReplaceIpAddressWithNameAddress(StaticBackup.BackupApiServer),
@@ -894,7 +896,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         SizeTransferredLastExecutionJob = 0,
                         LastFilePathTransferred = string.Empty,
                         LastExecutionStatus = ExecutionStatus.Success.ToString(),
-                        ExecutionType = stateStartJob
+                        ExecutionType = executionType.ToString()
                     });
                 }
 
@@ -942,6 +944,8 @@ public partial class ExecuteJobsWorker : BackgroundService
                         DateTimeNow = "",
                         IsVerifying = job.IsVerifying,
                         RetryAttempt = job.RetryAttempt,
+                        MaximumUploadSpace = Convert.ToInt64(await job.GetMaximumUploadSpace()) * 1024 * 1024,
+                        PublicKey = job.PublicKey,
                         DestinationId = job.DestinationId,
                         StaticToken = UtilsDesktopApp.StaticToken,
                         ApiBaseUrl = StringExtension.ReplaceIpAddressWithNameAddress(StaticBackup.BackupApiServer),
@@ -1017,6 +1021,8 @@ public partial class ExecuteJobsWorker : BackgroundService
                         DateTimeNow = "",
                         IsVerifying = job.IsVerifying,
                         RetryAttempt = job.RetryAttempt,
+                        MaximumUploadSpace = Convert.ToInt64(await job.GetMaximumUploadSpace()) * 1024 * 1024,
+                        PublicKey = job.PublicKey,
                         DestinationId = job.DestinationId,
                         StaticToken = UtilsDesktopApp.StaticToken,
                         ApiBaseUrl = StringExtension.ReplaceIpAddressWithNameAddress(StaticBackup.BackupApiServer),
@@ -1042,7 +1048,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         SizeTransferredLastExecutionJob = 0,
                         LastFilePathTransferred = string.Empty,
                         LastExecutionStatus = ExecutionStatus.Success.ToString(),
-                        ExecutionType = stateStartJob
+                        ExecutionType = executionType.ToString()
                     });
                 }
 
