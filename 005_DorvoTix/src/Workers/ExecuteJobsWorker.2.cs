@@ -202,7 +202,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                 var uploadFolderName = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss");
                 var uploadFolderDateTimeNow = uploadFolderName.Replace('/', '-').Replace(':', '-');
                 var driveList = new BackupFile().GetPartitionList(PartitionType.Fixed);
-                var drive = driveList.OrderByDescending(p => p.TotalFreeSpace).FirstOrDefault()?.Name;
+                var drive = driveList.OrderByDescending(p => p.TotalFreeSpace).FirstOrDefault()?.Name.TrimEnd('\\', '/');
                 var tempPath = $@"{drive}\TempBackup\{uploadFolderDateTimeNow}\";
                 var accountManagement = new EltaZa.Common.WindowsAccountManagement();
                 var accessRule = new Dictionary<string, FileSystemRights> { { "Authenticated Users", FileSystemRights.FullControl } };
