@@ -40,14 +40,14 @@ namespace DorvoTix
             var host = CreateHostBuilder(args).Build();
 
             // The app database is made from AppDbCreate.txt beside the program, as the desktop app
-            // makes it at its start, so the service also runs where the desktop app has not yet.
+            // makes it at its start, so the service also runs where the desktop app has not yet
+            // (the file's statements create only the tables that are missing).
             var appDbCreateFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\AppDbCreate.txt";
             if (File.Exists(appDbCreateFilePath))
             {
                 using var scope = host.Services.CreateScope();
                 var appDbCreateCommandList = scope.ServiceProvider.GetRequiredService<IMainModel>().GetAppDbCreateCommand(appDbCreateFilePath).GetAwaiter().GetResult();
                 new MainRepository().ExecuteBatchSqlAsync(appDbCreateCommandList).GetAwaiter().GetResult();
-                File.Delete(appDbCreateFilePath);
             }
 
             host.Run();
