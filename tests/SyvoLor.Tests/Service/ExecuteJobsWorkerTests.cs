@@ -7,6 +7,7 @@ using EltaZa.Domain.Jobs;
 using EltaZa.Domain.Sources;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using MideVio.Presenters.Common;
 using SelbeRio.Backup.Enums;
 using Xunit;
 
@@ -26,6 +27,9 @@ public class ExecuteJobsWorkerTests
         Directory.CreateDirectory(folder);
         File.WriteAllText(Path.Combine(folder, "a.txt"), "alpha");
         await ServiceHostTests.CreateFreshDatabaseAsync();
+        // No service has been loaded in this process either (other tests may have loaded keys).
+        CryptoData.BackupPublicKeyString = null;
+        CryptoData.BackupPrivateKeyString = null;
         int jobId;
         using (var unitOfWork = new UnitOfWork())
         {
