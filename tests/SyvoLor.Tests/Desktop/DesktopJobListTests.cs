@@ -1,3 +1,4 @@
+using System.IO.Pipes;
 using DorvoTix;
 using EltaZa.DataAccessLayer.Repositories;
 using EltaZa.Domain.Destinations;
@@ -47,6 +48,7 @@ public class DesktopJobListTests
         }
 
         Environment.SetEnvironmentVariable("FtpServerPort", TestPorts.Free().ToString());
+        await ReleaseStoppedListenerAsync();
         using var host = Program.CreateHostBuilder(new string[0]).Build();
         await host.StartAsync();
         try
@@ -64,7 +66,7 @@ public class DesktopJobListTests
             view.Raise(nameof(IJobView.StartJob));
             for (var i = 0; i < 50 && view.JobResponse != ExecuteJobResponse.JobStarted; i++)
                 await Task.Delay(100);
-            Assert.Equal(ExecuteJobResponse.JobStarted, view.JobResponse);
+            Assert.True(view.JobResponse == ExecuteJobResponse.JobStarted, view.Message);
 
             // Refresh: the list is read again and the running state comes from the service.
             await Task.Delay(300);
@@ -75,7 +77,27 @@ public class DesktopJobListTests
         {
             await host.StopAsync();
             Environment.SetEnvironmentVariable("FtpServerPort", null);
+            await ReleaseStoppedListenerAsync();
         }
+    }
+
+    /// <summary>
+    /// Under Mono the pipe listener of a host stopped in this process still waits for one client
+    /// and holds the pipe's one instance, so the next host's listener finds it busy: a client that
+    /// connects and leaves lets it end.
+    /// </summary>
+    private static async Task ReleaseStoppedListenerAsync()
+    {
+        try
+        {
+            using var client = new NamedPipeClientStream(".", "ExecuteJobsWorkerPipe", PipeDirection.InOut);
+            client.Connect(500);
+        }
+        catch (TimeoutException)
+        {
+        }
+
+        await Task.Delay(300);
     }
 
     /// <summary>
