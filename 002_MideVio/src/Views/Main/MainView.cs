@@ -129,6 +129,7 @@ namespace MideVio.Views.Main
         private readonly UcProfile _ucProfile = new UcProfile();
         private bool _isShowUcProfile;
         private bool _isClickedCheckAppVersion;
+        private bool _isExiting;
         private bool IsFirstLoad { get; set; }
 
         /// <summary>
@@ -688,8 +689,14 @@ namespace MideVio.Views.Main
             // When the user declines, closing is cancelled and the window stays open.
             Closing += (_, e) =>
             {
+                // Application.Exit raises Closing once more (under Mono even while it runs, which
+                // asked again without end): the answer given is kept.
+                if (_isExiting) return;
                 if (Exit())
+                {
+                    _isExiting = true;
                     System.Windows.Forms.Application.Exit();
+                }
                 else
                     e.Cancel = true;
             };
