@@ -96,7 +96,7 @@ namespace MideVio.Models.Ippbx.Common
                     new NamedPipeClientStream(serverName, pipeName, PipeDirection.InOut, PipeOptions.Asynchronous);
                 try
                 {
-                    await pipeClient.ConnectAsync(TimeSpan.FromSeconds(10), CancellationToken.None);
+                    await pipeClient.ConnectAsync(10000, CancellationToken.None);
                     using var reader = new StreamReader(pipeClient);
                     StreamWriter writer = new StreamWriter(pipeClient);
                     try
@@ -110,13 +110,13 @@ namespace MideVio.Models.Ippbx.Common
                     finally
                     {
                         if (writer != null)
-                            await writer.DisposeAsync();
+                            writer.Dispose();
                     }
                 }
                 finally
                 {
                     if (pipeClient != null)
-                        await pipeClient.DisposeAsync();
+                        pipeClient.Dispose();
                 }
             }
             catch (Exception e)

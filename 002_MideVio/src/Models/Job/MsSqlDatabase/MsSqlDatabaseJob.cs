@@ -104,7 +104,7 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                     BackupType = (BackupType)(int)job.BackupType,
                     DatabaseName = databaseForBackup,
                     Encryption = false,
-                    IsCompressFile = job.IsCompressSql ?? false
+                    IsCompressFile = Convert.ToBoolean(job.IsCompressSql)
                 };
 
                 if ((await job.GetSourcePassword()) != null)
