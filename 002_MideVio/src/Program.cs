@@ -40,6 +40,13 @@ public static class Program
         }
 
         var mainView = new MainView();
+        // Mono's X11 driver does not maximize a FixedDialog; the window gets the screen's working
+        // area, as maximizing gives it on Windows.
+        if (Type.GetType("Mono.Runtime") != null)
+        {
+            mainView.WindowState = FormWindowState.Normal;
+            mainView.Bounds = Screen.PrimaryScreen.WorkingArea;
+        }
         CreateMainPresenter(mainView);
         Application.Run(mainView);
     }
