@@ -1,4 +1,5 @@
 using MideVio.Properties;
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -18,5 +19,15 @@ namespace MideVio.Views.UserControls.Main
             });
         }
 
+        /// <summary>
+        /// Mono lays the left menu out by each hosted control's preferred size, also where the host
+        /// is not auto-sized (Windows keeps the host's size); this control has no preferred size of
+        /// its own (0 by 0 under Mono), so there it gives its set height, and the menu gives the
+        /// width as to the buttons.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return Type.GetType("Mono.Runtime") != null ? new Size(0, Height) : base.GetPreferredSize(proposedSize);
+        }
     }
 }
