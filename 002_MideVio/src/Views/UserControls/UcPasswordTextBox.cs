@@ -42,6 +42,17 @@ public partial class UcPasswordTextBox : UserControl
         };
     }
 
+    /// <summary>
+    /// Mono scales only the location of a user control with its own AutoScaleMode when the form
+    /// around it auto-scales; Windows scales its size as well.
+    /// </summary>
+    protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+    {
+        if (Type.GetType("Mono.Runtime") != null && specified == BoundsSpecified.Location)
+            specified = BoundsSpecified.All;
+        base.ScaleControl(factor, specified);
+    }
+
     public readonly Image[] Images =
     {
         Resources.show,
