@@ -96,6 +96,18 @@ namespace MideVio.Views.Login
             _bwSendVerificationCode = new BackgroundWorker();
 
             InitializeComponent();
+            // Mono scales a SplitContainer nested in another by its position only: its splitter and
+            // the controls in its panels keep their designed place and size. Under Mono the rest of
+            // the form's scaling (designed at 13 by 32) is done here.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                var factor = new SizeF(AutoScaleDimensions.Width / 13F, AutoScaleDimensions.Height / 32F);
+                splitContainer2.SplitterDistance = (int)(splitContainer2.SplitterDistance * factor.Width);
+                foreach (var panel in new[] { splitContainer2.Panel1, splitContainer2.Panel2 })
+                    foreach (Control control in panel.Controls)
+                        foreach (Control child in control.Controls)
+                            child.Scale(factor);
+            }
             lblAccessKey.SetRequiredLabel(true);
             lblSecretKey.SetRequiredLabel(true);
             lblPhoneNumberRegisterd.SetRequiredLabel(true);
