@@ -49,21 +49,10 @@ public class ApiTests
         }
     }
 
-    /// <summary>
-    /// A fresh PBDB.db made as the desktop app makes it at start.
-    /// </summary>
-    private static async Task CreateFreshDatabaseAsync()
-    {
-        var outputFolder = Path.GetDirectoryName(typeof(MainModel).Assembly.Location)!;
-        File.Delete(Path.Combine(outputFolder, "PBDB.db"));
-        var mainModel = new MainModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel());
-        await new MainRepository().ExecuteBatchSqlAsync(await mainModel.GetAppDbCreateCommand(Path.Combine(outputFolder, "AppDbCreate.txt")));
-    }
-
     [Fact]
     public async Task Login_sends_the_code_and_shows_the_refused_service_load()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         using var api = new ApiStandIn();
         var view = new LoginDialog();
 

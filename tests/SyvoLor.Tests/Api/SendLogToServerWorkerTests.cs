@@ -19,7 +19,7 @@ public class SendLogToServerWorkerTests
     [Fact]
     public async Task Unsent_logs_go_to_the_server_once()
     {
-        await ServiceHostTests.CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         using (var unitOfWork = new UnitOfWork())
         {
             await unitOfWork.LogRepository.InsertAsync(new Log { LogId = 1, LogType = 1, LogTypeString = "Error", Date = "01/02/2024 10:00:00", Description = "Disk full" });

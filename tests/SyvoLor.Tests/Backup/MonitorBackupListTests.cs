@@ -18,7 +18,7 @@ public class MonitorBackupListTests
     [Fact]
     public async Task Recording_list_is_read_kept_and_written_back_for_the_next_incremental_run()
     {
-        await ServiceHostTests.CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var folder = Path.Combine(Path.GetTempPath(), "monitor-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         try

@@ -19,27 +19,10 @@ public class LocalDatabaseTests
 {
     private static readonly string OutputFolder = Path.GetDirectoryName(typeof(UnitOfWork).Assembly.Location)!;
 
-    private static async Task CreateFreshDatabaseAsync()
-    {
-        File.Delete(Path.Combine(OutputFolder, "PBDB.db"));
-        // AppDbCreate.txt holds SQL statements, each ended by ';'; the app runs them in one
-        // transaction (MainRepository.ExecuteBatchSqlAsync).
-        var commands = File.ReadAllText(Path.Combine(OutputFolder, "AppDbCreate.txt"))
-            .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
-            .Where(command => !string.IsNullOrWhiteSpace(command));
-        using var unitOfWork = new UnitOfWork();
-        unitOfWork.BeginTransaction();
-        foreach (var command in commands)
-        {
-            await unitOfWork.ExecuteSqlRawAsync(command);
-        }
-        unitOfWork.Commit();
-    }
-
     [Fact]
     public async Task JobSavedInOneTransactionIsReadBackWithItsPolicySourceAndDestination()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var destinationId = Guid.NewGuid().ToString();
 
         using (var unitOfWork = new UnitOfWork())
@@ -84,7 +67,7 @@ public class LocalDatabaseTests
     [Fact]
     public async Task RolledBackTransactionLeavesNoRows()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
 
         using (var unitOfWork = new UnitOfWork())
         {
@@ -110,7 +93,7 @@ public class LocalDatabaseTests
     [Fact]
     public async Task EmailRecipientIsAddedOnceAndDeletedByItsId()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
 
         // As SettingRepository.AddEmailPermission and DeleteEmailAsync (which passes a long id).
         using (var unitOfWork = new UnitOfWork())

@@ -29,7 +29,7 @@ public class DesktopJobListTests
     [Fact]
     public async Task JobScreenStartsAJobThroughTheServiceAndListsItAsRunning()
     {
-        await ServiceHostTests.CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         int jobId;
         using (var unitOfWork = new UnitOfWork())
         {

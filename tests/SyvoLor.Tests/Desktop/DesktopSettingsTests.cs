@@ -29,17 +29,10 @@ public class DesktopSettingsTests
 {
     private static readonly string OutputFolder = Path.GetDirectoryName(typeof(UnitOfWork).Assembly.Location)!;
 
-    private static async Task CreateFreshDatabaseAsync()
-    {
-        File.Delete(Path.Combine(OutputFolder, "PBDB.db"));
-        var mainModel = new MainModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel());
-        await new MainRepository().ExecuteBatchSqlAsync(await mainModel.GetAppDbCreateCommand(Path.Combine(OutputFolder, "AppDbCreate.txt")));
-    }
-
     [Fact]
     public async Task ServiceScreenMakesTheChosenServiceTheOnlyDefault()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var settingRepository = new SettingRepository();
         foreach (var (id, type) in new[] { ("1001", "Backup"), ("1002", "Support") })
         {
@@ -65,7 +58,7 @@ public class DesktopSettingsTests
     [Fact]
     public async Task AgentSettingsSaveTheMainServiceIpAndShowItOnTheNextOpening()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var repository = new MainServiceInfoRepository();
 
         var first = new MainServiceInfoScreen { IpToSave = "192.168.10.20" };
@@ -81,7 +74,7 @@ public class DesktopSettingsTests
     [Fact]
     public async Task RemoteSettingsSaveTheTypedPasswordToRustDeskAndShowItOnTheNextOpening()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var rustDesk = new RustDeskClient();
         var repository = new RemoteSettingRepository();
 
@@ -104,7 +97,7 @@ public class DesktopSettingsTests
     [Fact]
     public async Task LogEmailScreenListsChangesAndDeletesTheRecipients()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var repository = new SettingRepository();
         // As the login stores the recipients the server returns for the service.
         await repository.AddEmailPermission("admin@example.org;;ops@example.org");

@@ -27,13 +27,6 @@ public class JobRepositoryTests
 {
     private static readonly string OutputFolder = Path.GetDirectoryName(typeof(UnitOfWork).Assembly.Location)!;
 
-    private static async Task CreateFreshDatabaseAsync()
-    {
-        File.Delete(Path.Combine(OutputFolder, "PBDB.db"));
-        var mainModel = new MainModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel());
-        await new MainRepository().ExecuteBatchSqlAsync(await mainModel.GetAppDbCreateCommand(Path.Combine(OutputFolder, "AppDbCreate.txt")));
-    }
-
     private static async Task<(int SourceId, string DestinationId)> AddSourceAndDestinationAsync()
     {
         var destinationId = Guid.NewGuid();
@@ -65,7 +58,7 @@ public class JobRepositoryTests
     [Fact]
     public async Task FileJobWithIncrementalChildIsDueAtItsMinuteOncePerDestination()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var (sourceId, destinationId) = await AddSourceAndDestinationAsync();
         var repository = new JobRepository();
         var jobId = await AddFileJobDueNowAsync(repository, sourceId, destinationId);
@@ -90,7 +83,7 @@ public class JobRepositoryTests
     [Fact]
     public async Task JobIsDeactivatedActivatedAndDeletedWithItsChildAsTheJobScreenDoes()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var (sourceId, destinationId) = await AddSourceAndDestinationAsync();
         var repository = new JobRepository();
         var jobId = await AddFileJobDueNowAsync(repository, sourceId, destinationId);
@@ -131,7 +124,7 @@ public class JobRepositoryTests
     [InlineData(3)]
     public async Task CustomWeekJobIsScheduledOnTheNextOfItsDay(int repeatWeeks)
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var (sourceId, destinationId) = await AddSourceAndDestinationAsync();
         var day = DateTime.Now.AddDays(2).DayOfWeek;
         var jobId = await new JobRepository().AddAsync(new JobDto
@@ -148,7 +141,7 @@ public class JobRepositoryTests
     [Fact]
     public async Task LogWrittenThroughLoggerIsReadBackForSendingToTheServer()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
 
         Logger.Log(LogType.Error, "Message:Upload failed\nClass:FileJob", "697c14af-22f8-42d1-8e3e-65e26df90687");
 

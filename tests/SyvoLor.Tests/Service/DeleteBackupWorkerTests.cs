@@ -43,7 +43,7 @@ public class DeleteBackupWorkerTests
         foreach (var folder in new[] { $"Store/Files/{Folder(tenDaysAgo)}", $"Store/Files/{Folder(twoDaysAgo)}", "Store/Sales/01-01-2020 10-00-00", "Store/Sales/01-02-2020 10-00-00" })
             Directory.CreateDirectory(Path.Combine(account, folder));
 
-        await ServiceHostTests.CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         int filesJobId;
         using (var unitOfWork = new UnitOfWork())
         {

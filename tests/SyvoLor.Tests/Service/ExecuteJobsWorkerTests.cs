@@ -26,7 +26,7 @@ public class ExecuteJobsWorkerTests
         var folder = Path.Combine(Path.GetTempPath(), "runjob-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         File.WriteAllText(Path.Combine(folder, "a.txt"), "alpha");
-        await ServiceHostTests.CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         // No service has been loaded in this process either (other tests may have loaded keys).
         CryptoData.BackupPublicKeyString = null;
         CryptoData.BackupPrivateKeyString = null;

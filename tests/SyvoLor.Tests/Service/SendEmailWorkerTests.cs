@@ -52,7 +52,7 @@ public class SendEmailWorkerTests
     [Fact]
     public async Task Queued_mail_is_sent_over_smtp_and_flagged_sent()
     {
-        await ServiceHostTests.CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         // The SMTP settings row belongs to a service (Email.ServiceId references Service); no Service
         // row is made, so the row goes in on a connection that does not check that reference.
         using (var connection = new SqliteConnection("Data Source=" + Path.Combine(Path.GetDirectoryName(typeof(UnitOfWork).Assembly.Location)!, "PBDB.db") + ";Foreign Keys=False"))

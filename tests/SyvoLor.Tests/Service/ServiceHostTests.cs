@@ -21,20 +21,6 @@ namespace SyvoLor.Tests;
 [Collection("PBDB")]
 public class ServiceHostTests
 {
-    internal static async Task CreateFreshDatabaseAsync()
-    {
-        var outputFolder = Path.GetDirectoryName(typeof(UnitOfWork).Assembly.Location)!;
-        File.Delete(Path.Combine(outputFolder, "PBDB.db"));
-        var commands = File.ReadAllText(Path.Combine(outputFolder, "AppDbCreate.txt"))
-            .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
-            .Where(command => !string.IsNullOrWhiteSpace(command));
-        using var unitOfWork = new UnitOfWork();
-        unitOfWork.BeginTransaction();
-        foreach (var command in commands)
-            await unitOfWork.ExecuteSqlRawAsync(command);
-        unitOfWork.Commit();
-    }
-
     private static async Task<int> AddFileJobAsync()
     {
         using var unitOfWork = new UnitOfWork();
@@ -56,7 +42,7 @@ public class ServiceHostTests
     [Fact]
     public async Task Host_runs_the_seven_workers_and_the_desktop_drives_a_job_through_the_pipe()
     {
-        await CreateFreshDatabaseAsync();
+        await TestDatabase.CreateFreshAsync();
         var jobId = await AddFileJobAsync();
         var ftpPort = TestPorts.Free();
         Environment.SetEnvironmentVariable("FtpServerPort", ftpPort.ToString());

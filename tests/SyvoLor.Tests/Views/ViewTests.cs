@@ -51,7 +51,7 @@ public class ViewTests
     [Fact]
     public void Source_wizard_adds_a_network_share_source_with_its_password_encrypted()
     {
-        Task.Run(CreateFreshDatabaseAsync).GetAwaiter().GetResult();
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
         LoadBackupKeys();
         var page = new WizardPagePb { Title = "Add Source", Description = "Source type" };
         page.Controls.Add(new UcSourceFirst { Dock = DockStyle.Fill });
@@ -120,7 +120,7 @@ public class ViewTests
         var ftpHost = provider.GetRequiredService<IFtpServerHost>();
         ftpHost.StartAsync(CancellationToken.None).GetAwaiter().GetResult();
 
-        Task.Run(CreateFreshDatabaseAsync).GetAwaiter().GetResult();
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
         var destinationId = Guid.NewGuid().ToString();
         int sourceId;
         using (var unitOfWork = new UnitOfWork())
@@ -195,7 +195,7 @@ public class ViewTests
     [Fact]
     public void Log_email_screen_saves_the_ticks_changed_in_its_grid()
     {
-        Task.Run(CreateFreshDatabaseAsync).GetAwaiter().GetResult();
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
         using (var unitOfWork = new UnitOfWork())
         {
             unitOfWork.EmailPermissionRepository.InsertAsync(new EmailPermission

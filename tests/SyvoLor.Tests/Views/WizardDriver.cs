@@ -101,21 +101,4 @@ internal sealed class WizardDriver : IDisposable
 
     public static IEnumerable<T> Descendants<T>(Control control) where T : Control =>
         control.Controls.Cast<Control>().SelectMany(c => (c is T t ? new[] { t } : Array.Empty<T>()).Concat(Descendants<T>(c)));
-
-    /// <summary>
-    /// A new PBDB.db beside the program, made from the shipped AppDbCreate.txt as the app does.
-    /// </summary>
-    public static async Task CreateFreshDatabaseAsync()
-    {
-        var folder = Path.GetDirectoryName(typeof(UnitOfWork).Assembly.Location)!;
-        File.Delete(Path.Combine(folder, "PBDB.db"));
-        var commands = File.ReadAllText(Path.Combine(folder, "AppDbCreate.txt"))
-            .Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
-            .Where(command => !string.IsNullOrWhiteSpace(command));
-        using var unitOfWork = new UnitOfWork();
-        unitOfWork.BeginTransaction();
-        foreach (var command in commands)
-            await unitOfWork.ExecuteSqlRawAsync(command);
-        unitOfWork.Commit();
-    }
 }
