@@ -204,7 +204,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                 var driveList = new BackupFile().GetPartitionList(PartitionType.Fixed);
                 var drive = driveList.OrderByDescending(p => p.TotalFreeSpace).FirstOrDefault()?.Name.TrimEnd('\\', '/');
                 var tempPath = $@"{drive}\TempBackup\{uploadFolderDateTimeNow}\";
-                var accountManagement = new EltaZa.Common.WindowsAccountManagement();
+                var accountManagement = new SelbeRio.Common.WindowsAccountManagement();
                 var accessRule = new Dictionary<string, FileSystemRights> { { "Authenticated Users", FileSystemRights.FullControl } };
                 accountManagement.SetUserAccessRuleToDirectory(accessRule, tempPath, true);
                 var fileBackupDetailsBag = new List<FileBackupDetails>();

@@ -1,9 +1,21 @@
-using EltaZa.Backup.Databases.MySql;
+using System.Text;
+using Dropbox.Api;
+using EltaZa.DataAccessLayer.Repositories;
+using EltaZa.Domain.Destinations;
+using EltaZa.Domain.Jobs;
+using EltaZa.Domain.Sources;
+using MideVio.Presenters.Common;
 using MySqlConnector;
 using Xunit;
 
 namespace SyvoLor.Tests;
 
+/// <summary>
+/// A MySqlDatabase job run as the service runs it once its subscription gate has let it through
+/// (ExecuteJobsWorker.RunJobAsync), from the MariaDB server the test starts to the Dropbox
+/// stand-in's folder.
+/// </summary>
+[Collection("PBDB")]
 public class MySqlBackupTests : IClassFixture<MariaDbServer>
 {
     private readonly MariaDbServer _server;
@@ -22,38 +34,62 @@ public class MySqlBackupTests : IClassFixture<MariaDbServer>
         return rows;
     }
 
-    [Fact]
-    public async Task Dump_of_a_database_restores_into_an_empty_one_with_the_same_rows()
+    /// <summary>
+    /// A value as the app stores it: RSA-encrypted with the backup service's public key, Base64.
+    /// </summary>
+    private static async Task<string> Encrypt(string value)
     {
-        MariaDbServer.Execute(_server.ConnectionString(), "CREATE DATABASE shop; CREATE DATABASE shop_restored;");
-        MariaDbServer.Execute(_server.ConnectionString("shop"),
-            "CREATE TABLE items (id INT PRIMARY KEY, name VARCHAR(50), price DECIMAL(8,2));" +
-            "INSERT INTO items VALUES (1, 'disk', 120.50), (2, 'o''ring', 0.99), (3, 'cable; 2m', 7.00);");
-        var directory = Path.Combine(Path.GetTempPath(), "mysql-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-        Directory.CreateDirectory(directory);
+        var crypto = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
+        var encrypted = await crypto.EncryptRsaAsync(Encoding.UTF8.GetBytes(value), CryptoData.GetPublicKey(crypto, CryptoData.ServiceTypeKeys.Backup));
+        return Convert.ToBase64String(encrypted!);
+    }
+
+    [Fact]
+    public async Task MySql_job_uploads_one_dump_per_database_that_restores_with_the_same_rows()
+    {
+        MariaDbServer.Execute(_server.ConnectionString(), "CREATE DATABASE shop; CREATE DATABASE stock; CREATE DATABASE shop_restored; CREATE DATABASE stock_restored;");
+        foreach (var database in new[] { "shop", "stock" })
+            MariaDbServer.Execute(_server.ConnectionString(database),
+                "CREATE TABLE items (id INT PRIMARY KEY, name VARCHAR(50), price DECIMAL(8,2));" +
+                $"INSERT INTO items VALUES (1, '{database} disk', 120.50), (2, 'o''ring', 0.99), (3, 'cable; 2m', 7.00);");
+        var remote = Path.Combine(Path.GetTempPath(), "dropbox-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(remote);
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, remote);
+        await TestDatabase.CreateFreshAsync();
+        // The backup service's key pair, as login loads it.
+        var keys = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
+        var keyPair = await keys.GenerateRsaKeyAsync(1024);
+        CryptoData.BackupPublicKeyString = keys.GetPublicKeyAsString(keyPair);
+        CryptoData.BackupPrivateKeyString = keys.GetPrivateKeyAsString(keyPair);
+        var jobId = await ServiceJobRun.InsertJobAsync(
+            new Source { Name = "Shop server", Type = "MySqlDatabase", Address = "127.0.0.1", Port = _server.Port, Username = MariaDbServer.User, Password = await Encrypt(MariaDbServer.Password) },
+            new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await Encrypt("100"), Selectable = true },
+            new JobPolicy { Interval = "Daily", SqlDatabasesName = "shop།stock།missing", BackupType = 0, KeepForNumber = 3, KeepForRule = "Day" },
+            "Shop");
+
         try
         {
-            var backup = new BackupMysqlDb.Builder()
-                .Server("127.0.0.1").Port(_server.Port).Uid(MariaDbServer.User).Pwd(MariaDbServer.Password)
-                .DatabaseName("shop").Destination(directory).BackupName("shop.sql")
-                .Build();
+            await ServiceJobRun.RunAsync(jobId);
 
-            Assert.True(await backup.IsConnectionSucceed());
-            Assert.Contains("shop", await backup.ShowListDatabase());
-            Assert.Equal("Backup completed", await backup.GetBackupAsync());
-
-            using (var connection = new MySqlConnection(_server.ConnectionString("shop_restored")))
-            using (var command = new MySqlCommand { Connection = connection })
+            using var check = new UnitOfWork();
+            var jobLogs = (await check.JobLogRepository.GetAsync()).ToList();
+            foreach (var database in new[] { "shop", "stock" })
             {
-                connection.Open();
-                new MySqlBackup(command).ImportFromFile(directory + "shop.sql");
+                var dump = Assert.Single(Directory.GetFiles(remote, database + "_Full_*.bak", SearchOption.AllDirectories));
+                using (var connection = new MySqlConnection(_server.ConnectionString(database + "_restored")))
+                using (var command = new MySqlCommand { Connection = connection })
+                {
+                    connection.Open();
+                    new MySqlBackup(command).ImportFromFile(dump);
+                }
+                Assert.Equal(new[] { $"1|{database} disk|120.50", "2|o'ring|0.99", "3|cable; 2m|7.00" }, Rows(database + "_restored"));
             }
-
-            Assert.Equal(new[] { "1|disk|120.50", "2|o'ring|0.99", "3|cable; 2m|7.00" }, Rows("shop_restored"));
+            Assert.Empty(Directory.GetFiles(remote, "missing_*", SearchOption.AllDirectories));
+            Assert.Contains(jobLogs, log => log.RemoteFileName.StartsWith("missing_") && log.ExecutionStatus == "Failed" && log.MessageStatus.Contains("missing"));
         }
         finally
         {
-            Directory.Delete(directory, true);
+            Directory.Delete(remote, true);
         }
     }
 }

@@ -1,0 +1,43 @@
+using System.Reflection;
+using DorvoTix;
+using EltaZa.DataAccessLayer.Repositories;
+using EltaZa.Domain.Destinations;
+using EltaZa.Domain.Jobs;
+using EltaZa.Domain.Sources;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using SelbeRio.Backup.Enums;
+
+namespace SyvoLor.Tests;
+
+/// <summary>
+/// A job stored as the job wizard stores it, and its run as the service runs it once the
+/// subscription gate in ExecuteEachJob has let it through (ExecuteJobsWorker.RunJobAsync, with the
+/// services DorvoTix's Program registers).
+/// </summary>
+internal static class ServiceJobRun
+{
+    public static async Task<int> InsertJobAsync(Source source, Destination destination, JobPolicy jobPolicy, string jobName)
+    {
+        using var unitOfWork = new UnitOfWork();
+        await unitOfWork.SourceRepository.InsertAsync(source);
+        await unitOfWork.DestinationRepository.InsertAsync(destination);
+        await unitOfWork.JobPolicyRepository.InsertAsync(jobPolicy);
+        await unitOfWork.SaveAsync();
+        var job = new Job { JobName = jobName, SourceId = source.SourceId, JobPolicyId = jobPolicy.JobPolicyId };
+        await unitOfWork.JobRepository.InsertAsync(job);
+        await unitOfWork.SaveAsync();
+        await unitOfWork.JobDestinationRepository.InsertAsync(new JobDestination { JobId = job.JobId, DestinationId = destination.DestinationId });
+        await unitOfWork.SaveAsync();
+        return job.JobId;
+    }
+
+    public static async Task RunAsync(int jobId)
+    {
+        using var host = Program.CreateHostBuilder(new string[0]).Build();
+        var worker = host.Services.GetServices<IHostedService>().Single(s => s.GetType().Name == "ExecuteJobsWorker");
+        var runJob = worker.GetType().GetMethod("RunJobAsync", BindingFlags.Instance | BindingFlags.NonPublic)!;
+        var job = await new MideVio.Repository.JobRepository().GetJobExecuteAsync(jobId);
+        await (Task)runJob.Invoke(worker, new object[] { job, "055b607c-bed4-4ef4-8528-9a3bf8645846", CancellationToken.None, ExecutionType.Manually })!;
+    }
+}
