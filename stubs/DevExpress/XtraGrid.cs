@@ -581,8 +581,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             else
             {
-                var property = TypeDescriptor.GetProperties(row)[fieldName];
-                if (property == null || property.IsReadOnly)
+                // A [ReadOnly] property takes the code's value too; only one with no setter cannot.
+                var property = row.GetType().GetProperty(fieldName);
+                if (property == null || !property.CanWrite)
                 {
                     return;
                 }
