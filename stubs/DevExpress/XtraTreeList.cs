@@ -187,7 +187,7 @@ namespace DevExpress.XtraTreeList
             var node = new TreeListNode(this, nodeData, parentNode);
             var siblings = parentNode?.Nodes ?? Nodes;
             siblings.Add(node);
-            SetCheckState(node, checkState);
+            node.CheckState = checkState;
             RefreshAppearance(node);
             if (parentNode != null)
             {
