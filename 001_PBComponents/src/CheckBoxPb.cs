@@ -30,6 +30,18 @@ namespace PB_Components
             this.UseVisualStyleBackColor = false;
         }
 
+        /// <summary>
+        /// Windows scales the padding with the bounds when the form around auto-scales; Mono scales
+        /// the bounds only, which leaves a scaled-down box no room for its text.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                this.Padding = new Padding((int)Math.Round(Padding.Left * factor.Width), (int)Math.Round(Padding.Top * factor.Height),
+                    (int)Math.Round(Padding.Right * factor.Width), (int)Math.Round(Padding.Bottom * factor.Height));
+            base.ScaleControl(factor, specified);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
