@@ -1,5 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using Dropbox.Api;
 using UnitOfWork = EltaZa.DataAccessLayer.Repositories.UnitOfWork;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Emails;
@@ -12,10 +14,12 @@ using Microsoft.Extensions.DependencyInjection;
 using MideVio.Models.Base.Common;
 using MideVio.Models.Base.Crypto;
 using MideVio.Models.Base.Transfer;
+using MideVio.Models.Destination;
 using MideVio.Models.Job;
 using MideVio.Presenters;
 using MideVio.Presenters.Common;
 using MideVio.Repository;
+using MideVio.Views.Destination;
 using MideVio.Views.JobWizard;
 using MideVio.Views.SendLogToEmail;
 using MideVio.Views.SourceWizard;
@@ -181,6 +185,7 @@ public class ViewTests
 
         Assert.Null(driver.Error);
         Assert.True(presenter.IsSaveDone, driver.StepsLeft + " steps left; " + string.Join("\n", driver.Messages));
+        int jobId;
         using (var unitOfWork = new UnitOfWork())
         {
             var job = unitOfWork.JobRepository.GetAsync(j => j.JobName == "Nightly", null, "JobPolicy").GetAwaiter().GetResult().Single();
@@ -189,7 +194,91 @@ public class ViewTests
                 job.JobPolicy.FoldersOfSource, job.JobPolicy.BackupType));
             Assert.Single(unitOfWork.JobDestinationRepository.GetAsync(d => d.JobId == job.JobId && d.DestinationId == destinationId)
                 .GetAwaiter().GetResult());
+            jobId = job.JobId;
         }
+
+        // The job opened for edit as the job screen opens it: the saved folder comes ticked and a
+        // second folder is ticked beside it.
+        driver.Dispose();
+        page = new WizardPagePb { Title = "Edit Job", Description = "Job type" };
+        page.Controls.Add(new UcJobFirst { Dock = DockStyle.Fill });
+        wizard = new JobWizardView(new List<WizardPagePb> { page }, "Edit Job",
+            Task.Run(() => new JobRepository().GetByValueAsync(jobId)).GetAwaiter().GetResult());
+        string? added = null;
+        using var editDriver = new WizardDriver()
+            .Then(() => wizard.Visible, () => PressNext(wizard))
+            .Then(() => Descendants<UcSourceCardView>(CurrentPage(wizard)).Any(), () => PressNext(wizard))
+            .Then(() => CurrentPage(wizard) is UcFileSelectDirectory { treeListDirecotory.Nodes.Count: > 0 }, () =>
+            {
+                var folder = ((UcFileSelectDirectory)CurrentPage(wizard)).treeListDirecotory.Nodes[0].Nodes[0];
+                folder.CheckState = CheckState.Checked;
+                added = (string)folder.GetValue(1);
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcInsertFileType, () => PressNext(wizard))
+            .Then(() => CurrentPage(wizard) is UcJobPolicy, () => PressNext(wizard))
+            .Then(() => CurrentPage(wizard) is UcJobScheduling, () => PressNext(wizard))
+            .Then(() => Descendants<UcDestinationCardView>(CurrentPage(wizard)).Any(), () => PressNext(wizard))
+            .Start();
+        presenter = new JobWizardPresenter(new JobRepository(), wizard,
+            new JobModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()), new DestinationRepository());
+
+        Assert.Null(editDriver.Error);
+        Assert.True(presenter.IsSaveDone, editDriver.StepsLeft + " steps left; " + string.Join("\n", editDriver.Messages));
+        using (var unitOfWork = new UnitOfWork())
+            Assert.Equal("/།" + added + "།", unitOfWork.JobRepository.GetAsync(j => j.JobId == jobId, null, "JobPolicy")
+                .GetAwaiter().GetResult().Single().JobPolicy.FoldersOfSource);
+    }
+
+    [Fact]
+    public void Destinations_screen_shows_the_calculated_free_space_in_the_destination_row()
+    {
+        // The Dropbox stand-in's account is a local folder holding 3 MiB.
+        var root = Path.Combine(Path.GetTempPath(), "fs-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(root);
+        File.WriteAllBytes(Path.Combine(root, "a.bin"), new byte[3 * 1024 * 1024]);
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, root);
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        var destinationId = Guid.NewGuid().ToString();
+        using (var unitOfWork = new UnitOfWork())
+        {
+            // No upload limit: it comes only with the licence server's settings, so the free space
+            // is 0 MB less the 3 MB used.
+            unitOfWork.DestinationRepository.InsertAsync(new Destination
+            {
+                DestinationId = destinationId, Name = "Box", Type = "Dropbox", Selectable = true,
+                AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups"
+            }).GetAwaiter().GetResult();
+            unitOfWork.SaveAsync().GetAwaiter().GetResult();
+        }
+
+        // As MainView's handler opens it behind the subscription gate; the user picks the row's
+        // Calculate Free Space.
+        var view = DestinationView.GetInstance(null!);
+        var grid = (GridView)Descendants<GridControl>(view).Single().MainView;
+        var calculate = (ToolStripMenuItem)typeof(DestinationView)
+            .GetField("cmsItemCalculateFreeSpace", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(view)!;
+        using var driver = new WizardDriver()
+            .Then(() => grid.GetRowCellValue(0, "DestinationId") != null, () =>
+            {
+                view.SelectedDestinationId = destinationId;
+                calculate.PerformClick();
+            })
+            .Start();
+        new DestinationPresenter(view, new DestinationModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()),
+            new DestinationRepository());
+        var deadline = DateTime.Now.AddSeconds(60);
+        while (grid.GetRowCellValue(0, "FreeSpace") is null or "No Calculate" or "Updating..." && DateTime.Now < deadline)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+
+        var shown = grid.GetRowCellValue(0, "FreeSpace");
+        view.Close();
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, null);
+        Directory.Delete(root, true);
+        Assert.Equal("-3 MB", shown);
     }
 
     [Fact]
