@@ -1,8 +1,10 @@
+using System.Text;
 using EltaZa.DataAccessLayer.Repositories;
 using MideVio.Models.Base.Common;
 using MideVio.Models.Base.Crypto;
 using MideVio.Models.Base.Transfer;
 using MideVio.Models.Main;
+using MideVio.Presenters.Common;
 using MideVio.Repository;
 
 namespace SyvoLor.Tests;
@@ -19,5 +21,27 @@ internal static class TestDatabase
         File.Delete(Path.Combine(outputFolder, "PBDB.db"));
         var mainModel = new MainModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel());
         await new MainRepository().ExecuteBatchSqlAsync(await mainModel.GetAppDbCreateCommand(Path.Combine(outputFolder, "AppDbCreate.txt")));
+    }
+
+    /// <summary>
+    /// The backup service's key pair, as login loads it into CryptoData.
+    /// </summary>
+    public static void LoadBackupKeys()
+    {
+        var crypto = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
+        var keyPair = crypto.GenerateRsaKeyAsync(1024).GetAwaiter().GetResult();
+        CryptoData.BackupPublicKeyString = crypto.GetPublicKeyAsString(keyPair);
+        CryptoData.BackupPrivateKeyString = crypto.GetPrivateKeyAsString(keyPair);
+    }
+
+    /// <summary>
+    /// A value as the app stores it in PBDB.db: RSA-encrypted with the backup service's public key,
+    /// Base64.
+    /// </summary>
+    public static async Task<string> EncryptAsync(string value)
+    {
+        var crypto = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
+        var encrypted = await crypto.EncryptRsaAsync(Encoding.UTF8.GetBytes(value), CryptoData.GetPublicKey(crypto, CryptoData.ServiceTypeKeys.Backup));
+        return Convert.ToBase64String(encrypted!);
     }
 }

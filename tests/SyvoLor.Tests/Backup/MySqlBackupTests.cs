@@ -1,10 +1,8 @@
-using System.Text;
 using Dropbox.Api;
 using EltaZa.DataAccessLayer.Repositories;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Jobs;
 using EltaZa.Domain.Sources;
-using MideVio.Presenters.Common;
 using MySqlConnector;
 using Xunit;
 
@@ -34,16 +32,6 @@ public class MySqlBackupTests : IClassFixture<MariaDbServer>
         return rows;
     }
 
-    /// <summary>
-    /// A value as the app stores it: RSA-encrypted with the backup service's public key, Base64.
-    /// </summary>
-    private static async Task<string> Encrypt(string value)
-    {
-        var crypto = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
-        var encrypted = await crypto.EncryptRsaAsync(Encoding.UTF8.GetBytes(value), CryptoData.GetPublicKey(crypto, CryptoData.ServiceTypeKeys.Backup));
-        return Convert.ToBase64String(encrypted!);
-    }
-
     [Fact]
     public async Task MySql_job_uploads_one_dump_per_database_that_restores_with_the_same_rows()
     {
@@ -56,14 +44,10 @@ public class MySqlBackupTests : IClassFixture<MariaDbServer>
         Directory.CreateDirectory(remote);
         Environment.SetEnvironmentVariable(DropboxClient.RootVariable, remote);
         await TestDatabase.CreateFreshAsync();
-        // The backup service's key pair, as login loads it.
-        var keys = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
-        var keyPair = await keys.GenerateRsaKeyAsync(1024);
-        CryptoData.BackupPublicKeyString = keys.GetPublicKeyAsString(keyPair);
-        CryptoData.BackupPrivateKeyString = keys.GetPrivateKeyAsString(keyPair);
+        TestDatabase.LoadBackupKeys();
         var jobId = await ServiceJobRun.InsertJobAsync(
-            new Source { Name = "Shop server", Type = "MySqlDatabase", Address = "127.0.0.1", Port = _server.Port, Username = MariaDbServer.User, Password = await Encrypt(MariaDbServer.Password) },
-            new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await Encrypt("100"), Selectable = true },
+            new Source { Name = "Shop server", Type = "MySqlDatabase", Address = "127.0.0.1", Port = _server.Port, Username = MariaDbServer.User, Password = await TestDatabase.EncryptAsync(MariaDbServer.Password) },
+            new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true },
             new JobPolicy { Interval = "Daily", SqlDatabasesName = "shop།stock།missing", BackupType = 0, KeepForNumber = 3, KeepForRule = "Day" },
             "Shop");
 

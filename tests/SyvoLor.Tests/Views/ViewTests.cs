@@ -41,22 +41,11 @@ namespace SyvoLor.Tests;
 [Collection("PBDB")]
 public class ViewTests
 {
-    /// <summary>
-    /// The backup service's key pair, as login loads it into CryptoData.
-    /// </summary>
-    private static void LoadBackupKeys()
-    {
-        var crypto = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
-        var keyPair = crypto.GenerateRsaKeyAsync(1024).GetAwaiter().GetResult();
-        CryptoData.BackupPublicKeyString = crypto.GetPublicKeyAsString(keyPair);
-        CryptoData.BackupPrivateKeyString = crypto.GetPrivateKeyAsString(keyPair);
-    }
-
     [Fact]
     public void Source_wizard_adds_a_network_share_source_with_its_password_encrypted()
     {
         Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
-        LoadBackupKeys();
+        TestDatabase.LoadBackupKeys();
         var page = new WizardPagePb { Title = "Add Source", Description = "Source type" };
         page.Controls.Add(new UcSourceFirst { Dock = DockStyle.Fill });
         var wizard = new SourceWizardView(new List<WizardPagePb> { page }, "Add Source");
@@ -239,15 +228,16 @@ public class ViewTests
         File.WriteAllBytes(Path.Combine(root, "a.bin"), new byte[3 * 1024 * 1024]);
         Environment.SetEnvironmentVariable(DropboxClient.RootVariable, root);
         Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        TestDatabase.LoadBackupKeys();
         var destinationId = Guid.NewGuid().ToString();
         using (var unitOfWork = new UnitOfWork())
         {
-            // No upload limit: it comes only with the licence server's settings, so the free space
-            // is 0 MB less the 3 MB used.
+            // A 100 MB storage, its upload limit stored as login stores it.
             unitOfWork.DestinationRepository.InsertAsync(new Destination
             {
                 DestinationId = destinationId, Name = "Box", Type = "Dropbox", Selectable = true,
-                AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups"
+                AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups",
+                MaximumUploadSpace = Task.Run(() => TestDatabase.EncryptAsync("100")).GetAwaiter().GetResult()
             }).GetAwaiter().GetResult();
             unitOfWork.SaveAsync().GetAwaiter().GetResult();
         }
@@ -278,7 +268,7 @@ public class ViewTests
         view.Close();
         Environment.SetEnvironmentVariable(DropboxClient.RootVariable, null);
         Directory.Delete(root, true);
-        Assert.Equal("-3 MB", shown);
+        Assert.Equal("97 MB", shown);
     }
 
     [Fact]
