@@ -49,17 +49,16 @@ public class BackupRestorePresenter
                     return;
                 }
 
-                // The restore reads the file under "/<username>/App Database File". The backup
-                // writes under FileStorageRootPath with an "_PB" username suffix, so the two paths
-                // match only if those settings line up.
-                var databaseFilePath =
-                    $"/{destination.Username}/App Database File/PBDB.db";
+                // The restore reads the file where the backup writes it, logged in as the backup is.
+                var databaseFilePath = UtilsDesktopApp.ClientPhoneNumber.Trim() != string.Empty
+                    ? $"{destination.FileStorageRootPath}/App Database File/{UtilsDesktopApp.ClientPhoneNumber}/PBDB.db"
+                    : $"{destination.FileStorageRootPath}/App Database File/PBDB.db";
 
                 var fileTransferOptions = new FileTransferOptions
                 {
                     DestinationType = DestinationType.WeldetorCloud,
                     Address = destination.Address,
-                    Username = destination.Username,
+                    Username = destination.Username + "_PB",
                     Password = destination.Password
                 };
                 var transferFacade = FileTransfer.FileTransferMethod(fileTransferOptions);

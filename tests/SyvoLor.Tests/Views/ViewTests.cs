@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Claims;
 using UnitOfWork = EltaZa.DataAccessLayer.Repositories.UnitOfWork;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Emails;
@@ -7,15 +8,19 @@ using EltaZa.Domain.Sources;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using FubarDev.FtpServer;
+using FubarDev.FtpServer.AccountManagement;
 using FubarDev.FtpServer.FileSystem.DotNet;
 using Microsoft.Extensions.DependencyInjection;
+using MideVio.Models.BackupRestore;
 using MideVio.Models.Base.Common;
 using MideVio.Models.Base.Crypto;
 using MideVio.Models.Base.Transfer;
+using MideVio.Models.DTO.Destination;
 using MideVio.Models.Job;
 using MideVio.Presenters;
 using MideVio.Presenters.Common;
 using MideVio.Repository;
+using MideVio.Views.BackupRestore;
 using MideVio.Views.JobWizard;
 using MideVio.Views.SendLogToEmail;
 using MideVio.Views.SourceWizard;
@@ -228,5 +233,85 @@ public class ViewTests
             var stored = unitOfWork.EmailPermissionRepository.GetAsync().GetAwaiter().GetResult().Single();
             Assert.Equal((true, true, false, true), (stored.IsSendErrorMsg, stored.IsSendWarningMsg, stored.IsSendInformationMsg, stored.IsActiveEmail));
         }
+    }
+
+    /// <summary>
+    /// The FTP storage's login: the destination's user with the "_PB" suffix the app database's
+    /// backup and restore log in with.
+    /// </summary>
+    private sealed class StorageLogin : IMembershipProvider
+    {
+        public Task<MemberValidationResult> ValidateUserAsync(string username, string password) =>
+            Task.FromResult(username == "store_PB" && password == "S3cret!"
+                ? new MemberValidationResult(MemberValidationStatus.AuthenticatedUser, new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, username) }, "ftp")))
+                : new MemberValidationResult(MemberValidationStatus.InvalidLogin));
+    }
+
+    /// <summary>
+    /// The screen MainView opens behind the backup-service gate. The presenter reads the FTP storage
+    /// (the WeldetorCloud destination that a service load stores, its upload limit encrypted with the
+    /// backup key pair) and asks the API for the used space, which the stand-in refuses and the code
+    /// counts as none.
+    /// </summary>
+    [Fact]
+    public void App_database_backup_then_restore_brings_back_the_file_backed_up()
+    {
+        var root = Path.Combine(Path.GetTempPath(), "br-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, "restore"));
+        var port = FreePort();
+        var services = new ServiceCollection();
+        services.Configure<DotNetFileSystemOptions>(opt => opt.RootPath = Path.Combine(root, "remote"));
+        services.Configure<FtpServerOptions>(opt =>
+        {
+            opt.ServerAddress = "127.0.0.1";
+            opt.Port = port;
+        });
+        services.AddFtpServer(builder => builder.UseDotNetFileSystem());
+        services.AddSingleton<IMembershipProvider, StorageLogin>();
+        using var provider = services.BuildServiceProvider();
+        var ftpHost = provider.GetRequiredService<IFtpServerHost>();
+        ftpHost.StartAsync(CancellationToken.None).GetAwaiter().GetResult();
+        using var api = new ApiStandIn();
+
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        LoadBackupKeys();
+        var storage = new AddDestinationDto
+        {
+            Id = Guid.NewGuid(), Name = "store", Type = "WeldetorCloud", Address = "127.0.0.1:" + port,
+            Username = "store", Password = "S3cret!", FileStorageRootPath = "/Store", Selectable = true
+        };
+        Task.Run(async () =>
+        {
+            await storage.SetMaximumUploadSpace("100");
+            await new DestinationRepository().AddDestinationsAsync([storage]);
+        }).GetAwaiter().GetResult();
+        UtilsDesktopApp.ClientPhoneNumber = "09120000000";
+
+        var view = BackupRestoreView.GetInstance(null!);
+        using var driver = new WizardDriver();
+        driver.Then(() => view.Visible, () => Descendants<ButtonPb>(view).Single(b => b.Text == "Backup App Databse").PerformClick())
+            .Then(() => driver.Messages.Count == 1, () =>
+            {
+                view.DatabaseChosenPath = Path.Combine(root, "restore");
+                Descendants<ButtonPb>(view).Single(b => b.Text == "Restore").PerformClick();
+            })
+            .Start();
+        new BackupRestorePresenter(view, new BackupRestoreModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()), new DestinationRepository());
+        var deadline = DateTime.Now.AddSeconds(60);
+        while (driver.Messages.Count < 2 && DateTime.Now < deadline)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+
+        view.Close();
+        ftpHost.StopAsync(CancellationToken.None).GetAwaiter().GetResult();
+        UtilsDesktopApp.ClientPhoneNumber = string.Empty;
+        var backedUp = File.ReadAllBytes(Path.Combine(root, "remote", "Store", "App Database File", "09120000000", "PBDB.db"));
+        var restored = File.ReadAllBytes(Path.Combine(root, "restore", "PBDB.db"));
+        Directory.Delete(root, true);
+
+        Assert.Equal(new[] { "SyvoLor Desktop: App database file backup successfully", "SyvoLor Desktop: App database file restored successfully" }, driver.Messages);
+        Assert.Equal(backedUp, restored);
     }
 }
