@@ -28,9 +28,12 @@ public class ConnectToSharedFolder : IDisposable
             ? credentials.UserName
             : $@"{credentials.Domain}\{credentials.UserName}";
 
+        // Until the connection is made there is nothing for the finalizer to cancel.
+        GC.SuppressFinalize(this);
         var result = WNetAddConnection2(netResource, credentials.Password, userName, 0);
         if (result != 0)
             throw new Win32Exception(result, "Error connecting to remote share");
+        GC.ReRegisterForFinalize(this);
     }
 
     /// <summary>
