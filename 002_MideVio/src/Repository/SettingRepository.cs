@@ -468,7 +468,10 @@ namespace MideVio.Repository
                     DownloadPath = versionAppDto.DownloadPath
                 };
 
-                unitOfWork.VersionAppRepository.Update(model);
+                // The row of this Id is replaced, or added when none is stored yet (a fresh database
+                // holds none until the first check).
+                unitOfWork.VersionAppRepository.Delete(model.Id);
+                await unitOfWork.VersionAppRepository.InsertAsync(model);
 
                 await unitOfWork.SaveAsync();
                 unitOfWork.Commit();
