@@ -5,9 +5,10 @@
 //   settings and the folder size, whose answer carries the subscription's expiry): 403 Forbidden.
 // - Sign-in by phone code (SendVerificationCodePhone) answers success and sends nothing.
 // - The rest keep what they are sent in the data folder and answer from it; GetChecksumFile hashes
-//   the named file under the root folder; GetApplicationVersion answers the version given at start;
+//   the named file under the root folder; GetApplicationVersion answers the version given at start
+//   and, with --update, that file under the root folder as its DownloadPath;
 //   GetFormTicket and GetAllAgency answer from ApiServerData.json beside the program.
-// Start: mono ApiServer.exe --port 5081 --root <folder> --version <v> [--data <folder>]
+// Start: mono ApiServer.exe --port 5081 --root <folder> --version <v> [--data <folder>] [--update <file>]
 
 using System.Collections.Specialized;
 using System.Net;
@@ -32,13 +33,13 @@ namespace ApiServer
             var version = Arg("--version", null);
             if (version == null || !int.TryParse(Arg("--port", "5081"), out var port))
             {
-                Console.Error.WriteLine("Usage: ApiServer.exe --port <port> --root <folder> --version <version> [--data <folder>]");
+                Console.Error.WriteLine("Usage: ApiServer.exe --port <port> --root <folder> --version <version> [--data <folder>] [--update <file>]");
                 return 1;
             }
 
             var exeFolder = AppDomain.CurrentDomain.BaseDirectory;
             using var server = new StandInApiServer(port, Path.GetFullPath(Arg("--root", ".")), version,
-                Path.GetFullPath(Arg("--data", Path.Combine(exeFolder, "data"))), Path.Combine(exeFolder, "ApiServerData.json"));
+                Path.GetFullPath(Arg("--data", Path.Combine(exeFolder, "data"))), Path.Combine(exeFolder, "ApiServerData.json"), Arg("--update", null));
             server.Start();
             Console.WriteLine($"API stand-in listening on {server.BaseUrl} (root {server.RootFolder}, data {server.DataFolder})");
 
@@ -60,13 +61,15 @@ namespace ApiServer
         private readonly string version;
         private readonly string releaseDate = DateTime.Now.ToString("yyyy-MM-dd");
         private readonly JObject catalogue;
+        private readonly string? updateFile;
 
-        public StandInApiServer(int port, string rootFolder, string version, string dataFolder, string catalogueFile)
+        public StandInApiServer(int port, string rootFolder, string version, string dataFolder, string catalogueFile, string? updateFile = null)
         {
             BaseUrl = $"http://127.0.0.1:{port}";
             RootFolder = rootFolder;
             DataFolder = dataFolder;
             this.version = version;
+            this.updateFile = updateFile;
             catalogue = JObject.Parse(File.ReadAllText(catalogueFile));
             listener.Prefixes.Add(BaseUrl + "/");
         }
@@ -142,7 +145,7 @@ namespace ApiServer
                 return Ok(new JObject
                 {
                     ["Id"] = NameGuid(name), ["Name"] = name, ["Code"] = version, ["ReleaseDate"] = releaseDate,
-                    ["IsUpdateForcible"] = false, ["DownloadPath"] = null
+                    ["IsUpdateForcible"] = false, ["DownloadPath"] = updateFile == null ? null : "/" + updateFile
                 });
             }
 
