@@ -14,13 +14,26 @@ internal static class TestDatabase
     /// <summary>
     /// A fresh PBDB.db beside the program, made from the shipped AppDbCreate.txt as the desktop app
     /// makes it at start (MainModel reads the statements, MainRepository runs them in one transaction).
+    /// Logger writes its rows in the background, so a write left from the test before may hold the
+    /// database for a moment: the step is then tried again.
     /// </summary>
     public static async Task CreateFreshAsync()
     {
         var outputFolder = Path.GetDirectoryName(typeof(UnitOfWork).Assembly.Location)!;
-        File.Delete(Path.Combine(outputFolder, "PBDB.db"));
         var mainModel = new MainModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel());
-        await new MainRepository().ExecuteBatchSqlAsync(await mainModel.GetAppDbCreateCommand(Path.Combine(outputFolder, "AppDbCreate.txt")));
+        for (var attempt = 1; ; attempt++)
+        {
+            try
+            {
+                File.Delete(Path.Combine(outputFolder, "PBDB.db"));
+                await new MainRepository().ExecuteBatchSqlAsync(await mainModel.GetAppDbCreateCommand(Path.Combine(outputFolder, "AppDbCreate.txt")));
+                return;
+            }
+            catch (Exception) when (attempt < 5)
+            {
+                await Task.Delay(500);
+            }
+        }
     }
 
     /// <summary>
