@@ -153,8 +153,8 @@ namespace MideVio.Models.Job.Device
                 if (job.Protocol != "ApiMikroTik")
                     return isBackupDownloaded;
 
-                // The backup is created without an extension, but the file downloaded and checked
-                // for is Name.rsc. DeleteMikrotikBackup uses the extensionless name.
+                // The backup is created without an extension, but the file the router writes, and
+                // that is downloaded, checked for and deleted, is Name.rsc.
                 if (await deviceBackup.CreateBackup(routerIp, routerUsername, routerPassword, $"{job.Brand}_{job.Protocol}_{combineToFileNameBackup}"))
                     isBackupDownloaded = await deviceBackup.DownloadBackup(routerIp, routerUsername, routerPassword, ftpServerIp, $"{job.Brand}_{job.Protocol}_{combineToFileNameBackup}.rsc");
 
@@ -172,7 +172,7 @@ namespace MideVio.Models.Job.Device
         {
             try
             {
-                return await deviceBackup.DeleteBackup(routerIp, routerUsername, routerPassword, $"{job.Brand}_{job.Protocol}_{combineToFileNameBackup}");
+                return await deviceBackup.DeleteBackup(routerIp, routerUsername, routerPassword, $"{job.Brand}_{job.Protocol}_{combineToFileNameBackup}.rsc");
             }
             catch (Exception e)
             {
