@@ -740,7 +740,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                         await _jobLogRepository.AddManyAsync(
                             _jobLogModel.GetJobLogForAdd(job.JobId, backupResult));
 
-                        fileBackupDetails = backupResult.FirstOrDefault(pr => pr.RemoteRootFilePath.EndsWith($"{FTP.CommonBackupFileFolderName}/{monitorBackupFileName}"));
+                        fileBackupDetails = backupResult.FirstOrDefault(pr => pr.RemoteFilePath.EndsWith($"{FTP.CommonBackupFileFolderName}/{monitorBackupFileName}"));
                         if (fileBackupDetails != null)
                         {
                             var addSignalRResult = await _monitorBackupRepository.ClearAsync(monitorBackupDtoList);

@@ -89,7 +89,7 @@ public class UcSourceIppbx : UserControl
             progressPanelPb1.Visible = true;
             // Re-enabled only in TestIppbxConnectionCompleted.
             btnTestIppbxConnection.Enabled = false;
-            pnlConnectionIsSuccessfully.Enabled = false;
+            pnlConnectionIsSuccessfully.Visible = false;
             _bwTestIppbxConnection.RunWorkerAsync();
         };
 
