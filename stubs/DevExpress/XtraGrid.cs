@@ -846,7 +846,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 Columns.Add(new GridColumn
                 {
                     FieldName = property.Name,
-                    Caption = Regex.Replace(property.Name, "(?<=[a-z0-9])(?=[A-Z])", " "),
+                    Caption = Regex.Replace(property.DisplayName, "(?<=[a-z0-9])(?=[A-Z])", " "),
                     Visible = true,
                     VisibleIndex = Columns.Count
                 });
