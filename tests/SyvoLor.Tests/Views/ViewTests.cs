@@ -1,12 +1,15 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Drawing;
 using System.Reflection;
 using Dropbox.Api;
 using System.Security.Claims;
 using UnitOfWork = EltaZa.DataAccessLayer.Repositories.UnitOfWork;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Emails;
+using EltaZa.Domain.Jobs;
 using EltaZa.Domain.Sources;
+using DevExpress.XtraCharts;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using FubarDev.FtpServer;
@@ -25,6 +28,7 @@ using MideVio.Presenters.Common;
 using MideVio.Repository;
 using MideVio.Views.Destination;
 using MideVio.Views.BackupRestore;
+using MideVio.Views.JobDetails;
 using MideVio.Views.JobWizard;
 using MideVio.Views.SendLogToEmail;
 using MideVio.Views.SourceWizard;
@@ -274,6 +278,54 @@ public class ViewTests
         Environment.SetEnvironmentVariable(DropboxClient.RootVariable, null);
         Directory.Delete(root, true);
         Assert.Equal("97 MB", shown);
+    }
+
+    /// <summary>
+    /// Job details as the Job screen's Details item opens it, for a File job the service ran to the
+    /// Dropbox stand-in: the run's date is listed, the chart counts its files by status, and a click
+    /// on the slice lists the files.
+    /// </summary>
+    [Fact]
+    public void Job_details_chart_and_rows_show_the_files_of_the_run()
+    {
+        var folder = Path.Combine(Path.GetTempPath(), "jd-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(folder, "remote"));
+        File.WriteAllText(Path.Combine(folder, "a.txt"), "alpha");
+        File.WriteAllText(Path.Combine(folder, "b.txt"), "bet");
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, Path.Combine(folder, "remote"));
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        TestDatabase.LoadBackupKeys();
+        var jobId = Task.Run(async () =>
+        {
+            var id = await ServiceJobRun.InsertJobAsync(
+                new Source { Name = "Documents", Type = "File", Address = folder },
+                new Destination { DestinationId = "d1", Name = "Box", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true },
+                new JobPolicy { Interval = "Daily", FoldersOfSource = folder, StateFileFromFolder = 1, FileTypes = "txt", SkipFolders = "", KeepForNumber = 3, KeepForRule = "Day" },
+                "Documents");
+            await ServiceJobRun.RunAsync(id);
+            return id;
+        }).GetAwaiter().GetResult();
+
+        var view = new JobDetailsView();
+        var chart = Descendants<ChartControl>(view).Single();
+        var grid = (GridView)Descendants<GridControl>(view).Single().MainView;
+        var slice = Point.Empty;
+        using var driver = new WizardDriver()
+            .Then(() => (slice = Enumerable.Range(0, chart.Width * chart.Height).Select(i => new Point(i % chart.Width, i / chart.Width))
+                .FirstOrDefault(p => chart.CalcHitInfo(p).InSeriesPoint)) != Point.Empty, () =>
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)!
+                    .Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, slice.X, slice.Y, 0) }))
+            .Then(() => grid.GetRowCellValue(0, "RemoteFileName") != null, view.Close)
+            .Start();
+        new JobDetailsPresenter(view, new JobLogRepository(), new JobRepository(), jobId);
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, null);
+        Directory.Delete(folder, true);
+
+        Assert.Single(view.DatesList!);
+        var point = Assert.Single(chart.Series[0].Points);
+        Assert.Equal(("Success", 2d, "8 B"), (point.Argument, point.Values[0], (string)point.Tag));
+        Assert.Equal(new[] { "a.txt 5 B", "b.txt 3 B" }, Enumerable.Range(0, 2)
+            .Select(row => grid.GetRowCellValue(row, "RemoteFileName") + " " + grid.GetRowCellValue(row, "FileSizeStr")).OrderBy(row => row));
     }
 
     [Fact]
