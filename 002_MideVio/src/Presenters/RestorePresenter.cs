@@ -79,7 +79,7 @@ internal class RestorePresenter
                             DestinationType =
                                 (DestinationType)Enum.Parse(typeof(DestinationType), destinationDto.Type),
                             Address = destinationDto.Address,
-                            Username = destinationDto.Username,
+                            Username = destinationDto.Type == "WeldetorCloud" ? destinationDto.Username + "_PB" : destinationDto.Username,
                             Password = destinationDto.Password,
                             AccessKey = destinationDto.AccessKey,
                             SecretKey = destinationDto.SecretKey,
