@@ -35,7 +35,8 @@ namespace MideVio.Models.Restore
                     if (!string.IsNullOrEmpty(item.Key))
                         aesKey = await crypto.DecryptRsaAsync(Convert.FromBase64String(item.Key), crypto.ReadRsaPrivateKeyFromString(privateKey));
 
-                    if (await transferFacade.DownloadFileAsync(localPath, remotePath, aesKey!) != ExecutionStatus.Success) error++;
+                    // An encrypted file is saved as <name>.pb and decrypted beside it under its own name.
+                    if (await transferFacade.DownloadFileAsync(aesKey == null ? localPath : localPath + ".pb", remotePath, aesKey!) != ExecutionStatus.Success) error++;
                 }
                 return error;
             }
