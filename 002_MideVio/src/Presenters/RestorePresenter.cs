@@ -255,10 +255,9 @@ internal class RestorePresenter
                                         JobLogDto = d
                                     });
 
-                                    // ParentRoot holds just the parent's segment name, not its
-                                    // full path, so equal folder names under different parents
-                                    // share a parent key.
-                                    parent = parts[i];
+                                    // ParentRoot holds the parent's full path, so equal folder
+                                    // names under different parents (or runs) stay apart.
+                                    parent = parent + "/" + parts[i];
                                 }
                             }
                         }

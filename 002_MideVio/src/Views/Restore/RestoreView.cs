@@ -153,7 +153,7 @@ public class RestoreView : Form, IRestoreView
             foreach (var childNode in childNodes.Select(node => new
             {
                 node,
-                parentNode = treeListDirecotory.AppendNode(new object[] { node.Name, node.Name, node.IsFolder, node.JobLogDto }, rootNode)
+                parentNode = treeListDirecotory.AppendNode(new object[] { node.Name, node.ParentRoot + "/" + node.Name, node.IsFolder, node.JobLogDto }, rootNode)
             }).Where(c => c.node.IsFolder).Select(c => c.parentNode))
             {
                 AddDummyNode(childNode);
@@ -254,7 +254,7 @@ public class RestoreView : Form, IRestoreView
         foreach (var directory in FileNodes.Where(p => p.ParentRoot == directoryPath).DistinctBy(p => p.Name).OrderByDescending(p => p.IsFolder).ToList())
         {
             var isDirectory = directory.IsFolder;
-            var subNode = treeListDirecotory.AppendNode(new object[] { directory.Name, directory.Name, directory.IsFolder, directory.JobLogDto }, parentNode);
+            var subNode = treeListDirecotory.AppendNode(new object[] { directory.Name, directory.ParentRoot + "/" + directory.Name, directory.IsFolder, directory.JobLogDto }, parentNode);
             if (isDirectory)
             {
                 AddDummyNode(subNode);
