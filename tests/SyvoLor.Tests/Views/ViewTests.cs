@@ -6,6 +6,7 @@ using System.Security.Claims;
 using UnitOfWork = EltaZa.DataAccessLayer.Repositories.UnitOfWork;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Emails;
+using EltaZa.Domain.Jobs;
 using EltaZa.Domain.Sources;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -20,12 +21,15 @@ using MideVio.Models.Base.Transfer;
 using MideVio.Models.Destination;
 using MideVio.Models.DTO.Destination;
 using MideVio.Models.Job;
+using MideVio.Models.Job.Email;
+using MideVio.Models.Restore;
 using MideVio.Presenters;
 using MideVio.Presenters.Common;
 using MideVio.Repository;
 using MideVio.Views.Destination;
 using MideVio.Views.BackupRestore;
 using MideVio.Views.JobWizard;
+using MideVio.Views.Restore;
 using MideVio.Views.SendLogToEmail;
 using MideVio.Views.SourceWizard;
 using MideVio.Views.UserControls.Job;
@@ -392,5 +396,65 @@ public class ViewTests
 
         Assert.Equal(new[] { "SyvoLor Desktop: App database file backup successfully", "SyvoLor Desktop: App database file restored successfully" }, driver.Messages);
         Assert.Equal(backedUp, restored);
+    }
+
+    /// <summary>
+    /// A file job with a subfolder backed up twice to the Dropbox stand-in as the service runs it,
+    /// then the job screen's Restore: the older run's folder ticked, Yes, a save folder, Restore.
+    /// </summary>
+    [Fact]
+    public void Restore_screen_brings_back_the_older_of_two_file_backups()
+    {
+        var root = Path.Combine(Path.GetTempPath(), "rs-" + Guid.NewGuid().ToString("N"));
+        var source = Path.Combine(root, "source");
+        Directory.CreateDirectory(Path.Combine(source, "sub"));
+        File.WriteAllText(Path.Combine(source, "a.txt"), "old");
+        File.WriteAllText(Path.Combine(source, "sub", "b.txt"), "beta");
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, Path.Combine(root, "account"));
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        TestDatabase.LoadBackupKeys();
+        var jobId = Task.Run(async () => await ServiceJobRun.InsertJobAsync(new Source { Name = "Documents", Type = "File", Address = source },
+            new Destination { DestinationId = "d1", Name = "Box", Type = "Dropbox", AccessToken = "t", RefreshToken = "r", FileStorageRootPath = "/Backups",
+                Selectable = true, MaximumUploadSpace = await TestDatabase.EncryptAsync("100") },
+            new JobPolicy { Interval = "Daily", FoldersOfSource = source, StateFileFromFolder = 1, FileTypes = "txt", SkipFolders = "", KeepForNumber = 3, KeepForRule = "Day" },
+            "Docs")).GetAwaiter().GetResult();
+        Task.Run(() => ServiceJobRun.RunAsync(jobId)).GetAwaiter().GetResult();
+        Thread.Sleep(1100);
+        File.WriteAllText(Path.Combine(source, "a.txt"), "new");
+        Task.Run(() => ServiceJobRun.RunAsync(jobId)).GetAwaiter().GetResult();
+
+        var view = new RestoreView();
+        var tree = (TreeView)view.treeListDirecotory;
+        string? olderRun = null;
+        using var driver = new WizardDriver { AnswerYes = true };
+        driver.Then(() => view.Visible && tree.Nodes.Count == 2, () =>
+            {
+                // As LoadJobData sets it from a Service row with no key made (none is stored here).
+                view.PublicKey = string.Empty;
+                olderRun = (string)view.treeListDirecotory.Nodes[1].GetValue(1);
+                tree.Nodes[1].ExpandAll();
+                tree.Nodes[1].Checked = true;
+                view.BeginInvoke(new Action(() => Descendants<ButtonPb>(view).Single(b => b.Text == "Restore").PerformClick()));
+            })
+            .Then(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "DialogForm"), () =>
+            {
+                var dialogForm = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "DialogForm");
+                ((FolderBrowserDialog)dialogForm.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(dialogForm)!).SelectedPath = Path.Combine(root, "restore");
+                Descendants<Button>(dialogForm).Single(b => b.Text == "OK").PerformClick();
+            })
+            .Then(() => driver.Messages.Count == 2, view.Close)
+            .Start();
+        Directory.CreateDirectory(Path.Combine(root, "restore"));
+        Activator.CreateInstance(typeof(RestoreView).Assembly.GetType("MideVio.Presenters.RestorePresenter")!, view, new RestoreModel(), new JobLogRepository(),
+            new JobRepository(), new SettingRepository(), new EmailJob(), new DestinationRepository(), jobId);
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, null);
+        var restored = Path.Combine(root, "restore", "Docs", olderRun!.Split('/').Last()) + source;
+        var files = Directory.GetFiles(Path.Combine(root, "restore"), "*", SearchOption.AllDirectories)
+            .Select(f => (f.Replace(restored, ""), File.ReadAllText(f))).OrderBy(f => f.Item1).ToList();
+        Directory.Delete(root, true);
+
+        Assert.Null(driver.Error);
+        Assert.Equal("SyvoLor Desktop: Files restored successfully", driver.Messages.Last());
+        Assert.Equal(new[] { ("/a.txt", "old"), ("/sub/b.txt", "beta") }, files);
     }
 }

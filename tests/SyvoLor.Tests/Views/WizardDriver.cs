@@ -20,6 +20,10 @@ internal sealed class WizardDriver : IDisposable
     public Exception? Error { get; private set; }
     public int StepsLeft => _steps.Count;
     public Func<string>? Describe { get; set; }
+    /// <summary>
+    /// Questions are answered Yes instead of being closed.
+    /// </summary>
+    public bool AnswerYes { get; set; }
 
     public WizardDriver Then(Func<bool> ready, Action act)
     {
@@ -41,7 +45,8 @@ internal sealed class WizardDriver : IDisposable
         if (messageBox != null)
         {
             Messages.Add(messageBox.Text + ": " + MessageText(messageBox));
-            messageBox.Close();
+            if (AnswerYes && Descendants<Button>(messageBox).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes") is { } yes) yes.PerformClick();
+            else messageBox.Close();
             return;
         }
 
