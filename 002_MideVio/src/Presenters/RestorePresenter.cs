@@ -79,7 +79,7 @@ internal class RestorePresenter
                             DestinationType =
                                 (DestinationType)Enum.Parse(typeof(DestinationType), destinationDto.Type),
                             Address = destinationDto.Address,
-                            Username = destinationDto.Username,
+                            Username = destinationDto.Type == "WeldetorCloud" ? destinationDto.Username + "_PB" : destinationDto.Username,
                             Password = destinationDto.Password,
                             AccessKey = destinationDto.AccessKey,
                             SecretKey = destinationDto.SecretKey,
@@ -255,10 +255,9 @@ internal class RestorePresenter
                                         JobLogDto = d
                                     });
 
-                                    // ParentRoot holds just the parent's segment name, not its
-                                    // full path, so equal folder names under different parents
-                                    // share a parent key.
-                                    parent = parts[i];
+                                    // ParentRoot holds the parent's full path, so equal folder
+                                    // names under different parents (or runs) stay apart.
+                                    parent = parent + "/" + parts[i];
                                 }
                             }
                         }
