@@ -52,10 +52,6 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                 rsaKey = Convert.ToBase64String(encryptedAesKey);
 
             }
-            // Number counts every file, skipped ones too, so kept files can have gaps in their
-            // numbering.
-            var number = 1;
-
             var listFileDetails = new List<FileBackupDetails>();
 
             foreach (var item in listFileInfo)
@@ -115,7 +111,9 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                 var remoteFilePath = f;
                 fileDetails = new FileBackupDetails
                 {
-                    Number = number++,
+                    // Numbered among the kept files only, so the numbers run without gaps: the
+                    // transfers split the list into groups by Number and expect every group filled.
+                    Number = listFileDetails.Count + 1,
                     LocalFilePath = item.FullName,
                     Key = rsaKey,
                     RemoteFilePath = remoteFilePath,
