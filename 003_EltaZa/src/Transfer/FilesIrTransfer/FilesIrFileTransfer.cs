@@ -483,7 +483,9 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
 
             using var fileStream = File.OpenRead(localFilePath);
-            var fileName = Path.GetFileName(localFilePath);
+            // Named as in the remote path, not after the local file, which for an encrypted upload is
+            // the temp copy "<name>.pb" (and for the restore key "Key_<date>.txt" for "Key_.key").
+            var fileName = Path.GetFileName(remoteFilePath);
             var fileContent = new StreamContent(fileStream);
             form.Add(fileContent, "file", fileName);
             // parentId is the root folder's id, and the server places relativePath under it.
