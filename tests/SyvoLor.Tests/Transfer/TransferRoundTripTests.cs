@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
+using B2Net;
 using Dropbox.Api;
 using EltaZa.Crypto.Creator;
 using EltaZa.Transfer;
@@ -8,7 +9,9 @@ using EltaZa.Transfer.Enums;
 using EltaZa.Transfer.Models;
 using FubarDev.FtpServer;
 using FubarDev.FtpServer.FileSystem.DotNet;
+using Google.Apis.Drive.v3;
 using Microsoft.Extensions.DependencyInjection;
+using MideVio.Presenters.Common;
 using SelbeRio.Backup.Enums;
 using SelbeRio.Backup.Models;
 using Xunit;
@@ -151,18 +154,22 @@ public class TransferRoundTripTests : IDisposable
         }
     }
 
-    [Fact]
-    public async Task Dropbox_storage_round_trip_returns_the_same_bytes()
+    /// <summary>
+    /// The cloud storages whose clients have stand-ins, each keeping its account in the Remote
+    /// folder, opened as the program opens a destination of that type.
+    /// </summary>
+    [Theory]
+    [InlineData(DestinationType.Dropbox)]
+    [InlineData(DestinationType.GoogleDrive)]
+    [InlineData(DestinationType.BackBlaze)]
+    public async Task Cloud_storage_round_trip_with_encryption_restores_the_same_bytes(DestinationType type)
     {
-        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, Remote);
-        var facade = new TransferFacadeFactory().Create(new TransferContext
-        {
-            DestinationType = DestinationType.Dropbox,
-            DropboxClientProvider = () => Task.FromResult(new DropboxClient("access-token")),
-            DropboxTokens = new DropboxTokens()
-        });
+        foreach (var variable in new[] { DropboxClient.RootVariable, DriveService.RootVariable, B2Client.RootVariable })
+            Environment.SetEnvironmentVariable(variable, Remote);
+        var facade = FileTransfer.FileTransferMethod(new FileTransferOptions
+            { DestinationType = type, AccessToken = "access-token", RefreshToken = "refresh-token", KeyId = "key-id", MasterApplicationKey = "application-key" });
 
-        await RoundTripAsync(facade, "/Backups/2024-01-01", verify: true);
-        Assert.True(File.Exists(Path.Combine(Remote, "Backups", "2024-01-01", "sub", "deep", "e.txt")));
+        await RoundTripAsync(facade, "/Backups/2024-01-01", new BcCryptoCreator().FactoryMethod().GenerateAesKey(256), verify: true);
+        Assert.Single(Directory.GetFiles(Remote, "e.txt", SearchOption.AllDirectories));
     }
 }
