@@ -6,6 +6,7 @@ using EltaZa.Transfer.Creators;
 using EltaZa.Transfer.Enums;
 using EltaZa.Transfer.Models;
 using EltaZa.Transfer.OneDriveTransfer;
+using Google.Apis.Auth.OAuth2;
 using Google.Apis.Drive.v3;
 using Google.Apis.Services;
 using SelbeRio.Backup.Enums;
@@ -57,7 +58,7 @@ public static class FileTransfer
                     Scope = options.Scope!,
                     ExpiresIn = options.ExpiresIn
                 };
-                context.GoogleDriveServiceProvider = () => Task.FromResult<DriveService?>(new DriveService(new BaseClientService.Initializer()));
+                context.GoogleDriveServiceProvider = () => Task.FromResult<DriveService?>(new DriveService(new BaseClientService.Initializer { HttpClientInitializer = GoogleCredential.FromAccessToken(options.AccessToken) }));
                 break;
             case DestinationType.OneDrive:
                 context.OneDriveTokens = new OneDriveTokens

@@ -22,6 +22,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
         /// so a bucket deleted through DeleteFileAndDirectoryAsync keeps its stale ID here.
         /// </summary>
         private readonly ConcurrentDictionary<string, string> _bucketIdCache;
+        private readonly SemaphoreSlim _bucketLock = new(1, 1);
 
         public BackblazeManagerTransfer(B2Client b2Client)
         {
@@ -493,18 +494,31 @@ namespace EltaZa.Transfer.BackblazeTransfer
             if (_bucketIdCache.TryGetValue(bucketName, out var cachedId))
                 return cachedId;
 
-            // IsBucketExists and the lookup below each list all buckets, making two list calls on
-            // a cache miss.
-            if (await IsBucketExists(bucketName))
+            // The upload groups run at once: one at a time looks the bucket up or creates it, so
+            // a new bucket is not created twice.
+            await _bucketLock.WaitAsync();
+            try
             {
-                var existing = (await _b2Client.Buckets.GetList()).First(b => b.BucketName.Equals(bucketName, StringComparison.InvariantCultureIgnoreCase));
-                _bucketIdCache[bucketName] = existing.BucketId;
-                return existing.BucketId;
-            }
+                if (_bucketIdCache.TryGetValue(bucketName, out cachedId))
+                    return cachedId;
 
-            var bucket = await _b2Client.Buckets.Create(bucketName, BucketTypes.allPrivate);
-            _bucketIdCache[bucketName] = bucket.BucketId;
-            return bucket.BucketId;
+                // IsBucketExists and the lookup below each list all buckets, making two list calls
+                // on a cache miss.
+                if (await IsBucketExists(bucketName))
+                {
+                    var existing = (await _b2Client.Buckets.GetList()).First(b => b.BucketName.Equals(bucketName, StringComparison.InvariantCultureIgnoreCase));
+                    _bucketIdCache[bucketName] = existing.BucketId;
+                    return existing.BucketId;
+                }
+
+                var bucket = await _b2Client.Buckets.Create(bucketName, BucketTypes.allPrivate);
+                _bucketIdCache[bucketName] = bucket.BucketId;
+                return bucket.BucketId;
+            }
+            finally
+            {
+                _bucketLock.Release();
+            }
         }
 
         private async Task<bool> IsBucketExists(string bucketName)
