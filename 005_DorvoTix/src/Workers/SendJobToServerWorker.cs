@@ -91,53 +91,8 @@ internal class SendJobToServerWorker : BackgroundService
             if (DateTime.Parse(await service.GetExpirationDate(ServiceTypeKeys.Backup)) < DateTime.Now.Date)
                 return;
 
-            // Get jobs to send to server job and job logs
-            List<GetJobsForSendToServerDto>? jobs = await _jobRepository.GetAllJobForSendToServerAsync();
-
-            if (!jobs.Any())
+            if (!await SendJobsAndJobLogsAsync(service.Id))
                 return;
-
-            // Jobs go first. If the server rejects them, the pass ends and no job logs are sent.
-            InsertJobsResponse insertJobResponse = await _baseModel.InsertJobs(service.Id, jobs);
-
-            if (insertJobResponse?.IsSuccess != true)
-            {
-                Logger.Log(LogType.Error, "The jobs haven't been sent to the server successfully.");
-                return;
-            }
-
-            Logger.Log(LogType.Info, "The jobs have been sent to the server successfully.");
-            List<GetJobLogsForSendToServerDto>? jobLogs = await _jobLogRepository.GetAllJobLogsForSendToServerAsync();
-
-            if (!jobLogs.Any()) 
-                return;
-
-            // Insert job logs with BatchHelper
-            var batchHelper = new BatchHelper<GetJobLogsForSendToServerDto>(200, 200_000);
-
-            // Each batch is sent and flagged on its own, so one failed batch does not stop the
-            // later ones.
-            foreach (var batch in batchHelper.Split(jobLogs))
-            {
-                // A batch holds at most 200 logs and is limited to 200,000 by the BatchHelper.
-                InsertJobLogsResponse insertJobLogResponse = await _baseModel.InsertJobLogs(service.Id, batch);
-
-                if (insertJobLogResponse?.IsSuccess == true)
-                {
-                    // Logs are flagged as sent only after the server confirms the batch. A
-                    // rejected batch keeps its current flag.
-                    batch.ForEach(x => x.IsSendToServer = true);
-                    await _jobLogRepository.EditAllJobLogAsync(batch);
-                    Logger.Log(LogType.Info, "The job logs have been sent to the server successfully.");
-                }
-
-                else
-                {
-                    // The failure is written to both the host logger and the app Logger.
-                    _logger.LogWarning("Batch failed, skipping...");
-                    Logger.Log(LogType.Error, "Batch failed, skipping...");
-                }
-            }
 
             // Backup app database file
             GetFtpDestinationDto? ftpDestination = await _destinationRepository.GetFtpDestinationAsync();
@@ -213,5 +168,62 @@ internal class SendJobToServerWorker : BackgroundService
             Logger.Log(LogType.Warn, $"Message:{ex.Message}\nClass:{this.GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName(nameof(ProcessAsync))}");
         }
 
+    }
+
+    /// <summary>
+    /// Sends the jobs, then the job logs not yet sent, marking each accepted batch as sent; false
+    /// when there are no jobs, the server rejects them or there are no job logs.
+    /// </summary>
+    private async Task<bool> SendJobsAndJobLogsAsync(string serviceId)
+    {
+        // Get jobs to send to server job and job logs
+        List<GetJobsForSendToServerDto>? jobs = await _jobRepository.GetAllJobForSendToServerAsync();
+
+        if (!jobs.Any())
+            return false;
+
+        // Jobs go first. If the server rejects them, the pass ends and no job logs are sent.
+        InsertJobsResponse insertJobResponse = await _baseModel.InsertJobs(serviceId, jobs);
+
+        if (insertJobResponse?.IsSuccess != true)
+        {
+            Logger.Log(LogType.Error, "The jobs haven't been sent to the server successfully.");
+            return false;
+        }
+
+        Logger.Log(LogType.Info, "The jobs have been sent to the server successfully.");
+        List<GetJobLogsForSendToServerDto>? jobLogs = await _jobLogRepository.GetAllJobLogsForSendToServerAsync();
+
+        if (!jobLogs.Any()) 
+            return false;
+
+        // Insert job logs with BatchHelper
+        var batchHelper = new BatchHelper<GetJobLogsForSendToServerDto>(200, 200_000);
+
+        // Each batch is sent and flagged on its own, so one failed batch does not stop the
+        // later ones.
+        foreach (var batch in batchHelper.Split(jobLogs))
+        {
+            // A batch holds at most 200 logs and is limited to 200,000 by the BatchHelper.
+            InsertJobLogsResponse insertJobLogResponse = await _baseModel.InsertJobLogs(serviceId, batch);
+
+            if (insertJobLogResponse?.IsSuccess == true)
+            {
+                // Logs are flagged as sent only after the server confirms the batch. A
+                // rejected batch keeps its current flag.
+                batch.ForEach(x => x.IsSendToServer = true);
+                await _jobLogRepository.EditAllJobLogAsync(batch);
+                Logger.Log(LogType.Info, "The job logs have been sent to the server successfully.");
+            }
+
+            else
+            {
+                // The failure is written to both the host logger and the app Logger.
+                _logger.LogWarning("Batch failed, skipping...");
+                Logger.Log(LogType.Error, "Batch failed, skipping...");
+            }
+        }
+
+        return true;
     }
 }
