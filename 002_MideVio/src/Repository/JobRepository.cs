@@ -738,9 +738,10 @@ namespace MideVio.Repository
 
         /// <summary>
         /// Returns the links that are due at this exact minute. The job and its link must be
-        /// active, and neither the job nor the destination may be deleted. A Daily interval matches
-        /// every day. Weekly matches when today's English day name appears in DaysOfWeek. Custom
-        /// matches when the stored next date equals today. Other interval values never match here.
+        /// active, and neither the job nor the destination may be deleted. A Daily or Hourly interval
+        /// matches every day (an Hourly job's time moves on by its Duration after each run). Weekly
+        /// matches when today's English day name appears in DaysOfWeek. Custom matches when the
+        /// stored next date equals today. Other interval values never match here.
         /// </summary>
         public async Task<List<GetJobExecuteDto>> GetAllJobExecuteAsync()
         {
@@ -759,7 +760,7 @@ namespace MideVio.Repository
                 var date = DateTime.Now.ToString("yyyy-MM-dd");
                 var jobs = await unitOfWork.JobDestinationRepository.GetAsync(p => p.IsActive && !p.Job.IsDeleteJob && p.Job.IsActive
                                            && p.Job.JobPolicy.TimeOfNextExecutionJob == dateTimeNow
-                                           && (p.Job.JobPolicy.Interval == "Daily"
+                                           && (p.Job.JobPolicy.Interval == "Daily" || p.Job.JobPolicy.Interval == "Hourly"
                                                || p.Job.JobPolicy.Interval == "Weekly" && p.Job.JobPolicy.DaysOfWeek.Contains(dayOfWeek)
                                                || p.Job.JobPolicy.Interval == "Custom" && p.Job.JobPolicy.DateOfNextExecutionJob == date)
                                            && !p.Destination.IsDeleteDestination, null,

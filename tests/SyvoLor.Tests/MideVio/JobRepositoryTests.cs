@@ -138,6 +138,31 @@ public class JobRepositoryTests
         Assert.Equal(DateTime.Now.Date.AddDays(2 + (repeatWeeks - 1) * 7).ToString("yyyy-MM-dd"), job.JobPolicy.DateOfNextExecutionJob);
     }
 
+    /// <summary>
+    /// An hourly job is due at its minute; its run's record moves it on by its Duration, so it is
+    /// not due again in that minute.
+    /// </summary>
+    [Fact]
+    public async Task HourlyJobIsDueAtItsMinuteThenMovesOnByItsDuration()
+    {
+        await TestDatabase.CreateFreshAsync();
+        var (sourceId, destinationId) = await AddSourceAndDestinationAsync();
+        var repository = new JobRepository();
+        if (DateTime.Now.Second > 55) await Task.Delay(TimeSpan.FromSeconds(6));
+        var jobId = await repository.AddAsync(new JobDto
+        {
+            JobName = "Hourly", SourceId = sourceId, DestinationId = destinationId, IntervalFull = "Hourly", Duration = "01:00",
+            DaysOfWeek = string.Empty, RepeatWeeks = 0, TimeOfNextExecutionJob = DateTime.Now.ToString("HH:mm"), KeepForNumber = 2, KeepForRule = "Day"
+        });
+
+        Assert.Equal(jobId, Assert.Single(await repository.GetAllJobExecuteAsync()).JobId);
+        await repository.UpdateJobExecuteAsync(new UpdateJobExecuteDto { JobId = jobId, DateOfLastExecutionJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm"), LastExecutionStatus = "Success", ExecutionType = "Automatically" });
+
+        Assert.Empty(await repository.GetAllJobExecuteAsync());
+        using var unitOfWork = new UnitOfWork();
+        Assert.Equal(DateTime.Now.AddHours(1).ToString("HH:mm"), (await unitOfWork.JobPolicyRepository.GetAsync()).Single().TimeOfNextExecutionJob);
+    }
+
     [Fact]
     public async Task LogWrittenThroughLoggerIsReadBackForSendingToTheServer()
     {
