@@ -107,6 +107,18 @@ namespace MideVio.Views.Login
                     foreach (Control control in panel.Controls)
                         foreach (Control child in control.Controls)
                             child.Scale(factor);
+                // A box anchored left and right was first narrowed with its panel by its designed
+                // margins, and Scale then narrows that width: the part of its margins that scaling
+                // freed is given back to it, so the boxes and buttons span the panel as designed.
+                void Widen(Control parent)
+                {
+                    foreach (Control child in parent.Controls)
+                        if (child.Dock == DockStyle.None && (child.Anchor & (AnchorStyles.Left | AnchorStyles.Right)) == (AnchorStyles.Left | AnchorStyles.Right))
+                            child.Width += (int)(parent.DisplayRectangle.Width * (1 - factor.Width));
+                        else
+                            Widen(child);
+                }
+                Widen(splitContainer2);
             }
             lblAccessKey.SetRequiredLabel(true);
             lblSecretKey.SetRequiredLabel(true);
