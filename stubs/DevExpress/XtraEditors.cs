@@ -505,6 +505,16 @@ namespace DevExpress.XtraEditors
 
         public bool IsSplitterFixed { get; set; }
 
+        /// <summary>
+        /// The splitter's position scales with the control, as DevExpress's does, so its panels
+        /// keep their designed share when the form scales.
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            _splitterPosition = (int)Math.Round(_splitterPosition * (Horizontal ? factor.Width : factor.Height));
+            base.ScaleControl(factor, specified);
+        }
+
         public void BeginInit()
         {
         }
