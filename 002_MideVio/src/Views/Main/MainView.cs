@@ -1149,8 +1149,9 @@ namespace MideVio.Views.Main
 
         private bool Exit()
         {
-            // The default button is No, so pressing Enter does not close the app.
-            return UtilsDesktopApp.ShowMessage("Are you sure to exit the app?", Project.Project_Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+            // The default button is No, so pressing Enter does not close the app. The answer is
+            // kept, so the Closing that Application.Exit raises after a Logout does not ask again.
+            return _isExiting = UtilsDesktopApp.ShowMessage("Are you sure to exit the app?", Project.Project_Name, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
         }
 
         private void ShowPopupEvent(object sender, EventArgs e)
