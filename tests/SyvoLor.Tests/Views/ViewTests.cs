@@ -16,6 +16,7 @@ using FubarDev.FtpServer;
 using FubarDev.FtpServer.AccountManagement;
 using FubarDev.FtpServer.FileSystem.DotNet;
 using Microsoft.Extensions.DependencyInjection;
+using MideVio.Models.AccountInfo;
 using MideVio.Models.BackupRestore;
 using MideVio.Models.Base.Common;
 using MideVio.Models.Base.Crypto;
@@ -28,6 +29,7 @@ using MideVio.Models.Restore;
 using MideVio.Presenters;
 using MideVio.Presenters.Common;
 using MideVio.Repository;
+using MideVio.Views.AccountInfo;
 using MideVio.Views.Destination;
 using MideVio.Views.BackupRestore;
 using MideVio.Views.JobDetails;
@@ -367,6 +369,42 @@ public class ViewTests
             var stored = unitOfWork.EmailPermissionRepository.GetAsync().GetAwaiter().GetResult().Single();
             Assert.Equal((true, true, false, true), (stored.IsSendErrorMsg, stored.IsSendWarningMsg, stored.IsSendInformationMsg, stored.IsActiveEmail));
         }
+    }
+
+    /// <summary>
+    /// The profile menu's Account Info, opened behind the backup-service gate as MainView opens it:
+    /// the storage as the login stored it (its upload limit, in MB, encrypted with the backup key
+    /// pair) shows its address, user and limit.
+    /// </summary>
+    [Fact]
+    public void Account_info_shows_the_storage_the_login_stored()
+    {
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        TestDatabase.LoadBackupKeys();
+        var storage = new AddDestinationDto
+        {
+            Id = Guid.NewGuid(), Name = "store", Type = "WeldetorCloud", Address = "127.0.0.1",
+            Username = "store", Password = "S3cret!", FileStorageRootPath = "/Store", Selectable = true
+        };
+        Task.Run(async () =>
+        {
+            await storage.SetMaximumUploadSpace("2048");
+            await new DestinationRepository().AddDestinationsAsync([storage]);
+        }).GetAwaiter().GetResult();
+
+        var view = AccountInfoView.GetInstance(null!);
+        new AccountInfoPresenter(view, new AccountInfoModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()), new SettingRepository(), new DestinationRepository());
+        string Shown(string name) => Descendants<LabelPb>(view).Single(l => l.Name == name).Text;
+        var deadline = DateTime.Now.AddSeconds(30);
+        while (Shown("lblUploadLimitation") == string.Empty && DateTime.Now < deadline)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+
+        var shown = (Shown("lblServerAddress"), Shown("lblUsername"), Shown("lblUploadLimitation"));
+        view.Close();
+        Assert.Equal(("127.0.0.1", "store", "2 GB"), shown);
     }
 
     /// <summary>
