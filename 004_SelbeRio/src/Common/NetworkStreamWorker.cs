@@ -42,9 +42,9 @@ public class NetworkStreamWorker
                 if (bytesRead == 0)
                     break;
 
-                // Every chunk is decoded as UTF-8 and re-encoded before writing, so output bytes
-                // match input only for valid UTF-8 text.
-                var chunk = Encoding.UTF8.GetString(buffer, 0, bytesRead);
+                // Every chunk is decoded as Latin-1 (one character per byte) and re-encoded before
+                // writing, so the file's bytes are kept as sent and the ASCII markers are still found.
+                var chunk = Encoding.GetEncoding(28591).GetString(buffer, 0, bytesRead);
                 accumulator.Append(chunk);
 
                 var fullData = accumulator.ToString();
@@ -64,7 +64,7 @@ public class NetworkStreamWorker
                     // read is discarded.
                     var firstPart = fullData.Substring(0, endIndex);
 
-                    var    bytes = Encoding.UTF8.GetBytes(firstPart);
+                    var    bytes = Encoding.GetEncoding(28591).GetBytes(firstPart);
 
                     await fileStream.WriteAsync(bytes, 0, bytes.Length, stoppingToken);
 
@@ -81,7 +81,7 @@ public class NetworkStreamWorker
                     {
                         var flushText = fullData.Substring(0, safeLength);
 
-                        var    bytes = Encoding.UTF8.GetBytes(flushText);
+                        var    bytes = Encoding.GetEncoding(28591).GetBytes(flushText);
 
                         await fileStream.WriteAsync(bytes, 0, bytes.Length, stoppingToken);
 
