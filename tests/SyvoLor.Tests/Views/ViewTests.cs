@@ -3,6 +3,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using Dropbox.Api;
 using System.Security.Claims;
+using System.Text;
 using UnitOfWork = EltaZa.DataAccessLayer.Repositories.UnitOfWork;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Emails;
@@ -19,12 +20,16 @@ using MideVio.Models.Base.Crypto;
 using MideVio.Models.Base.Transfer;
 using MideVio.Models.Destination;
 using MideVio.Models.DTO.Destination;
+using MideVio.Models.InstallAgent;
 using MideVio.Models.Job;
+using MideVio.Models.Main;
 using MideVio.Presenters;
 using MideVio.Presenters.Common;
 using MideVio.Repository;
+using MideVio.Views.Agent;
 using MideVio.Views.Destination;
 using MideVio.Views.BackupRestore;
+using MideVio.Views.InstallAgent;
 using MideVio.Views.JobWizard;
 using MideVio.Views.SendLogToEmail;
 using MideVio.Views.SourceWizard;
@@ -33,6 +38,7 @@ using MideVio.Views.UserControls.Job.File;
 using MideVio.Views.UserControls.Source;
 using MideVio.Views.UserControls.Source.NetworkFileShare;
 using PB_Components;
+using SelbeRio.Common;
 using Xunit;
 using static SyvoLor.Tests.WizardDriver;
 
@@ -392,5 +398,42 @@ public class ViewTests
 
         Assert.Equal(new[] { "SyvoLor Desktop: App database file backup successfully", "SyvoLor Desktop: App database file restored successfully" }, driver.Messages);
         Assert.Equal(backedUp, restored);
+    }
+
+    [Fact]
+    public void Install_agent_records_the_running_agent_and_the_agent_screen_shows_it_connected()
+    {
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        using var agent = new TestAgent(AgentSpecifications.MainHealthCheck, _ => Encoding.UTF8.GetBytes(
+            "{\"Model\":{\"PcName\":\"OFFICE-PC\",\"Version\":\"3.0\",\"InstalledAgentType\":0},\"Message\":\"Service is running\"}"));
+        var install = new InstallAgentView();
+        using (new WizardDriver().Then(() => install.Visible, () =>
+               {
+                   install.Username = "admin";
+                   install.Password = "secret";
+                   Descendants<ButtonPb>(install).Single(b => b.Text == "Install Agent").PerformClick();
+               }).Start())
+        {
+            // As the PbAgent source page opens it for the address typed there.
+            new InstallAgentPresenter(install, new InstallAgentModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()),
+                new JobModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()),
+                new MainModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()), new DestinationRepository(),
+                "127.0.0.1", InstallAgentPresenter.CheckConnectionService.PbAgent, new SettingRepository(), new AgentInfoRepository());
+        }
+
+        // As MainView's Agent button opens the screen behind the subscription gate.
+        var view = AgentView.GetInstance(null!);
+        var grid = (GridView)Descendants<GridControl>(view).Single().MainView;
+        new AgentPresenter(view, new AgentInfoRepository(), new InstallAgentModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()));
+        var deadline = DateTime.Now.AddSeconds(30);
+        while (grid.GetRowCellValue(0, "PcName") is null && DateTime.Now < deadline)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+
+        var row = new[] { "PcName", "IpAddress", "Version", "IsConnect" }.Select(column => grid.GetRowCellValue(0, column)).ToArray();
+        view.Close();
+        Assert.Equal(new object[] { "OFFICE-PC", "127.0.0.1", "3.0", true }, row);
     }
 }
