@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Reflection;
 using Dropbox.Api;
 using System.Security.Claims;
+using System.Text;
 using UnitOfWork = EltaZa.DataAccessLayer.Repositories.UnitOfWork;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Emails;
@@ -23,6 +24,7 @@ using MideVio.Models.Base.Crypto;
 using MideVio.Models.Base.Transfer;
 using MideVio.Models.Destination;
 using MideVio.Models.DTO.Destination;
+using MideVio.Models.InstallAgent;
 using MideVio.Models.Job;
 using MideVio.Models.Job.Email;
 using MideVio.Models.Restore;
@@ -33,6 +35,9 @@ using MideVio.Views.AccountInfo;
 using MideVio.Views.Destination;
 using MideVio.Views.BackupRestore;
 using MideVio.Views.JobDetails;
+using MideVio.Models.Main;
+using MideVio.Views.Agent;
+using MideVio.Views.InstallAgent;
 using MideVio.Views.JobWizard;
 using MideVio.Views.Restore;
 using MideVio.Views.SendLogToEmail;
@@ -42,6 +47,7 @@ using MideVio.Views.UserControls.Job.File;
 using MideVio.Views.UserControls.Source;
 using MideVio.Views.UserControls.Source.NetworkFileShare;
 using PB_Components;
+using SelbeRio.Common;
 using Xunit;
 using static SyvoLor.Tests.WizardDriver;
 
@@ -545,5 +551,42 @@ public class ViewTests
         Assert.Null(driver.Error);
         Assert.Equal("SyvoLor Desktop: Files restored successfully", driver.Messages.Last());
         Assert.Equal(new[] { ("/a.txt", "old"), ("/sub/b.txt", "beta") }, files);
+    }
+
+    [Fact]
+    public void Install_agent_records_the_running_agent_and_the_agent_screen_shows_it_connected()
+    {
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        using var agent = new TestAgent(AgentSpecifications.MainHealthCheck, _ => Encoding.UTF8.GetBytes(
+            "{\"Model\":{\"PcName\":\"OFFICE-PC\",\"Version\":\"3.0\",\"InstalledAgentType\":0},\"Message\":\"Service is running\"}"));
+        var install = new InstallAgentView();
+        using (new WizardDriver().Then(() => install.Visible, () =>
+               {
+                   install.Username = "admin";
+                   install.Password = "secret";
+                   Descendants<ButtonPb>(install).Single(b => b.Text == "Install Agent").PerformClick();
+               }).Start())
+        {
+            // As the PbAgent source page opens it for the address typed there.
+            new InstallAgentPresenter(install, new InstallAgentModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()),
+                new JobModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()),
+                new MainModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()), new DestinationRepository(),
+                "127.0.0.1", InstallAgentPresenter.CheckConnectionService.PbAgent, new SettingRepository(), new AgentInfoRepository());
+        }
+
+        // As MainView's Agent button opens the screen behind the subscription gate.
+        var view = AgentView.GetInstance(null!);
+        var grid = (GridView)Descendants<GridControl>(view).Single().MainView;
+        new AgentPresenter(view, new AgentInfoRepository(), new InstallAgentModel(new BaseTransferModel(), new BaseCryptoModel(), new BaseCommonModel()));
+        var deadline = DateTime.Now.AddSeconds(30);
+        while (grid.GetRowCellValue(0, "PcName") is null && DateTime.Now < deadline)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+
+        var row = new[] { "PcName", "IpAddress", "Version", "IsConnect" }.Select(column => grid.GetRowCellValue(0, column)).ToArray();
+        view.Close();
+        Assert.Equal(new object[] { "OFFICE-PC", "127.0.0.1", "3.0", true }, row);
     }
 }
