@@ -41,9 +41,11 @@ public class SourceWizardPresenter
             _sourceWizardView.IsSuccess = false;
             Task.Run(async () =>
             {
-                // The list holds the records of a source that expands into several; otherwise the
-                // single SourceDto is the record.
-                var sources = _sourceWizardView.SourceDtoList is { Count: > 0 }
+                // The list holds the records of a source that expands into several (MsSql, VM);
+                // otherwise the single SourceDto is the record. The list outlives a change of type
+                // on the first page, so it is taken only for those types.
+                var sources = _sourceWizardView.SourceDto.Type is "MsSqlDatabase" or "PbVMAgent" &&
+                              _sourceWizardView.SourceDtoList is { Count: > 0 }
                     ? _sourceWizardView.SourceDtoList
                     : new List<SourceDto> { _sourceWizardView.SourceDto };
 
