@@ -984,8 +984,7 @@ public class SourceWizardView : BaseWizardView, ISourceWizardView
                 if (WizardControl.Pages[Pages.Count - 1].Controls[0] is UcSourceDescription ucMySQLDescription)
                 {
                     ucMySQLDescription.lblAddress.Text = SourceDto.Address;
-                    // The name label on this summary shows the username, not the source name.
-                    ucMySQLDescription.lblName.Text = SourceDto.Username;
+                    ucMySQLDescription.lblName.Text = SourceDto.Name;
                     ucMySQLDescription.lblType.Text = SourceDto.Type;
                     ucMySQLDescription.lblProtocol.Visible = false;
                     ucMySQLDescription.lblProtocolStatic.Visible = false;
