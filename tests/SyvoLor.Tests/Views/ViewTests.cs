@@ -46,6 +46,12 @@ using MideVio.Views.UserControls.Job;
 using MideVio.Views.UserControls.Job.File;
 using MideVio.Views.UserControls.Source;
 using MideVio.Views.UserControls.Source.NetworkFileShare;
+using MideVio.Views.UserControls.Source.Agent;
+using MideVio.Views.UserControls.Source.Database;
+using MideVio.Views.UserControls.Source.Device;
+using MideVio.Views.Source;
+using MideVio.Models.DTO.Source;
+using MikroTikRouter;
 using PB_Components;
 using SelbeRio.Common;
 using Xunit;
@@ -103,6 +109,115 @@ public class ViewTests
         Assert.Equal("backup", stored.Username);
         Assert.NotEqual("S3cret!", stored.Password);
         Assert.Equal("S3cret!", Task.Run(stored.GetPassword).GetAwaiter().GetResult());
+    }
+
+    /// <summary>
+    /// A user who went as far as the MsSql instances, then back to the first page and chose
+    /// PbAgent, gets the PbAgent source, not the instance record built on the way.
+    /// </summary>
+    [Fact]
+    public void Source_wizard_saves_the_type_chosen_after_going_back_from_the_MsSql_instances()
+    {
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        TestDatabase.LoadBackupKeys();
+        var page = new WizardPagePb { Title = "Add Source", Description = "Source type" };
+        page.Controls.Add(new UcSourceFirst { Dock = DockStyle.Fill });
+        var wizard = new SourceWizardView(new List<WizardPagePb> { page }, "Add Source");
+        void Back() => Descendants<ButtonPb>(wizard).Single(b => b.Text == "Back").PerformClick();
+        UcSourceMsSqlDatabaseSelectInstances Sql() => (UcSourceMsSqlDatabaseSelectInstances)CurrentPage(wizard);
+        using var driver = new WizardDriver()
+            .Then(() => wizard.Visible, () =>
+            {
+                var first = (UcSourceFirst)CurrentPage(wizard);
+                first.txtName.Text = "Office";
+                first.cmbType.Text = "MsSqlDatabase";
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcSourceMsSqlDatabaseSelectInstances, () =>
+            {
+                Sql().txtServerAddress.Text = "127.0.0.1";
+                Descendants<ButtonPb>(Sql()).Single(b => b.Text == "Add New").PerformClick();
+            })
+            .Then(() => Sql().Cards.Count == 1, () =>
+            {
+                Click(Sql().Cards[0].pnlMain);
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcSourceDescription, Back)
+            .Then(() => CurrentPage(wizard) is UcSourceMsSqlDatabaseSelectInstances, Back)
+            .Then(() => CurrentPage(wizard) is UcSourceFirst, () =>
+            {
+                ((UcSourceFirst)CurrentPage(wizard)).cmbType.Text = "PbAgent";
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcSourceAgent, () =>
+            {
+                ((UcSourceAgent)CurrentPage(wizard)).txtAddress.Text = "127.0.0.1";
+                PressNext(wizard);
+            })
+            .Then(() => CurrentPage(wizard) is UcSourceDescription, () => PressNext(wizard))
+            .Start();
+        var presenter = new SourceWizardPresenter(new SourceRepository(), wizard);
+
+        Assert.True(presenter.IsSaveDone, driver.StepsLeft + " steps left; " + string.Join("\n", driver.Messages));
+        var source = Task.Run(() => new SourceRepository().GetAllAsync()).GetAwaiter().GetResult().Single();
+        Assert.Equal(("Office", "PbAgent", "127.0.0.1"), (source.Name, source.Type, source.Address));
+    }
+
+    /// <summary>
+    /// The Source screen's Edit opens a MikroTik source with its saved values, its Test Connection
+    /// reaches the router stand-in, and a changed user is saved.
+    /// </summary>
+    [Fact]
+    public void Source_screen_edits_a_MikroTik_source_with_its_saved_values()
+    {
+        Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
+        TestDatabase.LoadBackupKeys();
+        var saved = new SourceDto { Name = "Edge", Type = "Device", Brand = "MikroTik", Protocol = "ApiMikroTik", Address = "127.0.0.1", Username = "admin" };
+        Task.Run(async () => { await saved.SetPassword("router-pass"); await new SourceRepository().AddAsync(saved); }).GetAwaiter().GetResult();
+        using var router = new RouterStandIn("admin", "router-pass", "", TestPorts.Free());
+        var view = SourceView.GetInstance(null!);
+        var grid = (GridView)Descendants<GridControl>(view).Single().MainView;
+        SourceWizardView? Wizard() => Application.OpenForms.OfType<SourceWizardView>().FirstOrDefault();
+        UcSourceDevice? device = null;
+        string? shown = null;
+        var id = 0;
+        var driver = new WizardDriver()
+            .Then(() => grid.GetRowCellValue(0, "SourceId") != null, () =>
+            {
+                view.SelectedSourceId = id = (int)grid.GetRowCellValue(0, "SourceId");
+                ((ToolStripMenuItem)typeof(SourceView).GetField("cmsItemEdit", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(view)!).PerformClick();
+            })
+            .Then(() => Wizard()?.Visible == true, () => PressNext(Wizard()!))
+            .Then(() => CurrentPage(Wizard()!) is UcSourceDevice, () =>
+            {
+                device = (UcSourceDevice)CurrentPage(Wizard()!);
+                shown = string.Join(" ", device.txtAddress.Text, device.cmbBrand.Text, device.cmbProtocol.Text, device.txtUsername.Text, device.ucPassword.txtPassword.Text);
+                device.btnTestDeviceConnection.PerformClick();
+            })
+            .Then(() => device!.btnTestDeviceConnection.Enabled, () =>
+            {
+                Assert.True(Descendants<PanelPb>(device!).Single(p => p.Name == "pnlConnectionIsSuccessfully").Visible);
+                device!.txtUsername.Text = "backup";
+                PressNext(Wizard()!);
+            })
+            .Then(() => CurrentPage(Wizard()!) is UcSourceDescription, () => PressNext(Wizard()!))
+            .Start();
+        new SourcePresenter(view, new SourceRepository());
+        var deadline = DateTime.Now.AddSeconds(60);
+        while ((driver.StepsLeft > 0 || Wizard() != null) && driver.Error == null && DateTime.Now < deadline)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+
+        driver.Dispose();
+        view.Close();
+        Assert.Null(driver.Error);
+        Assert.Equal("127.0.0.1 MikroTik ApiMikroTik admin router-pass", shown);
+        Assert.Contains("SyvoLor Desktop: Source updated successfully!", driver.Messages);
+        var stored = Task.Run(() => new SourceRepository().GetByValueAsync(id)).GetAwaiter().GetResult();
+        Assert.Equal(("backup", "MikroTik", "ApiMikroTik"), (stored.Username, stored.Brand, stored.Protocol));
     }
 
     private static int FreePort()
