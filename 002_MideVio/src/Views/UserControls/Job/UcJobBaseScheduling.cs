@@ -128,6 +128,23 @@ namespace MideVio.Views.UserControls.Job
             {
                 if (rbPbCoustomWeek.Checked && cbPbFri.Checked) DisableOtherCheckBoxes(cbPbFri);
             };
+            _built = true;
+        }
+
+        private readonly bool _built;
+
+        /// <summary>
+        /// The scheduling pages' designers add a copy of this control's boxes and buttons to it,
+        /// at their designed places. On Windows the copies scale with this control's own ones and
+        /// lie hidden behind them; Mono has already scaled the own ones while building this
+        /// control, so the unscaled copies show beside and below them (their radio buttons
+        /// clickable, unchecking the interval chosen). Under Mono the copies are hidden.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (_built && Type.GetType("Mono.Runtime") != null)
+                e.Control.Visible = false;
         }
 
         // Unchecks other checkboxes when one is selected (for "Custom Week" mode)
