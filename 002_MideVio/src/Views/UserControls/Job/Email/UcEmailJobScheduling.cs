@@ -15,8 +15,10 @@ namespace MideVio.Views.UserControls.Job.Email
         {
             chbIncremental.CheckedChanged += (_, _) =>
             {
-                // Both incremental panels follow the box; the designer starts them disabled.
+                // Both incremental panels follow the box; the designer starts them disabled, and the
+                // interval panel hidden.
                 sidePanelIncremantal.Enabled = chbIncremental.Checked;
+                sidePanelIncremantal.Visible = chbIncremental.Checked;
                 sidePanel6.Enabled = chbIncremental.Checked;
             };
         }
