@@ -570,7 +570,16 @@ namespace MideVio.Repository
                                                                 FaxBackup = input.Job.JobPolicy.FaxBackup,
                                                                 EmailBackup = input.Job.JobPolicy.EmailBackup,
                                                                 VoicemailBackup = input.Job.JobPolicy.VoicemailBackup,
-                                                                ConfigurationBackup = input.Job.JobPolicy.ConfigurationBackup
+                                                                ConfigurationBackup = input.Job.JobPolicy.ConfigurationBackup,
+                                                                ImageOfDocker = input.Job.JobPolicy.ImageOfDocker,
+                                                                VolumeOfDocker = input.Job.JobPolicy.VolumeOfDocker,
+                                                                IsBackupDockerDaemon = input.Job.JobPolicy.IsBackupDockerDaemon,
+                                                                IsBackupDockerService = input.Job.JobPolicy.IsBackupDockerService,
+                                                                IsBackupDockerConfig = input.Job.JobPolicy.IsBackupDockerConfig,
+                                                                IsBackupDockerSecret = input.Job.JobPolicy.IsBackupDockerSecret,
+                                                                IsBackupDockerNode = input.Job.JobPolicy.IsBackupDockerNode,
+                                                                IsBackupDockerInspectSwarm = input.Job.JobPolicy.IsBackupDockerInspectSwarm,
+                                                                IsBackupDockerNetwork = input.Job.JobPolicy.IsBackupDockerNetwork
                                                             }).First();
 
 

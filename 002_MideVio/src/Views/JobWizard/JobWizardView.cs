@@ -640,7 +640,8 @@ public class JobWizardView : BaseWizardView, IJobWizardView
                     ucMySqlDatabasePolicy.ListDatabase(JobDto.SourceId, JobDto.SqlDatabasesName);
                     break;
                 case UcDockerBackupItem ucDockerBackupItem:
-                    ucDockerBackupItem.DockerList(JobDto.SourceId);
+                    ucDockerBackupItem.DockerList(JobDto.SourceId,
+                        _actionWizardType == ActionWizardType.Edit ? JobDto.ImageOfDocker + "།" + JobDto.VolumeOfDocker : null);
                     ucDockerBackupItem.InitializeListImage();
                     ucDockerBackupItem.InitializeListVolume();
                     break;

@@ -25,6 +25,10 @@ public class UcDockerBackupItem : UserControl
     private bool _swarmInitCheck;
     private readonly BackgroundWorker _sawarmInitWorker;
     private string? _message;
+    /// <summary>
+    /// The images and volumes the job has saved, checked when the lists load.
+    /// </summary>
+    private string[] _listOfSelect = [];
 
     public UcDockerBackupItem(JobModel jobModel, ISourceRepository sourceRepository)
     {
@@ -106,6 +110,7 @@ public class UcDockerBackupItem : UserControl
     public void DockerList(int? sourceId,string? listOfSelectDatabase = null)
     {
         _sourceId = sourceId.GetValueOrDefault();
+        _listOfSelect = (listOfSelectDatabase ?? string.Empty).Split('།');
     }
     
     
@@ -196,7 +201,7 @@ public class UcDockerBackupItem : UserControl
             }
             
             chblImage.Items.Clear();
-            chblImage.Items.AddRange(listImage.ToArray());
+            foreach (var image in listImage) chblImage.Items.Add(image, _listOfSelect.Contains(image));
         }
         catch (Exception)
         {
@@ -241,7 +246,7 @@ public class UcDockerBackupItem : UserControl
             }
             
             chblVolume.Items.Clear();
-            chblVolume.Items.AddRange(listVolume.ToArray());
+            foreach (var volume in listVolume) chblVolume.Items.Add(volume, _listOfSelect.Contains(volume));
         }
         catch (Exception)
         {
