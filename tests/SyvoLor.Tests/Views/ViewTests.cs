@@ -173,7 +173,12 @@ public class ViewTests
                 PressNext(wizard);
             })
             .Then(() => CurrentPage(wizard) is UcInsertFileType, () => PressNext(wizard))
-            .Then(() => CurrentPage(wizard) is UcJobPolicy, () => PressNext(wizard))
+            .Then(() => CurrentPage(wizard) is UcJobPolicy, () =>
+            {
+                ((UcJobPolicy)CurrentPage(wizard)).chbBackupObjectsModifiedSince.Checked = true;
+                ((UcJobPolicy)CurrentPage(wizard)).dpBackupObjectsModifiedSince.Value = new DateTime(2024, 3, 5);
+                PressNext(wizard);
+            })
             .Then(() => CurrentPage(wizard) is UcJobScheduling, () =>
             {
                 ((UcJobScheduling)CurrentPage(wizard)).tpTimeOfJobsExecutions.Value = DateTime.Today.AddHours(2).AddMinutes(30);
@@ -235,8 +240,11 @@ public class ViewTests
         Assert.Null(editDriver.Error);
         Assert.True(presenter.IsSaveDone, editDriver.StepsLeft + " steps left; " + string.Join("\n", editDriver.Messages));
         using (var unitOfWork = new UnitOfWork())
-            Assert.Equal("/།" + added + "།", unitOfWork.JobRepository.GetAsync(j => j.JobId == jobId, null, "JobPolicy")
-                .GetAwaiter().GetResult().Single().JobPolicy.FoldersOfSource);
+        {
+            var policy = unitOfWork.JobRepository.GetAsync(j => j.JobId == jobId, null, "JobPolicy").GetAwaiter().GetResult().Single().JobPolicy;
+            // The "modified since" filter set at creation is kept through the edit.
+            Assert.Equal(("/།" + added + "།", "2024-03-05"), (policy.FoldersOfSource, policy.FileBackupObjectsModifiedSince));
+        }
     }
 
     [Fact]

@@ -456,6 +456,9 @@ public class JobWizardView : BaseWizardView, IJobWizardView
                     if (JobDto.DoNotFileBackupLargerThan.HasValue) ucJobPolicy.npMegabyte.Value = JobDto.DoNotFileBackupLargerThan.Value / 1024 / 1024;
                     ucJobPolicy.chbBackupObjectsModified.Checked = JobDto.FileBackupObjectsModifiedDays.HasValue;
                     if (JobDto.FileBackupObjectsModifiedDays.HasValue) ucJobPolicy.npDaysAgo.Value = JobDto.FileBackupObjectsModifiedDays.Value;
+                    ucJobPolicy.chbBackupObjectsModifiedSince.Checked = JobDto.FileBackupObjectsModifiedSince != null;
+                    if (DateTime.TryParse(JobDto.FileBackupObjectsModifiedSince + " " + JobDto.FileBackupObjectsModifiedTime, out var since))
+                        ucJobPolicy.dpBackupObjectsModifiedSince.Value = ucJobPolicy.tpBackupObjectsModifiedSince.Value = since;
                     ucJobPolicy.chbBackupSystemHiddenFile.Checked = JobDto.DoNotBackupSystemAndHiddenFiles;
                     SetFullScheduling(ucJobScheduling.ucJobBaseSchedulingFull, ucJobScheduling.SetDaysOfWeekFull,
                         ucJobScheduling.tpTimeOfJobsExecutions, ucJobScheduling.rbKeepForDay, ucJobScheduling.rbKeepForWeek, ucJobScheduling.npKeepFor1);
