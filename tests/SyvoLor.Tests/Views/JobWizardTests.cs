@@ -1,4 +1,6 @@
 using System.Text;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Dropbox.Api;
 using EltaZa.Domain.Destinations;
 using MailKit.Net.Imap;
@@ -14,6 +16,8 @@ using MideVio.Views.JobWizard;
 using MideVio.Views.UserControls.Job;
 using MideVio.Views.UserControls.Job.Docker;
 using MideVio.Views.UserControls.Job.Email;
+using MideVio.Views.UserControls.Job.File;
+using Newtonsoft.Json.Linq;
 using PB_Components;
 using SelbeRio.Common;
 using Xunit;
@@ -175,6 +179,31 @@ public class JobWizardTests : IClassFixture<DovecotServer>
         using var unitOfWork = new UnitOfWork();
         var policy = unitOfWork.JobRepository.GetAsync(j => j.JobId == jobId, null, "JobPolicy").GetAwaiter().GetResult().Single().JobPolicy;
         Assert.Equal(("redis:7", "data།logs", true), (policy.ImageOfDocker, policy.VolumeOfDocker, policy.IsBackupDockerDaemon));
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, null);
+    }
+
+    [Fact]
+    public void PbAgent_job_keeps_its_folders_when_edited()
+    {
+        // The agent on the Windows client answers its partition and, for C:\, two folders.
+        JArray Folders(params string[] names) => new(names.Select(n => new JObject { ["Name"] = n, ["FullName"] = @"C:\" + n }));
+        using var agent = new TestAgent(AgentSpecifications.FileAgentPort, command => Encoding.UTF8.GetBytes(
+            ((int)command["FileCommandType"]! == 0 ? new JArray(new JObject { ["Name"] = @"C:\" }) : (string?)command["GetDirectoryPath"] == @"C:\" ? Folders("Data", "Temp") : Folders()) + "<EOF>"));
+        Setup(new SourceDto { Name = "Office PC", Type = "PbAgent", Address = "127.0.0.1" });
+        TreeListNode? Folder(Control page, string path) => Descendants<TreeList>(page).Single(t => t.Name == "treeListFileResource").Nodes.Cast<TreeListNode>()
+            .SelectMany(n => n.Nodes.Cast<TreeListNode>()).SingleOrDefault(n => (string?)n.GetValue(1) == path);
+        bool Loaded(Control page) => page.Name == "UcPbAgentSelectDirectory" && Folder(page, @"C:\Temp") != null;
+
+        var jobId = RunWizard("PbAgent", null, (Loaded, page => Folder(page, @"C:\Data")!.CheckState = CheckState.Checked),
+            Pass<UcInsertFileType>(), Pass<UcJobPolicy>(), Pass<UcJobScheduling>());
+        RunWizard("PbAgent", jobId, (Loaded, page =>
+            {
+                Assert.Equal(CheckState.Checked, Folder(page, @"C:\Data")!.CheckState);
+                Folder(page, @"C:\Temp")!.CheckState = CheckState.Checked;
+            }), Pass<UcInsertFileType>(), Pass<UcJobPolicy>(), Pass<UcJobScheduling>());
+
+        using var unitOfWork = new UnitOfWork();
+        Assert.Equal(@"C:\Data།C:\Temp།", unitOfWork.JobRepository.GetAsync(j => j.JobId == jobId, null, "JobPolicy").GetAwaiter().GetResult().Single().JobPolicy.FoldersOfSource);
         Environment.SetEnvironmentVariable(DropboxClient.RootVariable, null);
     }
 }

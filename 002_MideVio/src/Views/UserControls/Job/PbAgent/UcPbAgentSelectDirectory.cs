@@ -312,13 +312,14 @@ partial class UcPbAgentSelectDirectory : UserControl
     {
         // Paths without a root are skipped. For example, "D:\Data\Logs" gives root "D:\" and
         // segments "Data" and "Logs". The root must equal a top-level node's display text,
-        // ignoring case.
-        var root = Path.GetPathRoot(fullPath);
+        // ignoring case. The paths are the agent's Windows paths, so they are parsed as such on
+        // any system (on Unix Path.GetPathRoot gives "" and '\' is no separator).
+        var root = fullPath.Length > 2 && fullPath[1] == ':' ? fullPath.Substring(0, 3) : null;
         if (string.IsNullOrEmpty(root))
             return;
 
         var segments = fullPath.Substring(root.Length)
-            .Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)
+            .Split('\\', '/')
             .Where(p => !string.IsNullOrWhiteSpace(p))
             .ToList();
 
