@@ -5,8 +5,12 @@ using EltaZa.DataAccessLayer.Repositories;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Jobs;
 using EltaZa.Domain.Sources;
+using MailKit;
+using MailKit.Net.Imap;
+using MailKit.Security;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using MimeKit;
 using Xunit;
 
 namespace SyvoLor.Tests;
@@ -16,8 +20,18 @@ namespace SyvoLor.Tests;
 /// whose stand-in keeps the account in a local folder.
 /// </summary>
 [Collection("PBDB")]
-public class DeleteBackupWorkerTests
+public class DeleteBackupWorkerTests : IClassFixture<DovecotServer>
 {
+    private readonly DovecotServer _dovecot;
+
+    public DeleteBackupWorkerTests(DovecotServer dovecot) => _dovecot = dovecot;
+
+    private static Task<bool> DeleteOldBackupsAsync(IHost host)
+    {
+        var worker = host.Services.GetServices<IHostedService>().Single(s => s.GetType().Name == "DeleteBackupWorker");
+        return (Task<bool>)worker.GetType().GetMethod("DeleteOldBackupsAsync", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(worker, null)!;
+    }
+
     private static async Task<int> AddJobAsync(UnitOfWork unitOfWork, string name, string sourceType, int keepForNumber, string keepForRule, string destinationId)
     {
         var source = new Source { Name = name, Type = sourceType, Address = "127.0.0.1" };
@@ -58,10 +72,7 @@ public class DeleteBackupWorkerTests
         try
         {
             using var host = Program.CreateHostBuilder(new string[0]).Build();
-            var worker = host.Services.GetServices<IHostedService>().Single(s => s.GetType().Name == "DeleteBackupWorker");
-            var deleteOldBackups = worker.GetType().GetMethod("DeleteOldBackupsAsync", BindingFlags.Instance | BindingFlags.NonPublic)!;
-
-            Assert.True(await (Task<bool>)deleteOldBackups.Invoke(worker, null)!);
+            Assert.True(await DeleteOldBackupsAsync(host));
 
             // One week for Files: the ten-day-old folder and log row go, the two-day-old ones stay.
             Assert.Equal(new[] { Folder(twoDaysAgo) }, Directory.GetDirectories(Path.Combine(account, "Store", "Files")).Select(Path.GetFileName).ToArray());
@@ -69,6 +80,58 @@ public class DeleteBackupWorkerTests
             Assert.Equal(twoDaysAgo.ToString("MM/dd/yyyy HH:mm:ss"), Assert.Single(await check.JobLogRepository.GetAsync(p => p.JobId == filesJobId)).DateOfEndSendFile);
             // Three days for the full MS SQL backups: both are years old, the newest is kept.
             Assert.Equal(new[] { "01-02-2020 10-00-00" }, Directory.GetDirectories(Path.Combine(account, "Store", "Sales")).Select(Path.GetFileName).ToArray());
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("DROPBOX_STUB_ROOT", null);
+            Directory.Delete(account, true);
+        }
+    }
+
+    /// <summary>
+    /// An Email job run as the service runs it uploads under the destination's root path like the
+    /// other jobs, so its run folder past KeepFor is found there and goes with its log rows.
+    /// </summary>
+    [Fact]
+    public async Task Email_job_run_past_keep_for_goes_from_the_destinations_root_path()
+    {
+        using (var client = new ImapClient())
+        {
+            client.Connect("127.0.0.1", _dovecot.Port, SecureSocketOptions.None);
+            client.Authenticate(DovecotServer.User, DovecotServer.Password);
+            client.Inbox.Append(new MimeMessage { From = { new MailboxAddress("Sender", "sender@example.test") }, Subject = "hello", Body = new TextPart("plain") { Text = "hi" } });
+            client.Disconnect(true);
+        }
+        var account = Path.Combine(Path.GetTempPath(), "retention-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("DROPBOX_STUB_ROOT", account);
+        await TestDatabase.CreateFreshAsync();
+        TestDatabase.LoadBackupKeys();
+        var jobId = await ServiceJobRun.InsertJobAsync(
+            new Source { Name = "Mail", Type = "Email", Address = "127.0.0.1", Port = _dovecot.Port, Username = DovecotServer.User, Password = await TestDatabase.EncryptAsync(DovecotServer.Password) },
+            new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true },
+            new JobPolicy { Interval = "Daily", FoldersOfSource = "INBOX", BackupType = 0, KeepForNumber = 1, KeepForRule = "Week" },
+            "Mail");
+
+        try
+        {
+            await ServiceJobRun.RunAsync(jobId);
+            // The run is aged past one week: its folder is renamed and its log rows dated ten days back.
+            var run = Assert.Single(Directory.GetDirectories(Path.Combine(account, "Backups", "Mail")));
+            var tenDaysAgo = DateTime.Now.AddDays(-10);
+            Directory.Move(run, Path.Combine(account, "Backups", "Mail", tenDaysAgo.ToString("MM-dd-yyyy HH-mm-ss")));
+            using (var unitOfWork = new UnitOfWork())
+            {
+                foreach (var log in await unitOfWork.JobLogRepository.GetAsync())
+                    log.DateOfEndSendFile = tenDaysAgo.ToString("MM/dd/yyyy HH:mm:ss");
+                await unitOfWork.SaveAsync();
+            }
+
+            using var host = Program.CreateHostBuilder(new string[0]).Build();
+            Assert.True(await DeleteOldBackupsAsync(host));
+
+            Assert.Empty(Directory.GetDirectories(Path.Combine(account, "Backups", "Mail")));
+            using var check = new UnitOfWork();
+            Assert.Empty(await check.JobLogRepository.GetAsync(p => p.JobId == jobId));
         }
         finally
         {
