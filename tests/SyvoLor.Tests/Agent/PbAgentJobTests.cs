@@ -23,7 +23,6 @@ public class PbAgentJobTests
     {
         var remote = Path.Combine(Path.GetTempPath(), "dropbox-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(remote);
-        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, remote);
         await TestDatabase.CreateFreshAsync();
         TestDatabase.LoadBackupKeys();
         var files = new Dictionary<string, byte[]>
@@ -38,7 +37,7 @@ public class PbAgentJobTests
             : Encoding.UTF8.GetBytes(new JArray(files.Select(f => new JObject { ["FullName"] = f.Key, ["Length"] = f.Value.Length })) + AgentSpecifications.EndOfFile));
         var jobId = await ServiceJobRun.InsertJobAsync(
             new Source { Name = "Office PC", Type = "PbAgent", Address = "127.0.0.1" },
-            new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true },
+            await ServiceJobRun.DropboxDestinationAsync(remote),
             new JobPolicy { Interval = "Daily", FoldersOfSource = @"C:\Data།", StateFileFromFolder = 1, FileTypes = "bin,txt", BackupType = 0, KeepForNumber = 3, KeepForRule = "Day" },
             "Office");
 

@@ -24,7 +24,6 @@ public class MikrotikBackupTests
         const string configuration = "# by RouterOS 7.15\n/system identity\nset name=edge-01\n";
         var remote = Path.Combine(Path.GetTempPath(), "dropbox-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(remote);
-        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, remote);
         var ftpPort = TestPorts.Free();
         Environment.SetEnvironmentVariable("FtpServerPort", ftpPort.ToString());
         var ftpServer = new FtpServerRunner(null);
@@ -32,7 +31,7 @@ public class MikrotikBackupTests
         TestDatabase.LoadBackupKeys();
         var jobId = await ServiceJobRun.InsertJobAsync(
             new Source { Name = "Edge router", Type = "Device", Brand = "MikroTik", Protocol = "ApiMikroTik", Address = "127.0.0.1", Username = "admin", Password = await TestDatabase.EncryptAsync("router-pass") },
-            new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true },
+            await ServiceJobRun.DropboxDestinationAsync(remote),
             new JobPolicy { Interval = "Daily", BackupType = 0, KeepForNumber = 3, KeepForRule = "Day" },
             "Edge");
 

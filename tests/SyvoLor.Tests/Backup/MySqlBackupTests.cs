@@ -42,12 +42,11 @@ public class MySqlBackupTests : IClassFixture<MariaDbServer>
                 $"INSERT INTO items VALUES (1, '{database} disk', 120.50), (2, 'o''ring', 0.99), (3, 'cable; 2m', 7.00);");
         var remote = Path.Combine(Path.GetTempPath(), "dropbox-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(remote);
-        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, remote);
         await TestDatabase.CreateFreshAsync();
         TestDatabase.LoadBackupKeys();
         var jobId = await ServiceJobRun.InsertJobAsync(
             new Source { Name = "Shop server", Type = "MySqlDatabase", Address = "127.0.0.1", Port = _server.Port, Username = MariaDbServer.User, Password = await TestDatabase.EncryptAsync(MariaDbServer.Password) },
-            new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true },
+            await ServiceJobRun.DropboxDestinationAsync(remote),
             new JobPolicy { Interval = "Daily", SqlDatabasesName = "shop།stock།missing", BackupType = 0, KeepForNumber = 3, KeepForRule = "Day" },
             "Shop");
 

@@ -103,12 +103,11 @@ public class DeleteBackupWorkerTests : IClassFixture<DovecotServer>
             client.Disconnect(true);
         }
         var account = Path.Combine(Path.GetTempPath(), "retention-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("DROPBOX_STUB_ROOT", account);
         await TestDatabase.CreateFreshAsync();
         TestDatabase.LoadBackupKeys();
         var jobId = await ServiceJobRun.InsertJobAsync(
             new Source { Name = "Mail", Type = "Email", Address = "127.0.0.1", Port = _dovecot.Port, Username = DovecotServer.User, Password = await TestDatabase.EncryptAsync(DovecotServer.Password) },
-            new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true },
+            await ServiceJobRun.DropboxDestinationAsync(account),
             new JobPolicy { Interval = "Daily", FoldersOfSource = "INBOX", BackupType = 0, KeepForNumber = 1, KeepForRule = "Week" },
             "Mail");
 

@@ -1,5 +1,6 @@
 using System.Reflection;
 using DorvoTix;
+using Dropbox.Api;
 using EltaZa.DataAccessLayer.Repositories;
 using EltaZa.Domain.Destinations;
 using EltaZa.Domain.Jobs;
@@ -30,6 +31,16 @@ internal static class ServiceJobRun
         await unitOfWork.JobDestinationRepository.InsertAsync(new JobDestination { JobId = job.JobId, DestinationId = destination.DestinationId });
         await unitOfWork.SaveAsync();
         return job.JobId;
+    }
+
+    /// <summary>
+    /// The storage these jobs write to: the Dropbox stand-in's account in the given folder, with a
+    /// 100 MB upload limit stored encrypted as login stores it (the backup keys must be loaded).
+    /// </summary>
+    public static async Task<Destination> DropboxDestinationAsync(string accountFolder)
+    {
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, accountFolder);
+        return new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true };
     }
 
     public static async Task RunAsync(int jobId)

@@ -42,7 +42,6 @@ public class JobWizardTests : IClassFixture<DovecotServer>
     {
         var remote = Path.Combine(Path.GetTempPath(), "jw-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(remote);
-        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, remote);
         Task.Run(async () =>
         {
             await TestDatabase.CreateFreshAsync();
@@ -50,7 +49,7 @@ public class JobWizardTests : IClassFixture<DovecotServer>
             if (password != null) await source.SetPassword(password);
             await new SourceRepository().AddAsync(source);
             using var unitOfWork = new UnitOfWork();
-            await unitOfWork.DestinationRepository.InsertAsync(new Destination { DestinationId = "d1", Name = "Dropbox", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true });
+            await unitOfWork.DestinationRepository.InsertAsync(await ServiceJobRun.DropboxDestinationAsync(remote));
             await unitOfWork.SaveAsync();
         }).GetAwaiter().GetResult();
     }

@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using System.Drawing;
 using System.Reflection;
 using Dropbox.Api;
@@ -220,13 +218,25 @@ public class ViewTests
         Assert.Equal(("backup", "MikroTik", "ApiMikroTik"), (stored.Username, stored.Brand, stored.Protocol));
     }
 
-    private static int FreePort()
+    /// <summary>
+    /// An FTP storage on 127.0.0.1 serving the folder, started; anonymous logins unless a login
+    /// is given.
+    /// </summary>
+    private static ServiceProvider StartFtpStorage(string rootPath, int port, IMembershipProvider? login)
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
+        var services = new ServiceCollection();
+        services.Configure<DotNetFileSystemOptions>(opt => opt.RootPath = rootPath);
+        services.Configure<FtpServerOptions>(opt =>
+        {
+            opt.ServerAddress = "127.0.0.1";
+            opt.Port = port;
+        });
+        services.AddFtpServer(builder => (login == null ? builder.EnableAnonymousAuthentication() : builder).UseDotNetFileSystem());
+        if (login != null)
+            services.AddSingleton(login);
+        var provider = services.BuildServiceProvider();
+        provider.GetRequiredService<IFtpServerHost>().StartAsync(CancellationToken.None).GetAwaiter().GetResult();
+        return provider;
     }
 
     [Fact]
@@ -235,18 +245,9 @@ public class ViewTests
         // The FTP storage (WeldetorCloud) the wizard checks for an existing job folder.
         var remote = Path.Combine(Path.GetTempPath(), "jw-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(remote);
-        var port = FreePort();
-        var services = new ServiceCollection();
-        services.Configure<DotNetFileSystemOptions>(opt => opt.RootPath = remote);
-        services.Configure<FtpServerOptions>(opt =>
-        {
-            opt.ServerAddress = "127.0.0.1";
-            opt.Port = port;
-        });
-        services.AddFtpServer(builder => builder.UseDotNetFileSystem().EnableAnonymousAuthentication());
-        using var provider = services.BuildServiceProvider();
+        var port = TestPorts.Free();
+        using var provider = StartFtpStorage(remote, port, null);
         var ftpHost = provider.GetRequiredService<IFtpServerHost>();
-        ftpHost.StartAsync(CancellationToken.None).GetAwaiter().GetResult();
 
         Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
         var destinationId = Guid.NewGuid().ToString();
@@ -426,14 +427,13 @@ public class ViewTests
         Directory.CreateDirectory(Path.Combine(folder, "remote"));
         File.WriteAllText(Path.Combine(folder, "a.txt"), "alpha");
         File.WriteAllText(Path.Combine(folder, "b.txt"), "bet");
-        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, Path.Combine(folder, "remote"));
         Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
         TestDatabase.LoadBackupKeys();
         var jobId = Task.Run(async () =>
         {
             var id = await ServiceJobRun.InsertJobAsync(
                 new Source { Name = "Documents", Type = "File", Address = folder },
-                new Destination { DestinationId = "d1", Name = "Box", Type = "Dropbox", AccessToken = "access-token", RefreshToken = "refresh-token", FileStorageRootPath = "/Backups", MaximumUploadSpace = await TestDatabase.EncryptAsync("100"), Selectable = true },
+                await ServiceJobRun.DropboxDestinationAsync(Path.Combine(folder, "remote")),
                 new JobPolicy { Interval = "Daily", FoldersOfSource = folder, StateFileFromFolder = 1, FileTypes = "txt", SkipFolders = "", KeepForNumber = 3, KeepForRule = "Day" },
                 "Documents");
             await ServiceJobRun.RunAsync(id);
@@ -559,19 +559,9 @@ public class ViewTests
     {
         var root = Path.Combine(Path.GetTempPath(), "br-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Path.Combine(root, "restore"));
-        var port = FreePort();
-        var services = new ServiceCollection();
-        services.Configure<DotNetFileSystemOptions>(opt => opt.RootPath = Path.Combine(root, "remote"));
-        services.Configure<FtpServerOptions>(opt =>
-        {
-            opt.ServerAddress = "127.0.0.1";
-            opt.Port = port;
-        });
-        services.AddFtpServer(builder => builder.UseDotNetFileSystem());
-        services.AddSingleton<IMembershipProvider, StorageLogin>();
-        using var provider = services.BuildServiceProvider();
+        var port = TestPorts.Free();
+        using var provider = StartFtpStorage(Path.Combine(root, "remote"), port, new StorageLogin());
         var ftpHost = provider.GetRequiredService<IFtpServerHost>();
-        ftpHost.StartAsync(CancellationToken.None).GetAwaiter().GetResult();
         using var api = new ApiStandIn();
 
         Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
@@ -628,12 +618,10 @@ public class ViewTests
         Directory.CreateDirectory(Path.Combine(source, "sub"));
         File.WriteAllText(Path.Combine(source, "a.txt"), "old");
         File.WriteAllText(Path.Combine(source, "sub", "b.txt"), "beta");
-        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, Path.Combine(root, "account"));
         Task.Run(TestDatabase.CreateFreshAsync).GetAwaiter().GetResult();
         TestDatabase.LoadBackupKeys();
         var jobId = Task.Run(async () => await ServiceJobRun.InsertJobAsync(new Source { Name = "Documents", Type = "File", Address = source },
-            new Destination { DestinationId = "d1", Name = "Box", Type = "Dropbox", AccessToken = "t", RefreshToken = "r", FileStorageRootPath = "/Backups",
-                Selectable = true, MaximumUploadSpace = await TestDatabase.EncryptAsync("100") },
+            await ServiceJobRun.DropboxDestinationAsync(Path.Combine(root, "account")),
             new JobPolicy { Interval = "Daily", FoldersOfSource = source, StateFileFromFolder = 1, FileTypes = "txt", SkipFolders = "", KeepForNumber = 3, KeepForRule = "Day" },
             "Docs")).GetAwaiter().GetResult();
         Task.Run(() => ServiceJobRun.RunAsync(jobId)).GetAwaiter().GetResult();
