@@ -346,6 +346,7 @@ namespace MideVio.Presenters
                     var appVersionRegistry = _mainModel.GetValueOnCurrentUserRegistry(@"SOFTWARE\Lormeren Belneza Weldetor\SyvoLor Desktop", "Version")?.ToString();
 
                     _mainView.IsCheckVersionAppConnect = true;
+                    _mainView.IsExistNewVersionApp = _mainView.IsUpdateAppVersionInInnerDatabase = false;
                     if (!appVersionServer.Data.Code.Equals(appVersionRegistry))
                     {
                         _mainView.IsExistNewVersionApp = true;

@@ -5,6 +5,7 @@ using MideVio;
 using MideVio.Presenters.Common;
 using MideVio.Repository;
 using MideVio.Views.Main;
+using Microsoft.Win32;
 using DestinationRepository = MideVio.Repository.DestinationRepository;
 using Xunit;
 
@@ -50,6 +51,37 @@ public class DesktopStartTests
         }
     }
 
+    [Fact]
+    public async Task VersionCheckWithTheInstalledVersionOnTheServerReportsTheUpdateDoneOnceThenNoUpdate()
+    {
+        await TestDatabase.CreateFreshAsync();
+        using var api = new ApiStandIn();
+        using var key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Lormeren Belneza Weldetor\SyvoLor Desktop");
+        key.SetValue("Version", "1.0.0");
+        try
+        {
+            var view = new StartView();
+            Program.CreateMainPresenter(view);
+
+            // First check after an update: reported once, and the version is stored.
+            view.Raise(nameof(IMainView.CheckVersionApp));
+            Assert.True(view.IsCheckVersionAppConnect);
+            Assert.True(view.IsUpdateAppVersionInInnerDatabase);
+            Assert.False(view.IsExistNewVersionApp);
+            Assert.Equal("1.0.0", (await new SettingRepository().GetAppVersionAsync("SyvoLor Desktop"))?.Code);
+
+            // The next check: nothing new and nothing to report ("latest version" on a click).
+            view.Raise(nameof(IMainView.CheckVersionApp));
+            Assert.True(view.IsCheckVersionAppConnect);
+            Assert.False(view.IsUpdateAppVersionInInnerDatabase);
+            Assert.False(view.IsExistNewVersionApp);
+        }
+        finally
+        {
+            key.DeleteValue("Version", false);
+        }
+    }
+
     private sealed class StartView : IMainView
     {
         public long FreeSpace { get; set; }
@@ -90,6 +122,7 @@ public class DesktopStartTests
                 nameof(GettingReadyToStart) => GettingReadyToStart,
                 nameof(RecoveryInnerDatabase) => RecoveryInnerDatabase,
                 nameof(CheckHasService) => CheckHasService,
+                nameof(CheckVersionApp) => CheckVersionApp,
                 _ => throw new ArgumentException(name)
             };
             handler?.Invoke(this, EventArgs.Empty);
