@@ -208,8 +208,10 @@ namespace MideVio.Models.Base.Common
 
                     // Both streams are read before waiting for exit, so the child process is not
                     // blocked on a full output buffer.
-                    var output = await process.StandardOutput.ReadToEndAsync();
-                    var error = await process.StandardError.ReadToEndAsync();
+                    var outputTask = process.StandardOutput.ReadToEndAsync();
+                    var errorTask = process.StandardError.ReadToEndAsync();
+                    var output = await outputTask;
+                    var error = await errorTask;
 
                     await process.WaitForExitAsync();
                 }
