@@ -3,6 +3,7 @@ using System.Management;
 using System.Net.Sockets;
 using System.Text;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using MideVio.Models.Base;
 using MideVio.Models.Base.Common;
 using MideVio.Models.Base.Crypto;
@@ -103,6 +104,8 @@ namespace MideVio.Models.InstallAgent
 
             var process = new Process { StartInfo = processInfo };
             process.Start();
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
             process.WaitForExit();
         }
 
@@ -275,8 +278,15 @@ namespace MideVio.Models.InstallAgent
                     await stream.WriteAsync(buffer, 0, buffer.Length);
 
                     byte[] responseData = new byte[65536];
-                    int bytesRead = await stream.ReadAsync(responseData, 0, responseData.Length);
-                    string response = Encoding.UTF8.GetString(responseData, 0, bytesRead);
+                    var received = new MemoryStream();
+                    string response;
+                    while (true)
+                    {
+                        int bytesRead = await stream.ReadAsync(responseData, 0, responseData.Length);
+                        received.Write(responseData, 0, bytesRead);
+                        response = Encoding.UTF8.GetString(received.ToArray());
+                        if (bytesRead == 0 || IsCompleteJson(response)) break;
+                    }
 
                     var responseObject = JsonConvert.DeserializeAnonymousType(
                         response,
@@ -297,6 +307,19 @@ namespace MideVio.Models.InstallAgent
             {
                 throw new PbException(e.Message,
                     "Class:" + GetType().Name + "\nMethod:" + Utils.GetActualAsyncMethodName());
+            }
+        }
+
+        private static bool IsCompleteJson(string text)
+        {
+            try
+            {
+                JToken.Parse(text);
+                return true;
+            }
+            catch (JsonReaderException)
+            {
+                return false;
             }
         }
     }
