@@ -283,15 +283,21 @@ namespace MideVio.Models.Job.Docker
                 var buffer = new byte[65536]; // 64 KB
                 List<string> listImage = new List<string>();
                 int bytesRead;
+                var receivedBuilder = new StringBuilder();
+                var decoder = Encoding.UTF8.GetDecoder();
+                var chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
                 while ((bytesRead = await stream.ReadAsync(buffer, 0, buffer.Length)) > 0)
                 {
-                    string receivedData = Encoding.UTF8.GetString(buffer, 0, bytesRead);
-
-                    // Only the first read is parsed. A list larger than one read, or one spread
-                    // over segments, fails to deserialize and surfaces as PbException.
-                    listImage = JsonConvert.DeserializeObject<List<string>>(receivedData.Replace("<EOF>", string.Empty));
-                    break;
+                    int charCount = decoder.GetChars(buffer, 0, bytesRead, chars, 0);
+                    receivedBuilder.Append(chars, 0, charCount);
+                    if (receivedBuilder.ToString().Contains("<EOF>"))
+                        break;
                 }
+                string receivedData = receivedBuilder.ToString();
+
+                // Reads are gathered until the marker arrives or the agent closes; a reply that
+                // still fails to deserialize surfaces as PbException.
+                listImage = JsonConvert.DeserializeObject<List<string>>(receivedData.Replace("<EOF>", string.Empty));
                 return listImage ?? new List<string>();
             }
             catch (Exception ex)
@@ -318,13 +324,19 @@ namespace MideVio.Models.Job.Docker
                 var buffer = new byte[65536]; // 64 KB
                 List<string> listVolume = new List<string>();
                 int bytesRead;
+                var receivedBuilder = new StringBuilder();
+                var decoder = Encoding.UTF8.GetDecoder();
+                var chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
                 while ((bytesRead = await stream.ReadAsync(buffer, 0, buffer.Length)) > 0)
                 {
-                    string receivedData = Encoding.UTF8.GetString(buffer, 0, bytesRead);
-
-                    listVolume = JsonConvert.DeserializeObject<List<string>>(receivedData.Replace("<EOF>", string.Empty));
-                    break;
+                    int charCount = decoder.GetChars(buffer, 0, bytesRead, chars, 0);
+                    receivedBuilder.Append(chars, 0, charCount);
+                    if (receivedBuilder.ToString().Contains("<EOF>"))
+                        break;
                 }
+                string receivedData = receivedBuilder.ToString();
+
+                listVolume = JsonConvert.DeserializeObject<List<string>>(receivedData.Replace("<EOF>", string.Empty));
                 return listVolume ?? new List<string>();
             }
             catch (Exception ex)
