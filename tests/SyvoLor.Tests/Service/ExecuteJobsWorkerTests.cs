@@ -54,6 +54,41 @@ public class ExecuteJobsWorkerTests
     }
 
     /// <summary>
+    /// A File job whose file types were left empty in the wizard, with the listed types excluded:
+    /// every file of the folder goes to the storage.
+    /// </summary>
+    [Fact]
+    public async Task File_job_with_no_file_types_excluded_sends_every_file()
+    {
+        var folder = Path.Combine(Path.GetTempPath(), "alltypes-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "a.txt"), "alpha");
+        File.WriteAllText(Path.Combine(folder, "b.log"), "beta");
+        await TestDatabase.CreateFreshAsync();
+        TestDatabase.LoadBackupKeys();
+        var jobId = await ServiceJobRun.InsertJobAsync(
+            new Source { Name = "Documents", Type = "File", Address = folder },
+            await ServiceJobRun.DropboxDestinationAsync(folder + "-dropbox"),
+            new JobPolicy { Interval = "Daily", FoldersOfSource = folder, StateFileFromFolder = 1, FileTypes = "", IsDoNotFileTypes = true, SkipFolders = "", KeepForNumber = 3, KeepForRule = "Day" },
+            "Documents");
+
+        try
+        {
+            await ServiceJobRun.RunAsync(jobId);
+
+            using var check = new UnitOfWork();
+            Assert.Equal(new[] { "a.txt", "b.log" },
+                (await check.JobLogRepository.GetAsync(l => l.ExecutionStatus == "Success")).Select(l => l.RemoteFileName).OrderBy(n => n));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("DROPBOX_STUB_ROOT", null);
+            foreach (var path in new[] { folder, folder + "-dropbox" })
+                if (Directory.Exists(path)) Directory.Delete(path, true);
+        }
+    }
+
+    /// <summary>
     /// A File job saved with its incremental child as the job wizard saves them, both run to the
     /// Google Drive stand-in: the child sends only the files changed since the full run (the kept
     /// files are numbered without gaps, so each upload group has files), and they restore with

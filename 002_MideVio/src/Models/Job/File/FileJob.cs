@@ -82,7 +82,7 @@ namespace MideVio.Models.Job.File
             // A trailing comma in the file types leaves an empty last alternative (e.g. "jpg,png,"
             // becomes "jpg|png|"), so the final '|' is trimmed; only one trailing separator is
             // removed.
-            if (fileAccessPolicy.FileTypesPattern?.Split("|").Last() == string.Empty)
+            if (fileAccessPolicy.FileTypesPattern?.EndsWith("|") == true)
             {
                 fileAccessPolicy.FileTypesPattern = fileAccessPolicy.FileTypesPattern.Remove(fileAccessPolicy.FileTypesPattern.Length - 1);
             }
