@@ -133,13 +133,21 @@ namespace MideVio.Presenters.BackupRestore
                 if (response.Success)
                 {
                     //Close open views and exit
-                    if (System.Windows.Forms.Application.OpenForms["MainView"] is MainView mainView)
-                        mainView.CloseView();
-                    if (System.Windows.Forms.Application.OpenForms["LogView"] is LogView logView)
-                        logView.CloseView();
-                    if (System.Windows.Forms.Application.OpenForms["BackupRestoreView"] is BackupRestoreView backupRestoreView)
-                        backupRestoreView.Close();
-                    Application.Exit();
+                    Action closeViews = () =>
+                    {
+                        if (System.Windows.Forms.Application.OpenForms["MainView"] is MainView mainView)
+                            mainView.CloseView();
+                        if (System.Windows.Forms.Application.OpenForms["LogView"] is LogView logView)
+                            logView.CloseView();
+                        if (System.Windows.Forms.Application.OpenForms["BackupRestoreView"] is BackupRestoreView backupRestoreView)
+                            backupRestoreView.Close();
+                        Application.Exit();
+                    };
+                    var uiForm = System.Windows.Forms.Application.OpenForms.Count > 0 ? System.Windows.Forms.Application.OpenForms[0] : null;
+                    if (uiForm != null && uiForm.InvokeRequired)
+                        uiForm.Invoke(closeViews);
+                    else
+                        closeViews();
                 }
                 // Set on both outcomes, including after Application.Exit has been called.
                 _backupRestoreView.Message = response.Message;
