@@ -11,7 +11,7 @@ using SelbeRio.Exceptions;
 namespace MideVio.Presenters;
 
 /// <summary>
-/// Wizard presenter that creates a 1024-bit RSA key pair with the BcCrypto method, emails the
+/// Wizard presenter that creates a 2048-bit RSA key pair with the BcCrypto method, may email the
 /// private key, then may save it to a file and stores the public key.
 /// </summary>
 public class CreateKeyWizardPresenter
@@ -38,10 +38,10 @@ public class CreateKeyWizardPresenter
             try
             {
                 var crypto = CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto);
-                var keyPair = await _createKeyModel.CreateRsaKeyPair(crypto, 1024);
-                // Nothing else happens unless email sending is chosen: the local save and the
-                // database update both sit inside the email branch.
-                if (keyPair != null && _createKeyWizardView.IsSendEmail)
+                var keyPair = await _createKeyModel.CreateRsaKeyPair(crypto, 2048);
+                // The local save and the database update happen whether or not email sending
+                // is chosen; when it is chosen they wait for the email to be sent.
+                if (keyPair != null)
                 {
                     try
                     {
@@ -49,16 +49,17 @@ public class CreateKeyWizardPresenter
                         var destinationUserName = await _destinationRepository.GetDestinationUserNameAsync();
                         var email = await _settingRepository.GetEmailAsync();
 
-                        // If no sender email account is set up, the method does nothing and the
-                        // wizard's result flags stay as they were.
-                        if (email != null)
+                        // If email sending is chosen but no sender email account is set up, the method
+                        // does nothing and the wizard's result flags stay as they were.
+                        if (email != null || !_createKeyWizardView.IsSendEmail)
                         {
-                            _createKeyWizardView.IsSuccessSendEmail = await _createKeyModel.SendEmail(email, _createKeyWizardView.To,
+                            if (_createKeyWizardView.IsSendEmail)
+                                _createKeyWizardView.IsSuccessSendEmail = await _createKeyModel.SendEmail(email!, _createKeyWizardView.To,
                                 $"Your private key, be diligent in saving this email", $"<b><p>Dear user {destinationUserName.Username} your private key is : <br /></p></b>{_createKeyModel.GetPrivateKey(crypto, keyPair)}");
 
-                            // The key is saved to a file and stored in the database only after the
-                            // email is sent.
-                            if (_createKeyWizardView.IsSuccessSendEmail)
+                            // When email sending is chosen, the key is saved to a file and stored in
+                            // the database only after the email is sent.
+                            if (!_createKeyWizardView.IsSendEmail || _createKeyWizardView.IsSuccessSendEmail)
                             {
                                 if (_createKeyWizardView.IsSaveToLocalPath)
                                 {
@@ -73,13 +74,16 @@ public class CreateKeyWizardPresenter
                                     }
                                 }
 
-                                _createKeyWizardView.IsSuccessSaveToAppDatabase = await _settingRepository.UpdateCryptoServiceAsync(new UpdateCryptoServiceDto
-                                {
-                                    IsGenerateCrypto = true,
-                                    PublicKey = _createKeyModel.GetPublicKey(crypto, keyPair).Replace("-----BEGIN PUBLIC KEY-----", string.Empty)
-                                        .Replace("-----END PUBLIC KEY-----", string.Empty).Trim(),
-                                    PrivateKey = _createKeyWizardView.IsSaveToAppDatabase ? _createKeyModel.GetPrivateKey(crypto, keyPair) : null,
-                                });
+                                // The public key is stored only where the private key is kept too: in the
+                                // email, the saved file or the app database.
+                                if (_createKeyWizardView.IsSendEmail || _createKeyWizardView.IsSaveToAppDatabase || _createKeyWizardView.IsSuccessSaveToSystem)
+                                    _createKeyWizardView.IsSuccessSaveToAppDatabase = await _settingRepository.UpdateCryptoServiceAsync(new UpdateCryptoServiceDto
+                                    {
+                                        IsGenerateCrypto = true,
+                                        PublicKey = _createKeyModel.GetPublicKey(crypto, keyPair).Replace("-----BEGIN PUBLIC KEY-----", string.Empty)
+                                            .Replace("-----END PUBLIC KEY-----", string.Empty).Trim(),
+                                        PrivateKey = _createKeyWizardView.IsSaveToAppDatabase ? _createKeyModel.GetPrivateKey(crypto, keyPair) : null,
+                                    });
                             }
                         }
                     }
