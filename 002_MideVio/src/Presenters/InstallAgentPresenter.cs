@@ -182,6 +182,11 @@ namespace MideVio.Presenters
                             _installAgentView.IsDownloadSuccessfully = true;
                             ZipFile.ExtractToDirectory(localZipFilePath, destinationDirectoryPath, true);
                         }
+                        else
+                        {
+                            _installAgentView.IsDownloadSuccessfully = false;
+                            return;
+                        }
 
                         UpdateAppVersionAsync(appVersionServer).GetAwaiter().GetResult();
                     }
