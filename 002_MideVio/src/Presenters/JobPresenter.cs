@@ -191,7 +191,7 @@ public class JobPresenter
 				// "activated" only for Active.
 				job.IsActive = _jobView.ActivationStatusJob != ActiveStatus.Inactive;
 				// The stored format is month/day/year with 24-hour time and no seconds.
-				job.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm");
+				job.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 				await _jobRepository.ActivationAsync(job);
 				Logger.Log(LogType.Info,
 					job.JobName + " job " +
@@ -229,7 +229,7 @@ public class JobPresenter
 				{
 					// Remote folders are removed only when the database delete reports success. A
 					// job whose delete returns false keeps its remote folder.
-					if (await _jobRepository.DeleteAsync(job.JobId, DateTime.Now.ToString("MM/dd/yyyy HH:mm")))
+					if (await _jobRepository.DeleteAsync(job.JobId, DateTime.Now.ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture)))
 					{
 						// Destinations are looked up by the selected job's id, not the id of each
 						// job being deleted.
