@@ -107,10 +107,10 @@ public class JobWizardPresenter
 					    fileTransfer,
 					    destinationAll.FileStorageRootPath + "/" + _jobWizardView.JobDto.JobName))
 				{
-					// The suffix uses the pattern month/day/year hour:minute:second, so "Daily"
+					// The suffix uses the pattern month-day-year hour-minute-second, so "Daily"
 					// becomes "Daily-" followed by that timestamp.
 					_jobWizardView.JobDto.JobName =
-						$"{_jobWizardView.JobDto.JobName}-{DateTime.Now:MM/dd/yyyy HH:mm:ss}";
+						$"{_jobWizardView.JobDto.JobName}-{DateTime.Now:MM-dd-yyyy HH-mm-ss}";
 				}
 
 				// The second argument is true only when an incremental backup type is set. Any
