@@ -167,7 +167,7 @@ namespace MideVio.Presenters
                         var folderName = "App Database File";
                         var fileName = "PBDB.db";
                         var isFileExist =
-                            await _mainModel.IsFileExists(fileTransfer, $"/{getFtpDestination.Username}/{folderName}/{fileName}/{UtilsDesktopApp.ClientPhoneNumber}");
+                            await _mainModel.IsFileExists(fileTransfer, getFtpDestination.Username + $"/{folderName}/{fileName}");
                         if (!isFileExist)
                         {
                             _loginView.Message = "No data to recovery was found on the server!";
@@ -330,9 +330,9 @@ namespace MideVio.Presenters
                             }
                             else//در صورت نداشتن سرویس در دیتابیس محلی مقدار دهی شود
                             {
-                                // Only services not yet stored get a fresh 1024-bit RSA key pair;
+                                // Only services not yet stored get a fresh 2048-bit RSA key pair;
                                 // the update branch above never generates keys.
-                                var keyPair = await _mainModel.CreateRsaKeyPair(CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto), 1024); // Generate RSA key pair
+                                var keyPair = await _mainModel.CreateRsaKeyPair(CryptoData.SetCryptoMethod(CryptoData.CryptoMethod.BcCrypto), 2048); // Generate RSA key pair
                                 // Both key files use the same paths for every service, so each
                                 // string is read right after its file is written, before a later
                                 // service overwrites it. If no key pair comes back, the service is
