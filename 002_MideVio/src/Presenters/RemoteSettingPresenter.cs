@@ -69,14 +69,19 @@ public class RemoteSettingPresenter
                             return;
                         }
 
-                        foreach (var file in filesPath)
+                        try
                         {
-                            _model.UpsertCustomRendezvousServer(file, _view.ServerAddress);
+                            foreach (var file in filesPath)
+                            {
+                                _model.UpsertCustomRendezvousServer(file, _view.ServerAddress);
+                            }
                         }
-
-                        // Reached only when every file was updated; an exception from any upsert
-                        // skips the restart and leaves the service stopped.
-                        _model.StartService(svc, TimeSpan.FromSeconds(12));
+                        finally
+                        {
+                            // Reached whether or not every file was updated; an exception from any
+                            // upsert still restarts the service before it is reported.
+                            _model.StartService(svc, TimeSpan.FromSeconds(12));
+                        }
                     }
                     catch (Exception ex)
                     {
