@@ -55,22 +55,21 @@ namespace MideVio.Repository
                 unitOfWork.BeginTransaction();
                 foreach (var log in listLog)
                 {
-                    // Entities are rebuilt from the DTOs, so the Date written back is whatever the
+                    // Stored entities are updated from the DTOs, so the Date written back is whatever the
                     // DTO carries, which after GetAllLogAsync holds the "T" form rather than the
                     // stored one.
-                    var dt = new EltaZa.Domain.Logs.Log
-                    {
-                        LogId = log.LogId,
-                        ServiceId = log.ServiceId,
-                        Description = log.Description,
-                        Date = log.Date,
-                        IpAddress = log.IpAddress,
-                        ActionTypeId = log.ActionTypeId,
-                        LogType = log.LogType,
-                        LogTypeString = log.LogTypeString,
-                        Details = log.Details,
-                        IsSendToServer = log.IsSendToServer
-                    };
+                    var dt = (await unitOfWork.LogRepository.GetAsync(p => p.LogId == log.LogId)).FirstOrDefault()
+                             ?? new EltaZa.Domain.Logs.Log();
+                    dt.LogId = log.LogId;
+                    dt.ServiceId = log.ServiceId;
+                    dt.Description = log.Description;
+                    dt.Date = log.Date;
+                    dt.IpAddress = log.IpAddress;
+                    dt.ActionTypeId = log.ActionTypeId;
+                    dt.LogType = log.LogType;
+                    dt.LogTypeString = log.LogTypeString;
+                    dt.Details = log.Details;
+                    dt.IsSendToServer = log.IsSendToServer;
 
                     unitOfWork.LogRepository.Update(dt);
                 }

@@ -22,7 +22,7 @@ public class SendLogToServerWorkerTests
         await TestDatabase.CreateFreshAsync();
         using (var unitOfWork = new UnitOfWork())
         {
-            await unitOfWork.LogRepository.InsertAsync(new Log { LogId = 1, LogType = 1, LogTypeString = "Error", Date = "01/02/2024 10:00:00", Description = "Disk full" });
+            await unitOfWork.LogRepository.InsertAsync(new Log { LogId = 1, LogType = 1, LogTypeString = "Error", Date = "01/02/2024 10:00:00", Description = "Disk full", IsInsertToLogEmail = true });
             await unitOfWork.LogRepository.InsertAsync(new Log { LogId = 2, LogType = 4, LogTypeString = "Warn", Date = "01/02/2024 10:05:00", Description = "Retrying upload" });
             await unitOfWork.LogRepository.InsertAsync(new Log { LogId = 3, LogType = 1, LogTypeString = "Error", Date = "01/01/2024 09:00:00", Description = "Sent before", IsSendToServer = true });
             await unitOfWork.SaveAsync();
@@ -39,5 +39,8 @@ public class SendLogToServerWorkerTests
         Assert.Equal(new[] { "Disk full", "Retrying upload" }, kept.Select(l => (string)l["Description"]!).OrderBy(d => d));
         // The next pass finds nothing unsent.
         Assert.False(await (Task<bool>)send.Invoke(worker, [serviceId])!);
+        // A log already queued for email stays queued, so its email isn't queued again.
+        using (var unitOfWork = new UnitOfWork())
+            Assert.True((await unitOfWork.LogRepository.GetAsync(l => l.LogId == 1)).Single().IsInsertToLogEmail);
     }
 }
