@@ -286,7 +286,7 @@ namespace MideVio.Repository
                 var servicesModel = await unitOfWork.ServiceRepository.GetAsync();
                 // This takes the first service in whatever order GetAsync returns. It does not
                 // filter by any id from the DTO.
-                var serviceModel = servicesModel.First();
+                var serviceModel = servicesModel.FirstOrDefault();
 
                 if (serviceModel is null)
                     throw new PbException("Service not found!", "Class:" + GetType().Name + "\nMethod: " + Utils.GetActualAsyncMethodName());
