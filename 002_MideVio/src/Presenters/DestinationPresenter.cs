@@ -62,7 +62,7 @@ public class DestinationPresenter
                     dest.FileStorageRootPath);
                 // The indexer adds the id or replaces its old value, so working it out again
                 // overwrites the earlier figure.
-                _destinationView.CalculatedFreeSpace[_destinationView.SelectedDestinationId] = freeSpace;
+                _destinationView.CalculatedFreeSpace[dest.DestinationId] = freeSpace;
             }
             catch (PbException pb)
             {

@@ -26,6 +26,7 @@ public class DestinationView : Form, IDestinationView
     private GridColumn _sourceActionsColumn;
     private RepositoryItemButtonEdit _showSourceActionItemsButton;
     private bool _isFormLoadCompleted;
+    private readonly HashSet<string> _pendingFreeSpaceIds = new HashSet<string>();
     private static DestinationView _instance;
     private IContainer components;
     private GridControl gridDestinationControl;
@@ -81,12 +82,17 @@ public class DestinationView : Form, IDestinationView
         {
             var availableRowHandle = gridDestinationView.LocateByValue("DestinationId", SelectedDestinationId);
             gridDestinationView.SetRowCellValue(availableRowHandle, "FreeSpace", "Updating...");
+            // While a run is in progress, the id waits and a further run starts once that run
+            // completes.
+            if (_bwCalculate.IsBusy)
+            {
+                _pendingFreeSpaceIds.Add(SelectedDestinationId);
+                return;
+            }
             // TryAdd keeps any earlier result for this id. A new id starts at 0 until the
             // calculation replaces it.
             CalculatedFreeSpace.TryAdd(SelectedDestinationId, 0);
-            // While a run is in progress, no second run starts. The current run's completion still
-            // rewrites every entry, including this one.
-            if (!_bwCalculate.IsBusy) _bwCalculate.RunWorkerAsync();
+            _bwCalculate.RunWorkerAsync();
         };
     }
 
@@ -102,6 +108,13 @@ public class DestinationView : Form, IDestinationView
         }
 
         gridDestinationView.RefreshData();
+
+        // The presenter works out the selected id, so each waiting id is selected in turn.
+        if (_pendingFreeSpaceIds.Count == 0) return;
+        SelectedDestinationId = _pendingFreeSpaceIds.First();
+        _pendingFreeSpaceIds.Remove(SelectedDestinationId);
+        CalculatedFreeSpace.TryAdd(SelectedDestinationId, 0);
+        _bwCalculate.RunWorkerAsync();
     }
 
     private void LoadCompleted(object sender, RunWorkerCompletedEventArgs e)
