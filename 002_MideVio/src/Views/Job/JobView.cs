@@ -137,6 +137,7 @@ namespace MideVio.Views.Job
                 _bwInactive.Dispose();
                 _bwShowJobActionItems.Dispose();
                 _bwStart.Dispose();
+                _bwCheckerRunningJobs.CancelAsync();
                 _bwCheckerRunningJobs.Dispose();
                 _bwLoadUpdate.Dispose();
             };
@@ -220,6 +221,9 @@ namespace MideVio.Views.Job
             {
                 // The menu text, set when the menu was opened, decides whether a start or a stop
                 // is requested.
+                if (_bwStart.IsBusy)
+                    return;
+
                 JobRequest = cmsItemStart.Text == "Start" ? ExecuteJobRequest.Start : ExecuteJobRequest.Stop;
                 _bwStart.RunWorkerAsync();
             };
@@ -242,16 +246,26 @@ namespace MideVio.Views.Job
 
 
             // Waits a minute before each check, so the first periodic refresh comes one minute
-            // after the first load. The loop has no exit condition and is started only from the
-            // first LoadCompleted.
+            // after the first load. The loop ends once the form closes and is started only from
+            // the first LoadCompleted.
+            _bwCheckerRunningJobs.WorkerSupportsCancellation = true;
             _bwCheckerRunningJobs.DoWork += (_, _) =>
             {
-                while (true)
+                while (!_bwCheckerRunningJobs.CancellationPending)
                 {
                     Thread.Sleep(TimeSpan.FromMinutes(1));
+                    if (_bwCheckerRunningJobs.CancellationPending)
+                        break;
                     CheckerRunningJobs(this, EventArgs.Empty);
-                    LoadJobList();
-                    gridJobView.RefreshData();
+                    if (_bwCheckerRunningJobs.CancellationPending || IsDisposed)
+                        break;
+                    Invoke((MethodInvoker)(() =>
+                    {
+                        if (_bwCheckerRunningJobs.CancellationPending || IsDisposed)
+                            return;
+                        LoadJobList();
+                        gridJobView.RefreshData();
+                    }));
                 }
             };
 
