@@ -1058,7 +1058,11 @@ namespace MideVio.Views.Main
                 ISupportDiagnosticsModel supportDiagnosticModel = new SupportDiagnosticsModel();
                 IServerRepository serverRepository = new ServerRepository();
                 var presenter = new LoginPresenter(view, model, repo, repo2, remoteSettingModel, supportDiagnosticModel, serverRepository);
-                if (!presenter.IsLoadService) System.Windows.Forms.Application.Exit();
+                if (!presenter.IsLoadService)
+                {
+                    System.Windows.Forms.Application.Exit();
+                    return;
+                }
                 else
                 {
                     _bwLoadServiceFromDb.RunWorkerAsync();
@@ -1088,8 +1092,10 @@ namespace MideVio.Views.Main
                 }
             }
 
-            _bwCheckServiceLimitationManually.RunWorkerAsync();
-            _bwCheckVersionApp.RunWorkerAsync();
+            if (!_bwCheckServiceLimitationManually.IsBusy)
+                _bwCheckServiceLimitationManually.RunWorkerAsync();
+            if (!_bwCheckVersionApp.IsBusy)
+                _bwCheckVersionApp.RunWorkerAsync();
 
             _ucProfile.lblProfile.Text = EmailProfile;
             lblRemoteId.Text = $@"Remote ID: {RemoteId}";
@@ -1103,7 +1109,8 @@ namespace MideVio.Views.Main
         /// </summary>
         private void LoadNewDefaultServiceFromDbCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            _bwCheckServiceLimitationManually.RunWorkerAsync();
+            if (!_bwCheckServiceLimitationManually.IsBusy)
+                _bwCheckServiceLimitationManually.RunWorkerAsync();
             _ucProfile.lblProfile.Text = EmailProfile;
 
             if (IsExpire)
