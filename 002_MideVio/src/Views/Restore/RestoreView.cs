@@ -359,6 +359,7 @@ public class RestoreView : Form, IRestoreView
             btnShowIncrementalBackup.Appearance.BackColor = Color.Transparent;
             SearchListFile.Clear();
             _flowLayoutPanel.Controls.Clear();
+            _itemRestoreCardView.Clear();
             _bwLoadJobData.RunWorkerAsync();
         };
 
@@ -376,6 +377,7 @@ public class RestoreView : Form, IRestoreView
             btnShowFullBackup.Appearance.BackColor = Color.Transparent;
             SearchListFile.Clear();
             _flowLayoutPanel.Controls.Clear();
+            _itemRestoreCardView.Clear();
             _bwLoadJobData.RunWorkerAsync();
         };
 
