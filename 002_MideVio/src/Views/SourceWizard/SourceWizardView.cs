@@ -976,7 +976,7 @@ public class SourceWizardView : BaseWizardView, ISourceWizardView
 
             case UcMySqlDatabase ucMySqlDatabase:
                 SourceDto.Address = ucMySqlDatabase.txtServerAddress.Text;
-                SourceDto.Port = int.Parse(ucMySqlDatabase.txtPort.Text);
+                SourceDto.Port = int.TryParse(ucMySqlDatabase.txtPort.Text, out var mySqlPort) ? mySqlPort : null;
                 SourceDto.Username = ucMySqlDatabase.txtUsername.Text;
                 await SourceDto.SetPassword(ucMySqlDatabase.ucPassword.txtPassword.Text);
                 ErrorMessage = ModelDataValidation.Validate(SourceDto,
@@ -998,7 +998,7 @@ public class SourceWizardView : BaseWizardView, ISourceWizardView
 
             case UcSourceEmail ucSourceEmail:
                 SourceDto.Address = ucSourceEmail.txtAddress.Text;
-                SourceDto.Port = int.Parse(ucSourceEmail.txtPort.Text);
+                SourceDto.Port = int.TryParse(ucSourceEmail.txtPort.Text, out var emailPort) ? emailPort : null;
                 SourceDto.Username = ucSourceEmail.txtEmail.Text;
                 await SourceDto.SetPassword(ucSourceEmail.ucPassword.txtPassword.Text.Trim());
                 ErrorMessage = ModelDataValidation.Validate(SourceDto,
@@ -1269,9 +1269,9 @@ public class SourceWizardView : BaseWizardView, ISourceWizardView
                         if (card.IsSelected)
                             SourceDto.InstanceCards.Add(card);
                         else
-                            SourceDtoList.RemoveAll(p => p.Name.ToLower().Contains(card.txtInstanceName.Text) &
+                            SourceDtoList.RemoveAll(p => p.Name.ToLower().Contains(card.txtInstanceName.Text.ToLower()) &
                                                          p.Address.ToLower()
-                                                             .Contains(ucSelectInstanceVmAgent.txtServerAddress.Text));
+                                                             .Contains(ucSelectInstanceVmAgent.txtServerAddress.Text.ToLower()));
                     }
 
                     // With no instance selected, this page finishes without an error. This VM then
@@ -1294,6 +1294,8 @@ public class SourceWizardView : BaseWizardView, ISourceWizardView
                     SourceDto.InstanceName = instance.txtInstanceName.Text;
                     ErrorMessage = ModelDataValidation.Validate(SourceDto,
                         new List<string> { "InstanceName" });
+                    if (ErrorMessage != null)
+                        return;
 
                     if (instance.rbWindowsAuthentication.Checked)
                     {
@@ -1309,6 +1311,7 @@ public class SourceWizardView : BaseWizardView, ISourceWizardView
 
                         ErrorMessage = ModelDataValidation.Validate(SourceDto,
                             new List<string> { "Username" });
+                        if (ErrorMessage != null) return;
                     }
 
                     var sqlSourceDto = new SourceDto
