@@ -235,6 +235,12 @@ public partial class TicketingView : Form, ITicketingView
     private void LoadTicketingInfoCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
         progressPanelPb1.Visible = false;
+        if (e.Error != null)
+        {
+            AgencyResultItems ??= new List<AgencyResultItem>();
+            FormTicketItems ??= new List<FormTicketItem>();
+            UtilsDesktopApp.ShowMessage("Ticketing information could not be loaded. Please try again.");
+        }
         if (AgencyResultItems != null)
             foreach (var agency in AgencyResultItems)
                 cBAgency.Properties.Items.Add(agency.agencyName__C);
