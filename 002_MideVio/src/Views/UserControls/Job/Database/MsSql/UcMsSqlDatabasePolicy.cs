@@ -157,7 +157,7 @@ namespace MideVio.Views.UserControls.Job.Database.MsSql
         private void GetListDatabaseCompleted(object sender,RunWorkerCompletedEventArgs e)
         {
             // Each saved name ends with '།', so the last element is empty. An entry is checked
-            // when any saved name contains its name, which also matches the trailing space kept by
+            // when a saved name equals its name, with or without the trailing space kept by
             // GetListOfSelectedDatabases.
             var listSelectedDatabase = _listOfSelectDatabase.Split('།');
             
@@ -173,7 +173,7 @@ namespace MideVio.Views.UserControls.Job.Database.MsSql
                     : $"{database.SizeMb:0.##} MB";
                 
                 var displayText = database.Name + " - " + accessFlagMessage;
-                chlbDatabases.Items.Add(displayText, listSelectedDatabase.Any(p => p.Contains(database.Name)));
+                chlbDatabases.Items.Add(displayText, listSelectedDatabase.Any(p => p == database.Name + " " || p == database.Name));
             }
         }
 
