@@ -28,6 +28,8 @@ public partial class UcMySqlDatabasePolicy : UserControl
 
     private string _listOfSelectDatabase;
 
+    private bool _isListDatabasePending;
+
     private readonly BackgroundWorker _bwCheckGeneratedKey;
 
     private readonly BackgroundWorker _bwGetListDatabase;
@@ -75,10 +77,12 @@ public partial class UcMySqlDatabasePolicy : UserControl
             // RunWorkerCompleted fires only after _listDatabase is assigned.
             Task.Run(async () =>
             {
+                _listDatabase = [];
+
                 try
                 {
-                    // On any exception the error is only logged, and _listDatabase keeps its
-                    // previous contents, which the completed handler then shows.
+                    // On any exception the error is only logged, and _listDatabase stays
+                    // empty, so the completed handler shows no databases.
                     var sourceInfo = await _sourceRepository.GetByValueAsync(_sourceId);
 
                     // A null port falls back to 3306, the MySQL default. A null username or
@@ -107,12 +111,25 @@ public partial class UcMySqlDatabasePolicy : UserControl
 
         progressPanelPb.Visible = true;
         // BackgroundWorker throws if RunWorkerAsync is called while it is still busy, so a second
-        // call must wait for the previous fetch to finish.
+        // call is deferred and run once the previous fetch finishes.
+        if (_bwGetListDatabase.IsBusy)
+        {
+            _isListDatabasePending = true;
+            return;
+        }
+
         _bwGetListDatabase.RunWorkerAsync();
     }
 
     private void GetListDatabaseCompleted(object? sender, RunWorkerCompletedEventArgs e)
     {
+        if (_isListDatabasePending)
+        {
+            _isListDatabasePending = false;
+            _bwGetListDatabase.RunWorkerAsync();
+            return;
+        }
+
         // This is the separator GetListOfSelectedDatabases writes. "sales།hr།" splits into
         // "sales", "hr" and a trailing empty entry, and matching is exact and case-sensitive.
         var listSelectDatabases = _listOfSelectDatabase.Split('།');
