@@ -135,31 +135,40 @@ public class UcEmailSelectDirectory : UserControl
 
         if (directoryPath == null) return;
 
-        var source = await _sourceRepository.GetByValueAsync(_sourceId);
+        try
+        {
+            var source = await _sourceRepository.GetByValueAsync(_sourceId);
 
-        var folderList = _jobModel.EmailShowDirectoryList(
-            source.Address, source.Port.GetValueOrDefault(993), source.Username, await source.GetPassword());
+            var folderList = _jobModel.EmailShowDirectoryList(
+                source.Address, source.Port.GetValueOrDefault(993), source.Username, await source.GetPassword());
 
-        // The delimiter is '/' if any key contains one, otherwise '.'.
-        var delimiter = '.';
-        if (folderList.Keys.Any(k => k.Contains('/')))
-            delimiter = '/';
+            // The delimiter is '/' if any key contains one, otherwise '.'.
+            var delimiter = '.';
+            if (folderList.Keys.Any(k => k.Contains('/')))
+                delimiter = '/';
 
 
-        // A folder is a child when its key minus "{delimiter}{Value}" equals the parent path. For
-        // example, "INBOX/Work" with value "Work" gives "INBOX". The second condition excludes the
-        // parent itself, where nothing was removed.
-        foreach (var folder in folderList)
-            if (directoryPath.Equals(folder.Key.Replace($"{delimiter}{folder.Value}", "")) &
-                directoryPath != folder.Key)
-            {
-                var node = treeListDirecotory.AppendNode(new[] { folder.Value, folder.Key }, expandedNode,
-                            ListSelectedDirectory.Any(p => p.Equals(folder.Key))
-                        ? CheckState.Checked
-                        : CheckState.Unchecked
-                );
-                AddDummyNode(node);
-            }
+            // A folder is a child when its key minus "{delimiter}{Value}" equals the parent path. For
+            // example, "INBOX/Work" with value "Work" gives "INBOX". The second condition excludes the
+            // parent itself, where nothing was removed.
+            foreach (var folder in folderList)
+                if (directoryPath.Equals(folder.Key.Replace($"{delimiter}{folder.Value}", "")) &
+                    directoryPath != folder.Key)
+                {
+                    var node = treeListDirecotory.AppendNode(new[] { folder.Value, folder.Key }, expandedNode,
+                                ListSelectedDirectory.Any(p => p.Equals(folder.Key))
+                            ? CheckState.Checked
+                            : CheckState.Unchecked
+                    );
+                    AddDummyNode(node);
+                }
+        }
+        catch (Exception ex)
+        {
+            expandedNode.Nodes.Clear();
+            AddDummyNode(expandedNode);
+            UtilsDesktopApp.ShowMessage("Can't connect to email! " + ex.Message);
+        }
     }
 
     // Helper method to check if the node has a dummy node
