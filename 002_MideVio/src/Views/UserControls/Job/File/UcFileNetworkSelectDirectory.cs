@@ -55,7 +55,7 @@ namespace MideVio.Views.UserControls.Job.File
 
         private void AddRootNodes(object? sender, DoWorkEventArgs e)
         {
-            Task bwtask = Task.Run(() =>
+            Task bwtask = Task.Run(() => this.Invoke((MethodInvoker)(() =>
             {
                 this.treeListDirecotory.ClearNodes();
                 var backupFile = new BackupFile();
@@ -117,7 +117,7 @@ namespace MideVio.Views.UserControls.Job.File
                         "SyvoLor Desktop", MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
-            });
+            })));
 
             // Blocking here keeps DoWork running until loading ends, so RunWorkerCompleted hides
             // the wait panel only after that.
@@ -233,22 +233,34 @@ namespace MideVio.Views.UserControls.Job.File
             var path = expandedNode.GetValue(1).ToString();
             if (path == null) return;
 
-            // The connection stays open until the listing below has finished.
-            using var connectedToSharedFolder =
-                new ConnectToSharedFolder(this._rootAddress!, this._networkCredential!);
-            var backupFile = new BackupFile();
-
-            var childNetworkNodes = backupFile.GetListDirectory(path).Select(
-                directoryInfoSummary =>
-                    this.treeListDirecotory.AppendNode(
-                        new object[] { directoryInfoSummary.Name, directoryInfoSummary.FullName }, expandedNode,
-                        this._listSelectedDirectory.Any(p => p.Equals(directoryInfoSummary.FullName))
-                            ? CheckState.Checked
-                            : CheckState.Unchecked));
-
-            foreach (var childNetworkNode in childNetworkNodes)
+            try
             {
-                this.AddDummyNode(childNetworkNode);
+                // The connection stays open until the listing below has finished.
+                using var connectedToSharedFolder =
+                    new ConnectToSharedFolder(this._rootAddress!, this._networkCredential!);
+                var backupFile = new BackupFile();
+
+                var childNetworkNodes = backupFile.GetListDirectory(path).Select(
+                    directoryInfoSummary =>
+                        this.treeListDirecotory.AppendNode(
+                            new object[] { directoryInfoSummary.Name, directoryInfoSummary.FullName }, expandedNode,
+                            this._listSelectedDirectory.Any(p => p.Equals(directoryInfoSummary.FullName))
+                                ? CheckState.Checked
+                                : CheckState.Unchecked));
+
+                foreach (var childNetworkNode in childNetworkNodes)
+                {
+                    this.AddDummyNode(childNetworkNode);
+                }
+            }
+            catch (Exception)
+            {
+                expandedNode.Nodes.Clear();
+                this.AddDummyNode(expandedNode);
+                e.CanExpand = false;
+                UtilsDesktopApp.ShowMessage("Could not connect to the destination server, please try again!",
+                    "SyvoLor Desktop", MessageBoxButtons.OK,
+                    MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -317,12 +329,16 @@ namespace MideVio.Views.UserControls.Job.File
             fullPathStructure.AddRange(filePathToSplit.Split(new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar })
                 .Where(p => !string.IsNullOrWhiteSpace(p)));
 
+            TreeListNodes currentNodes = treeListDirecotory.Nodes;
             foreach (var nodeName in fullPathStructure)
             {
-                // The first node anywhere in the tree with this name is used, not necessarily one
-                // under the previous step.
-                var foundNode = treeListDirecotory.FindNode(n => n.GetValue(0)?.ToString() == nodeName);
+                // Each step is looked up only among the children of the node found for the
+                // previous step.
+                var foundNode = currentNodes.Cast<TreeListNode>()
+                    .FirstOrDefault(n => n.GetValue(0)?.ToString() == nodeName);
                 this.SimulateNodeClick(foundNode);
+                if (foundNode == null) break;
+                currentNodes = foundNode.Nodes;
             }
         }
 
