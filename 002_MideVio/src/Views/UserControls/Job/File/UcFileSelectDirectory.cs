@@ -217,15 +217,19 @@ namespace MideVio.Views.UserControls.Job.File
             string remainingPath = fullPath.Substring(rootDrive.Length);
             pathParts.Add(rootDrive);
             pathParts.AddRange(remainingPath.Split([System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar]).Where(p => !string.IsNullOrWhiteSpace(p)));
+            TreeListNodes searchNodes = treeListDirecotory.Nodes;
             foreach (var nodeName in pathParts)
             {
-                // FindNode matches by display name anywhere in the tree, taking the first hit, not
-                // only nodes under the previous path part.
-                TreeListNode childNode = treeListDirecotory.FindNode(
+                // Matching is by display name among the nodes under the previous path part, taking
+                // the first hit.
+                TreeListNode childNode = searchNodes.Cast<TreeListNode>().FirstOrDefault(
                     (TreeListNode n) => n.GetValue(0)?.ToString() == nodeName);
                 // Loading this node's children makes the next path part findable and applies the
                 // saved check states to those children.
                 SimulateNodeClick(childNode);
+                if (childNode == null)
+                    return;
+                searchNodes = childNode.Nodes;
             }
         }
         /// <summary>
