@@ -105,6 +105,8 @@ namespace MideVio.Views.UserControls.Job.File
                         _extensions.First(p => p.ExtensionItemName == item).IsSelected = true;
                         // Each ticked item is appended with a trailing comma, so the text always
                         // ends in "," after a tick. The unchecking branch depends on that format.
+                        if (txtInsertFileType.Text.Length > 0 && !txtInsertFileType.Text.EndsWith(","))
+                            txtInsertFileType.Text += ",";
                         txtInsertFileType.Text += extension + ",";
                         break;
                     // Unchecked
@@ -240,6 +242,12 @@ namespace MideVio.Views.UserControls.Job.File
         private void InsertExtensionsCompleted(object? sender, RunWorkerCompletedEventArgs e)
         {
             progressPanelPb.Visible = false;
+            if (e.Error != null)
+            {
+                btnAdd.Enabled = true;
+                UtilsDesktopApp.ShowMessage("Add Extension failed.", "SyvoLor Desktop", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
             // Fill chlbExtensions with User Defined 
             chlbExtensions.Items.Clear();
             foreach (var extension in from extension in _extensions
@@ -283,7 +291,7 @@ namespace MideVio.Views.UserControls.Job.File
                     Logger.Log(LogType.Error,
                         $"Message:{exception.Message}\n{exception.Details}",
                         "697c14af-22f8-42d1-8e3e-65e26df90687");
-
+                    throw;
                 }
                 catch (System.Exception exception)
                 {
@@ -291,6 +299,7 @@ namespace MideVio.Views.UserControls.Job.File
                     Logger.Log(LogType.Error,
                         $"Message:{exception.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}",
                         "697c14af-22f8-42d1-8e3e-65e26df90687");
+                    throw;
                 }
             }).GetAwaiter().GetResult();
         }
