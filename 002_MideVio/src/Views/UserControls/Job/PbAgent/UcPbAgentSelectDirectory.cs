@@ -48,7 +48,7 @@ partial class UcPbAgentSelectDirectory : UserControl
         // The column order fixes the indexes used by GetValue: 0 is the display name and 1 is the
         // full path.
         treeListFileResource.Columns.Add(treeListColumn1);
-        treeListUserProfile.Columns.Add(treeListColumn1);
+        treeListUserProfile.Columns.Add(new TreeListColumn { Visible = true });
 
         // ستون پنهان برای مسیر کامل
         var treeListColumn2 = new TreeListColumn
@@ -58,7 +58,7 @@ partial class UcPbAgentSelectDirectory : UserControl
         // The full path is read back from this hidden column when loading children and when
         // collecting checked paths.
         treeListFileResource.Columns.Add(treeListColumn2);
-        treeListUserProfile.Columns.Add(treeListColumn2);
+        treeListUserProfile.Columns.Add(new TreeListColumn { Visible = false });
 
         InitializeEventHandlers();
     }
@@ -226,6 +226,7 @@ partial class UcPbAgentSelectDirectory : UserControl
     public async Task InitializeTreeView(string destinationAddress, string selectedDirectory)
     {
         _destinationAddress = destinationAddress;
+        _dirCache.Clear();
 
         // Clearing first keeps a previous job's selection from carrying over.
         _listSelectedDirectory.Clear();
