@@ -57,6 +57,12 @@ public partial class UcJobSelectDestination : UserControl
 
     private void LoadDestinationsCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+        if (e.Error != null)
+        {
+            progressPanelPb.Visible = false;
+            MessageBox.Show(e.Error.Message);
+            return;
+        }
         _tableLayoutPanel.Visible = false;
         InitializeCardView();
         progressPanelPb.Visible = false;
@@ -69,9 +75,11 @@ public partial class UcJobSelectDestination : UserControl
         // fires only after _destinations is filled.
         Task.Run(async () =>
         {
+            // A failed list load reaches LoadDestinationsCompleted as its error; a failed
+            // free-space lookup leaves the other cards as they are.
+            _destinations = await _destinationRepository.GetSelectDestinationAsync();
             try
             {
-                _destinations = await _destinationRepository.GetSelectDestinationAsync();
                 await Task.WhenAll(_destinations.Select(async dest =>
                 {
                     var options = new FileTransferOptions()
