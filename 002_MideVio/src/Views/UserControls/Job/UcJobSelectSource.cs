@@ -171,6 +171,13 @@ namespace MideVio.Views.UserControls.Job
         /// </summary>
         private void LoadSourcesCompleted(object? sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error is not null)
+            {
+                _tableLayoutPanel.Controls.Clear();
+                progressPanelPb.Visible = false;
+                UtilsDesktopApp.ShowMessage(e.Error.Message, "SyvoLor Desktop", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
             // Hidden while the cards are rebuilt and shown again once all are added.
             _tableLayoutPanel.Visible = false;
             InitializeCardView();
@@ -261,6 +268,8 @@ namespace MideVio.Views.UserControls.Job
                 // was just deselected; Name and Description are not changed.
                 if (control.pnlMain.Text.Equals((sender as PanelPb)?.Text))
                 {
+                    if (_sources.Any(s => ReferenceEquals(s, SelectedSource)))
+                        SelectedSource = new GetSelectSourceDto();
                     SelectedSource.SourceId = control.IsSelected ? Convert.ToInt32(control.pnlMain.Text) : 0;
                     SelectedSource.Address = control.IsSelected ? ((GetSelectSourceDto)control.pnlMain.Tag).Address : string.Empty;
                     SelectedSource.Username = control.IsSelected ? ((GetSelectSourceDto)control.pnlMain.Tag).Username : string.Empty;
