@@ -69,7 +69,7 @@ namespace MideVio.Views.UserControls.Source.Agent
                 // RunWorkerAsync throws if the worker is still busy.
                 if (_bwTestShareConnection.IsBusy != true)
                 {
-                    _bwTestShareConnection.RunWorkerAsync();
+                    _bwTestShareConnection.RunWorkerAsync(txtAddress.Text.Trim());
                 }
             };
 
@@ -117,7 +117,7 @@ namespace MideVio.Views.UserControls.Source.Agent
                 try
                 {
                     // Only a reply containing "Service is running" counts as success.
-                    _isShareConnectionSucceed = (await _jobModel.HealthCheckPbAgentAsync(txtAddress.Text.Trim())).Contains("Service is running");
+                    _isShareConnectionSucceed = (await _jobModel.HealthCheckPbAgentAsync((string)e.Argument)).Contains("Service is running");
                 }
                 catch (Exception exception)
                 {
