@@ -20,6 +20,7 @@ namespace MideVio.Views.UserControls.Source.Agent
         private string _VMIp;
         private string _VMUsername;
         private string _VMPassword;
+        private bool _reloadPending;
 
         public UcSourceSelectVMAgent(Models.Job.IJobModel jobModel)
         {
@@ -65,14 +66,20 @@ namespace MideVio.Views.UserControls.Source.Agent
 
         private void InitializeEventHandlers()
         {
+            _bwLoadVM.DoWork -= LoadVM;
+            _bwLoadVM.RunWorkerCompleted -= LoadVMCompleted;
             _bwLoadVM.DoWork += LoadVM;
             _bwLoadVM.RunWorkerCompleted += LoadVMCompleted;
 
-            // RunWorkerAsync throws while the worker is busy, so a call during a load starts no
-            // second one.
+            // RunWorkerAsync throws while the worker is busy, so a call during a load is started
+            // again once that load completes.
             if (!_bwLoadVM.IsBusy)
             {
                 _bwLoadVM.RunWorkerAsync();
+            }
+            else
+            {
+                _reloadPending = true;
             }
         }
 
@@ -84,6 +91,13 @@ namespace MideVio.Views.UserControls.Source.Agent
         {
             progressPanelPb1.Visible = true;
             sidePanel1.Visible = false;
+
+            if (_reloadPending)
+            {
+                _reloadPending = false;
+                _bwLoadVM.RunWorkerAsync();
+                return;
+            }
 
             // Null means connecting or listing failed, and no cards are built.
             if (VMInfoList != null)
