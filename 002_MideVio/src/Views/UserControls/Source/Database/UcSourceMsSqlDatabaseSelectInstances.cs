@@ -109,6 +109,8 @@ public partial class UcSourceMsSqlDatabaseSelectInstances : UserControl
                 return;
             }
 
+            if (_bwTestShareInstalled.IsBusy)
+                return;
             progressPanelPb1.Visible = true;
             _bwTestShareInstalled.RunWorkerAsync();
         };
@@ -188,10 +190,10 @@ public partial class UcSourceMsSqlDatabaseSelectInstances : UserControl
         progressPanelPb1.Visible = false;
         sidePanel1.Visible = true;
         bPbAddNew.Enabled = true;
+        txtServerAddress.ReadOnly = _isDiscover;
         if (!_isDiscover)
         {
             bPbDiscover.Enabled = true;
-            txtServerAddress.ReadOnly = true;
         }
     }
 
