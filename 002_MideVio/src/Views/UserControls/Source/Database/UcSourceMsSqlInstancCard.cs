@@ -54,7 +54,7 @@ public partial class UcSourceMsSqlInstancCard : UserControl
 
         PbpTestConnection.Click += delegate
         {
-            if (_bwTestDatabaseConnection.IsBusy)
+            if (_bwTestDatabaseConnection.IsBusy || _bwTestConnectionSqlAuthentication.IsBusy)
             {
                 return;
             }
@@ -113,6 +113,15 @@ public partial class UcSourceMsSqlInstancCard : UserControl
         // DoWork blocks here until the async test ends, so RunWorkerCompleted runs only after
         // _isDatabaseConnectionSucceed and _message are set. Only PbException is caught; any other
         // exception leaves both fields as the previous run left them.
+        string instanceText = string.Empty, username = string.Empty, password = string.Empty;
+        var windowsAuthentication = false;
+        Invoke((MethodInvoker)delegate
+        {
+            instanceText = txtInstanceName.Text;
+            windowsAuthentication = rbWindowsAuthentication.Checked;
+            username = txtUsername.Text;
+            password = ucPassword.txtPassword.Text;
+        });
         Task.Run(async () =>
         {
             try
@@ -120,9 +129,9 @@ public partial class UcSourceMsSqlInstancCard : UserControl
                 // The default instance is reached by address alone. For example, "MSSQLSERVER"
                 // gives _ipServer, while "SQLEXPRESS" gives _ipServer + "\SQLEXPRESS".
                 var instanceName =
-                    txtInstanceName.Text == "MSSQLSERVER" ? _ipServer : _ipServer + "\\" + txtInstanceName.Text;
+                    instanceText == "MSSQLSERVER" ? _ipServer : _ipServer + "\\" + instanceText;
 
-                if (rbWindowsAuthentication.Checked)
+                if (windowsAuthentication)
                 {
                     _isDatabaseConnectionSucceed =
                         await _jobModel.TestMsSqlDatabaseConnection(instanceName, true, false, string.Empty, string.Empty);
@@ -132,7 +141,7 @@ public partial class UcSourceMsSqlInstancCard : UserControl
                     // Both username and password are trimmed, so leading or trailing spaces in a
                     // password are never sent.
                     _isDatabaseConnectionSucceed = await _jobModel.TestMsSqlDatabaseConnection(instanceName, false,
-                        true, txtUsername.Text.Trim(), ucPassword.txtPassword.Text.Trim());
+                        true, username.Trim(), password.Trim());
                 }
             }
             catch (PbException exception)
