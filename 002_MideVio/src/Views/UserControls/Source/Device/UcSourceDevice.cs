@@ -82,6 +82,8 @@ public partial class UcSourceDevice : UserControl
             pnlConnectionIsSuccessfully.Visible = false;
             // The button stays disabled until the completion handler turns it back on.
             btnTestDeviceConnection.Enabled = false;
+            IsDeviceConnectionSucceed = false;
+            IsCiscoConnectionSucceed = (false, string.Empty);
             _bwTestDeviceConnection.RunWorkerAsync();
         };
 
