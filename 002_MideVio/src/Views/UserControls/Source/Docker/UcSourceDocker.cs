@@ -312,6 +312,12 @@ namespace MideVio.Views.UserControls.Source.Docker
         {
             progressPanelPb.Visible = false;
 
+            if (e is RunWorkerCompletedEventArgs { Error: { } error })
+            {
+                _isDockerConnection = false;
+                _message = error.Message;
+            }
+
             if (!_isDockerConnection)
             {
                 // Fallback for when no reason was recorded, for example when the agent call
