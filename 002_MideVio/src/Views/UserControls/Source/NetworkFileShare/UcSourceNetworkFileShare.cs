@@ -65,6 +65,7 @@ namespace MideVio.Views.UserControls.Source.NetworkFileShare
                 if (!txtAddress.Text.StartsWith(@"\"))
                 {
                     txtAddress.Text = @"\\" + txtAddress.Text;
+                    txtAddress.SelectionStart = txtAddress.Text.Length;
                 }
             };
             Resize += (_, _) =>
@@ -79,6 +80,7 @@ namespace MideVio.Views.UserControls.Source.NetworkFileShare
             {
                 // Reset on each run so an earlier success can't carry into this result.
                 _isShareConnectionSucceed = false;
+                _message = "Could not connect to the network share.";
                 try
                 {
                     _isShareConnectionSucceed = _jobModel.TestShareConnection(txtAddress.Text.Trim(), txtUsername.Text.Trim(), ucPassword.txtPassword.Text.Trim());
