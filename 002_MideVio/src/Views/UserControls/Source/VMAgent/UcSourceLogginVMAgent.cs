@@ -108,6 +108,7 @@ public partial class UcSourceLogginVMAgent : UserControl
             {
                 try
                 {
+                    IsConnect = false;
                     var response = _jobModel.ConnectToVM(txtAddress.Text, txtUsername.Text, ucPassword.txtPassword.Text);
                     
                     if (response != null)
