@@ -1,6 +1,7 @@
 // Stand-in for Tftp.Net (TFTP server library), which no registry serves.
 // Holds only the members EltaZa's FortigateBackup calls: a TFTP server on UDP port 69 that takes
-// write requests (RFC 1350, 512-byte blocks, options ignored) into the stream the handler gives.
+// write requests (RFC 1350, 512-byte blocks, options ignored) into the stream the handler gives,
+// and tells when a transfer has received its last block.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -9,9 +10,12 @@ namespace Tftp.Net;
 
 public delegate void TftpServerEventHandler(ITftpTransfer transfer, EndPoint client);
 
+public delegate void TftpEventHandler(ITftpTransfer transfer);
+
 public interface ITftpTransfer
 {
     string Filename { get; }
+    event TftpEventHandler OnFinished;
     void Start(Stream data);
     void Cancel(TftpErrorPacket reason);
 }
@@ -98,6 +102,8 @@ public class TftpServer : IDisposable
 
         public string Filename { get; }
 
+        public event TftpEventHandler? OnFinished;
+
         public WriteTransfer(string filename, IPEndPoint client)
         {
             Filename = filename;
@@ -143,7 +149,11 @@ public class TftpServer : IDisposable
                     }
                     SendAck(block);
                     if (block == (ushort)(expected - 1) && packet.Length - 4 < BlockSize)
+                    {
+                        data.Dispose();
+                        OnFinished?.Invoke(this);
                         return;
+                    }
                 }
             }
             finally

@@ -21,7 +21,8 @@ public class FortigateBackup : IFortigateBackup
     {
         try
         { 
-            var server = new TftpServer();
+            using var server = new TftpServer();
+            var finished = new TaskCompletionSource<bool>();
 
             // Each write request is kept inside the target directory; a name that resolves outside
             // it, such as "../x", is refused with an access violation.
@@ -40,6 +41,7 @@ public class FortigateBackup : IFortigateBackup
                 }
                 // The stream is handed to the transfer and is not disposed here.
                 var stream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+                transfer.OnFinished += _ => finished.TrySetResult(true);
                 transfer.Start(stream);
             };
             server.Start();
@@ -50,11 +52,13 @@ public class FortigateBackup : IFortigateBackup
             // destinationHost must be this machine's address as seen by the firewall.
             sshClient.RunCommand($"execute backup config tftp backup.conf {destinationHost}");
             sshClient.Disconnect();
+            // The transfer may finish on the TFTP thread just after the command returns.
+            var received = finished.Task.Wait(TimeSpan.FromSeconds(10));
 
-            // The server is stopped right after the SSH command returns, and on an exception it is
-            // not disposed.
+            // The server is stopped once the transfer finished or the wait ran out, and on an exception it is
+            // disposed as well.
             server.Dispose();
-            return true;
+            return received;
         }
         catch (Exception e)
         {
