@@ -55,7 +55,10 @@ public class ImagesBackup
             }
             foreach (var image in images)
             {
-                list.AddRange(image.RepoTags);
+                if (image.RepoTags != null)
+                {
+                    list.AddRange(image.RepoTags);
+                }
 
             }
             return list;
