@@ -96,17 +96,20 @@ public class SendBackupDocker
             // خواندن داده‌های فایل به صورت مرحله به مرحله
             StringBuilder receivedDataBuilder = new StringBuilder();
             byte[] buffer = new byte[65536]; // بافر با اندازه 64KB
+            var decoder = Encoding.UTF8.GetDecoder();
+            char[] charBuffer = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
             bool endOfFile = false;
 
             Console.WriteLine("Start reading data from the stream...");
             int bytesRead;
             while ((bytesRead = await stream.ReadAsync(buffer, 0, buffer.Length, cancellationToken)) > 0)
             {
-                var chunk = Encoding.UTF8.GetString(buffer, 0, bytesRead);
+                int charCount = decoder.GetChars(buffer, 0, bytesRead, charBuffer, 0);
+                var chunk = new string(charBuffer, 0, charCount);
                 receivedDataBuilder.Append(chunk);
                 Console.WriteLine("Received chunk: " + chunk); // لاگ برای هر قطعه داده دریافت شده
 
-                if (chunk.Contains("<EOF>")) // بررسی پایان فایل
+                if (receivedDataBuilder.ToString().Contains("<EOF>")) // بررسی پایان فایل
                 {
                     receivedDataBuilder.Replace("<EOF>", "");
                     endOfFile = true;
@@ -156,13 +159,15 @@ public class SendBackupDocker
                     {
 
                         Console.WriteLine("File received: " + fileInfo.Name);
-                        listFileInfo.First(p => p.FullName == fileInfo.FullName).FullName = directoryPath + "\\" + fileInfo.Name;
+                        lock (listFileInfo)
+                            listFileInfo.First(p => p.FullName == fileInfo.FullName).FullName = directoryPath + "\\" + fileInfo.Name;
                     }
                     else
                     {
                         Console.WriteLine("File transfer failed: " + fileInfo.Name);
                         // اگر فایل نتوانستیم پیدا کنیم و داخل پکیج کردن فایل نباشد باید از لیست فایلی که میخواهیم بفرستیم را حذف کنیم
-                        listFileInfo.RemoveAt(listFileInfo.IndexOf(fileInfo));
+                        lock (listFileInfo)
+                            listFileInfo.RemoveAt(listFileInfo.IndexOf(fileInfo));
                     }
 
                 }
@@ -171,7 +176,8 @@ public class SendBackupDocker
                     // در صورت بروز خطا در انتقال فایل، لاگ کنید یا آن را به نحوی مدیریت کنید
                     Console.WriteLine($"Error while transferring file: {fileInfo.FullName}, {ex.Message}");
                     // اگر خطایی رخ داد باید فایل حذف شود
-                    listFileInfo.RemoveAt(listFileInfo.IndexOf(fileInfo));
+                    lock (listFileInfo)
+                        listFileInfo.RemoveAt(listFileInfo.IndexOf(fileInfo));
                 }
                 finally
                 {
