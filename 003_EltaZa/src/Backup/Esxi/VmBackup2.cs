@@ -174,8 +174,8 @@ namespace EltaZa.Backup.Esxi
 
                         foreach (var range in changedAreas.ChangedArea)
                         {
-                            long offset = range.Start * 512L;
-                            long length = range.Length * 512L;
+                            long offset = range.Start;
+                            long length = range.Length;
                             if (length == 0) continue;
 
                             string filename = $"{vmName}_disk{diskKey}_off{offset}_len{length}.bin";
@@ -183,7 +183,7 @@ namespace EltaZa.Backup.Esxi
 
                             StringBuilder sb = new StringBuilder()
                                 .Append($"https://{_ipAddress}/folder/")
-                                .Append(Uri.EscapeDataString(diskFilePath))
+                                .Append(string.Join("/", relativePath.Split('/').Select(Uri.EscapeDataString)))
                                 .Append("?dcPath=ha-datacenter&dsName=")
                                 .Append(Uri.EscapeDataString(datastoreName));
                             string url = sb.ToString();
@@ -194,8 +194,9 @@ namespace EltaZa.Backup.Esxi
                             );
                             request.Headers["Authorization"] = authHeaderValue;
 
-                            // The entire file is downloaded; offset and length only name the local output file.
-                            Console.WriteLine($"Starting download of entire file {diskFilePath} for area offset {offset}, length {length} to {localFile}");
+                            // Only the changed area is downloaded; offset and length also name the local output file.
+                            request.AddRange(offset, offset + length - 1);
+                            Console.WriteLine($"Starting download of area offset {offset}, length {length} of {diskFilePath} to {localFile}");
                             try
                             {
                                 using (var response = (HttpWebResponse)request.GetResponse())
@@ -238,6 +239,7 @@ namespace EltaZa.Backup.Esxi
                                     catch { /* Ignore errors reading error response body */ }
                                 }
                                 Console.WriteLine($"Error downloading {diskFilePath} (associated with area offset {offset}): {we.Message}. Status: {httpResponse?.StatusCode.ToString() ?? "N/A"}. URL: {url}. Response: {responseBody}");
+                                throw;
                             }
                         }
                     }
@@ -258,6 +260,7 @@ string vmName,
 string localDirectory,
 Dictionary<int, string> previousChangeIds)
         {
+            ManagedObjectReference snapShotMor = null;
             try
             {
                 var vm = _manager.FindVirtualMachine(vmName);
@@ -266,7 +269,7 @@ Dictionary<int, string> previousChangeIds)
                 var task = vm.CreateSnapshot_Task(snapshotName, "Incremental backup", false, true);
                 _client.WaitForTask(task);
                 vm.UpdateViewData("snapshot");
-                var snapShotMor = _manager.FindSnapshot(vm.Snapshot.RootSnapshotList, snapshotName);
+                snapShotMor = _manager.FindSnapshot(vm.Snapshot.RootSnapshotList, snapshotName);
                 var snapshot = _client.GetView(snapShotMor, new[] { "config" }) as VirtualMachineSnapshot;
 
                 Dictionary<int, string> currentChangeIds = new Dictionary<int, string>();
@@ -279,8 +282,8 @@ Dictionary<int, string> previousChangeIds)
 
                         if (!previousChangeIds.TryGetValue(disk.Key, out var prevChangeId))
                         {
-                            Console.WriteLine($"Warning: No previous ChangeId for disk key {disk.Key}. Skipping.");
-                            continue;
+                            Console.WriteLine($"Warning: No previous ChangeId for disk key {disk.Key}. Backing up all allocated areas.");
+                            prevChangeId = "*";
                         }
 
                         var changedAreas = vm.QueryChangedDiskAreas(
@@ -294,10 +297,13 @@ Dictionary<int, string> previousChangeIds)
 
                         foreach (var range in changedAreas.ChangedArea)
                         {
-                            long offset = range.Start * 512;
-                            long length = range.Length * 512;
+                            long offset = range.Start;
+                            long length = range.Length;
 
-                            var changeId = backing.FileName;
+                            outputFile.Position = offset;
+                            var changeId = backing.FileName.EndsWith(".vmdk", StringComparison.OrdinalIgnoreCase)
+                                ? backing.FileName.Substring(0, backing.FileName.Length - ".vmdk".Length) + "-flat.vmdk"
+                                : backing.FileName;
                             StringBuilder sb = new StringBuilder()
                                 .Append($"https://{_ipAddress}/folder/")
                                 .Append(Uri.EscapeDataString(vmFolder)).Append("/")
@@ -313,8 +319,8 @@ Dictionary<int, string> previousChangeIds)
                             );
                             request.Headers["Authorization"] = authHeaderValue;
 
-                            // برای حل مشکل گواهی، در صورت خود‌امضاء:
-                            ServicePointManager.ServerCertificateValidationCallback +=
+                            // برای حل مشکل گواهی، در صورت خود‌امضاء، فقط برای همین درخواست:
+                            request.ServerCertificateValidationCallback =
                                 (sender, cert, chain, errors) => true;
 
                             using (var response = (HttpWebResponse)request.GetResponse())
@@ -340,6 +346,11 @@ Dictionary<int, string> previousChangeIds)
             }
             catch (Exception e)
             {
+                if (snapShotMor != null)
+                {
+                    try { _client.WaitForTask(new VirtualMachineSnapshot(_client, snapShotMor).RemoveSnapshot_Task(false, false)); }
+                    catch (Exception) { }
+                }
                 throw new PbException(e.Message, "Incremental backup failed: " + e.Message);
             }
         }
@@ -401,7 +412,7 @@ Dictionary<int, string> previousChangeIds)
                 { // ❶ match this physical VMDK to THE EXACT disk in the snapshot ⭣
                     if (!snapDisks.TryGetValue(diskLayout.Key, out var disk)) continue;
                     var key = diskLayout.Key.ToString();
-                    string prevChangeId = previousChangeIds.TryGetValue(key, out var k) ? k : null;
+                    string prevChangeId = previousChangeIds.TryGetValue(key, out var k) ? k : "*";
                     DiskChangeInfo changes = srcVm.QueryChangedDiskAreas(snap, disk.Key, 0, prevChangeId);
                     if (changes?.ChangedArea == null || changes.ChangedArea.Length == 0) continue;
 
@@ -416,8 +427,8 @@ Dictionary<int, string> previousChangeIds)
 
                     foreach (var area in changes.ChangedArea)
                     {
-                        long off = area.Start * 512L;
-                        long len = area.Length * 512L;
+                        long off = area.Start;
+                        long len = area.Length;
 
                         stream.Position = off;
                         var outPath = Path.Combine(outDir, $"block_{area.Start}_{area.Length}.bin");
@@ -497,7 +508,7 @@ Dictionary<int, string> previousChangeIds)
 
 
                     var key = diskLayout.Key.ToString();
-                    string prevChangeId = previousChangeIds.TryGetValue(key, out var k) ? k : null;
+                    string prevChangeId = previousChangeIds.TryGetValue(key, out var k) ? k : "*";
                     DiskChangeInfo changes = srcVm.QueryChangedDiskAreas(snap, disk.Key, 0, prevChangeId);
                     if (changes?.ChangedArea == null || changes.ChangedArea.Length == 0) continue;
 
@@ -515,8 +526,8 @@ Dictionary<int, string> previousChangeIds)
 
                     foreach (var area in changes.ChangedArea)
                     {
-                        long off = area.Start * 512L;
-                        long len = area.Length * 512L;
+                        long off = area.Start;
+                        long len = area.Length;
 
                         stream.Position = off;
                         var outPath = Path.Combine(outDir, $"block_{area.Start}_{area.Length}.bin");
@@ -601,7 +612,7 @@ Dictionary<int, string> previousChangeIds)
                     var diskChangedAreaFilter =
                         previousChangeIds.TryGetValue(key, out var prevId)
                         ? prevId
-                        : null;
+                        : "*";
 
                     // query CBT
                     var changes = srcVm.QueryChangedDiskAreas(
@@ -640,8 +651,8 @@ Dictionary<int, string> previousChangeIds)
                         {
                             cancellation.ThrowIfCancellationRequested();
 
-                            long offset = checked(area.Start * 512L);
-                            long length = checked(area.Length * 512L);
+                            long offset = area.Start;
+                            long length = area.Length;
 
                             if (offset + length > stream.Length)
                                 continue;
@@ -720,8 +731,8 @@ Dictionary<int, string> previousChangeIds)
                     long.TryParse(parts[1], out var sector) &&
                     long.TryParse(parts[2], out var length))
                 {
-                    long offset = sector * 512;
-                    long doubleLength = length * 512;
+                    long offset = sector;
+                    long doubleLength = length;
 
                     using (var src = new FileStream(binFile, FileMode.Open, FileAccess.Read))
                     {
