@@ -71,8 +71,8 @@ public class ArvanManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer, I
             {
                 isCreatedBucket = await CreatingBucketAsync(s3Client, folders.First() is not BucketName ? BucketName : folders.First());
             }
-            // Returns true, not false, when the bucket was missing and could not be created.
-            if (!isBucketExists && !isCreatedBucket) return true;
+            // Returns false when the bucket was missing and could not be created.
+            if (!isBucketExists && !isCreatedBucket) return false;
             var currentPath = string.Empty;
             for (int i = folderIndex; i < folders.Length; i++)
             {
