@@ -191,6 +191,18 @@ namespace B2Net
             });
         }
 
+        /// <summary>
+        /// Lists every file version in the bucket in name order from startFileName on; the local folder
+        /// keeps one version of each name, so its file ID follows from the name.
+        /// </summary>
+        public async Task<B2FileList> GetVersions(string startFileName = "", string startFileId = "", int? maxFileCount = null,
+            string bucketId = "", CancellationToken cancellationToken = default)
+        {
+            var page = await GetListWithPrefixOrDemiliter(startFileName, null, null, maxFileCount ?? 100, bucketId, cancellationToken);
+            page.NextFileId = page.NextFileName == null ? null : bucketId + "/" + page.NextFileName;
+            return page;
+        }
+
         public Task<B2File> DownloadById(string fileId, CancellationToken cancellationToken = default)
         {
             var (bucketId, fileName) = B2Store.SplitId(fileId);

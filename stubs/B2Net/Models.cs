@@ -32,6 +32,7 @@ namespace B2Net.Models
     {
         public List<B2File> Files { get; set; }
         public string NextFileName { get; set; }
+        public string NextFileId { get; set; }
     }
 
     public class B2UploadPartUrl

@@ -18,8 +18,8 @@ namespace EltaZa.Transfer.BackblazeTransfer
     {
         private B2Client _b2Client;
         /// <summary>
-        /// Bucket name to bucket ID, filled only by GetOrCreateBucket; entries are never removed,
-        /// so a bucket deleted through DeleteFileAndDirectoryAsync keeps its stale ID here.
+        /// Bucket name to bucket ID, filled only by GetOrCreateBucket; entries for a bucket are
+        /// removed when that bucket is deleted through DeleteFileAndDirectoryAsync.
         /// </summary>
         private readonly ConcurrentDictionary<string, string> _bucketIdCache;
         private readonly SemaphoreSlim _bucketLock = new(1, 1);
@@ -101,18 +101,18 @@ namespace EltaZa.Transfer.BackblazeTransfer
                     var bucketId = bucket.BucketId;
 
                     // delete all files inside the bucket
-                    string nextFileName = null;
+                    string nextFileName = "";
+                    string nextFileId = "";
                     do
                     {
-                        // A null start name and no prefix list every file in the bucket; pages
-                        // hold up to 10,000 names and NextFileName is empty after the last one.
-                        var page = await _b2Client.Files.GetListWithPrefixOrDemiliter(
-                            startFileName: nextFileName,
-                            prefix: null,
-                            delimiter: null,
-                            maxFileCount: 10_000,
-                            bucketId: bucketId,
-                            cancellationToken: cancellationToken);
+                        // An empty start name and file ID list every file version in the bucket;
+                        // pages hold up to 10,000 versions and NextFileName is empty after the last one.
+                        var page = await _b2Client.Files.GetVersions(
+                            nextFileName ?? "",
+                            nextFileId ?? "",
+                            10_000,
+                            bucketId,
+                            cancellationToken);
 
                         foreach (var file in page.Files)
                         {
@@ -122,10 +122,15 @@ namespace EltaZa.Transfer.BackblazeTransfer
                         // Files are deleted while paging; the next page starts from the name the
                         // service returned, so deleted names are not listed again.
                         nextFileName = page.NextFileName;
+                        nextFileId = page.NextFileId;
                     } while (!string.IsNullOrEmpty(nextFileName));
 
                     // now delete bucket
                     await _b2Client.Buckets.Delete(bucketId, cancellationToken);
+                    foreach (var key in _bucketIdCache.Where(kv => kv.Value == bucketId).Select(kv => kv.Key).ToList())
+                    {
+                        _bucketIdCache.TryRemove(key, out _);
+                    }
                     return true;
                 }
 
