@@ -217,9 +217,10 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
             // ریشه
             foreach (var folder in folders)
             {
-                // A missing segment sets parentId to null, and the next lookup then searches from
-                // the root, so a partly wrong path can resolve to a folder elsewhere.
+                // A missing segment ends the walk and an empty list is returned.
                 parentId = await GetItemId(folder, parentId, "folder");
+                if (parentId == null)
+                    return transferItems;
             }
 
             // An empty path leaves id null, so the root itself is never listed.
@@ -263,6 +264,8 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
             foreach (var folder in folders)
             {
                 parentId = await GetItemId(folder, parentId, "folder");
+                if (parentId == null)
+                    return transferItems;
             }
 
             var id = parentId;
@@ -416,14 +419,15 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
 
             // Extract the file name from the last segment
             var fileName = folders.Last();
-            // Get the parent folder name
-            var parentFolder = folders[folders.Length - 2];
+            // Get parentId by walking every folder of the path below the root
+            long? parentId = null;
+            foreach (var parentFolder in folders.SkipLast(1))
+            {
+                parentId = await GetItemId(parentFolder, parentId, "folder");
 
-            // Get parentId of the folder
-            var parentId = await GetItemId(parentFolder, type: "folder");
-
-            if (parentId == null)
-                throw new PbException(parentFolder + " does not exist!");
+                if (parentId == null)
+                    throw new PbException(parentFolder + " does not exist!");
+            }
 
             // Folders are excluded, so a folder with the file's name does not count as the file.
             var fileId = await GetItemId(fileName, parentId: parentId, exceptionType: "folder");
