@@ -172,9 +172,10 @@ namespace EltaZa.Transfer.FtpTransfer
 
                 var items = await client.GetListing(currentDir, FtpListOption.AllFiles, ct);
 
-                // At most five file deletions run at once within one directory; each directory
-                // gets a new semaphore and is finished before the next is listed.
-                var semaphore = new SemaphoreSlim(5);
+                // File deletions within one directory run one at a time, because the control
+                // connection carries one command at a time; each directory gets a new semaphore
+                // and is finished before the next is listed.
+                var semaphore = new SemaphoreSlim(1);
 
                 // All deletes share one client connection. If any delete fails, WhenAll throws,
                 // the remaining directories are not deleted and the exception reaches the caller's
