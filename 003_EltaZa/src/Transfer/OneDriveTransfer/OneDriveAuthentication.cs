@@ -38,7 +38,7 @@ public class OneDriveAuthentication : IRefreshTokenValidation
     {
         try
         {
-            if (Requirements.IsAccessTokenValid(_driveTokens).GetAwaiter().GetResult())
+            if (await Requirements.IsAccessTokenValid(_driveTokens))
                 return _driveTokens.access_token;
 
             // If the access token is expired,
