@@ -41,7 +41,7 @@ public partial class OneDriveManagerTransfer : ICreateDirectoryTransfer, IDelete
             else
             {
                 // Trim leading and trailing slashes
-                string normalizedPath = path.Trim('/');
+                string normalizedPath = string.Join("/", path.Trim('/').Split('/').Select(Uri.EscapeDataString));
                 url = "https://graph.microsoft.com/v1.0/me/drive/root:/" + normalizedPath + ":/children";
             }
 
@@ -49,6 +49,8 @@ public partial class OneDriveManagerTransfer : ICreateDirectoryTransfer, IDelete
             {
                 httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _currentAccessToken);
 
+                while (url != null)
+                {
                 var response = await httpClient.GetAsync(url);
                 response.EnsureSuccessStatusCode();
 
@@ -94,6 +96,9 @@ public partial class OneDriveManagerTransfer : ICreateDirectoryTransfer, IDelete
                     // An entry that is neither a folder nor a file is still added, with the
                     // default object type.
                     transferItems.Add(transferItem);
+                }
+
+                url = (string)fileList["@odata.nextLink"];
                 }
 
                 return transferItems;
