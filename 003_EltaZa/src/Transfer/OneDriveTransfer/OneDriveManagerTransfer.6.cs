@@ -13,10 +13,11 @@ namespace EltaZa.Transfer.OneDriveTransfer
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
 
             _currentAccessToken = await _accessTokenProvider();
-            // Configure the HTTP client
-            HttpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _currentAccessToken);
+            // Configure the HTTP request
+            using var request = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, endpoint);
+            request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _currentAccessToken);
 
-            var response = await HttpClient.GetAsync(endpoint);
+            var response = await HttpClient.SendAsync(request);
             if (!response.IsSuccessStatusCode)
                 return null;
 
