@@ -100,7 +100,7 @@ public class BackupDocker
         }
     }
 
-    public async void GetBackupImage(DockerClient client, List<string> images, string directoryPath)
+    public void GetBackupImage(DockerClient client, List<string> images, string directoryPath)
     {
         var directoryPathImage = Path.Combine(directoryPath, "Image");
         Directory.CreateDirectory(directoryPathImage);
@@ -111,7 +111,7 @@ public class BackupDocker
             {
                 var exportFile = image.Replace("/", "_").Replace(":", "_") + ".tar";
                 var exportPath = Path.Combine(directoryPathImage, exportFile);
-                await SaveDockerImageAsync(client, image, exportPath);
+                SaveDockerImageAsync(client, image, exportPath).GetAwaiter().GetResult();
             }
         }
         catch (Exception e)
@@ -130,11 +130,11 @@ public class BackupDocker
     {
         try
         {
-            using (Stream imageStream = await client.Images.SaveImageAsync(imageName))
+            using (Stream imageStream = await client.Images.SaveImageAsync(imageName).ConfigureAwait(false))
             {
                 using (FileStream fileStream = File.Create(savePath))
                 {
-                    await imageStream.CopyToAsync(fileStream);
+                    await imageStream.CopyToAsync(fileStream).ConfigureAwait(false);
                 }
             }
         }
@@ -164,7 +164,7 @@ public class BackupDocker
         }
         catch (Exception e)
         {
-            Console.WriteLine(e.Message);
+            throw new PbException(e.Message, $"{e}");
         }
         return Task.CompletedTask;
     }
@@ -223,7 +223,7 @@ public class BackupDocker
         }
         catch (Exception e)
         {
-            Console.WriteLine(e.Message);
+            throw new PbException(e.Message, $"{e}");
         }
         return Task.CompletedTask;
     }
@@ -263,7 +263,7 @@ public class BackupDocker
     /// </summary>
     /// <param name="client"></param>
     /// <param name="backupDirectory"></param>
-    public async void ServiceBackup(DockerClient client, string backupDirectory)
+    public void ServiceBackup(DockerClient client, string backupDirectory)
     {
         string serviceDirectory = backupDirectory + @"\Service";
         try
@@ -272,7 +272,7 @@ public class BackupDocker
             IEnumerable<SwarmService> services = client.Swarm.ListServicesAsync().GetAwaiter().GetResult();
             foreach (SwarmService serviceObj in services)
             {
-                await SaveAsJsonAsync(serviceObj, Path.Combine(serviceDirectory, $"{serviceObj.ID}"));
+                SaveAsJsonAsync(serviceObj, Path.Combine(serviceDirectory, $"{serviceObj.ID}")).GetAwaiter().GetResult();
             }
         }
         catch (Exception e)
@@ -286,7 +286,7 @@ public class BackupDocker
     /// </summary>
     /// <param name="client"></param>
     /// <param name="backupDirectory"></param>
-    public async void ConfigBackup(DockerClient client, string backupDirectory)
+    public void ConfigBackup(DockerClient client, string backupDirectory)
     {
         string configsDirectory = backupDirectory + @"\Config";
 
@@ -296,7 +296,7 @@ public class BackupDocker
             IList<SwarmConfig> configs = client.Configs.ListConfigsAsync().GetAwaiter().GetResult();
             foreach (var config in configs)
             {
-                await SaveAsJsonAsync(config, Path.Combine(configsDirectory, $"{config.ID}"));
+                SaveAsJsonAsync(config, Path.Combine(configsDirectory, $"{config.ID}")).GetAwaiter().GetResult();
             }
         }
         catch (Exception e)
@@ -310,7 +310,7 @@ public class BackupDocker
     /// </summary>
     /// <param name="client"></param>
     /// <param name="backupDirectory"></param>
-    public async void SecretBackup(DockerClient client, string backupDirectory)
+    public void SecretBackup(DockerClient client, string backupDirectory)
     {
         string secretDirectory = backupDirectory + @"\Secret";
 
@@ -320,7 +320,7 @@ public class BackupDocker
             IList<Secret> secrets = client.Secrets.ListAsync().GetAwaiter().GetResult();
             foreach (var secret in secrets)
             {
-                await SaveAsJsonAsync(secret, Path.Combine(secretDirectory, $"{secret.ID}"));
+                SaveAsJsonAsync(secret, Path.Combine(secretDirectory, $"{secret.ID}")).GetAwaiter().GetResult();
             }
         }
         catch (Exception e)
@@ -334,7 +334,7 @@ public class BackupDocker
     /// </summary>
     /// <param name="client"></param>
     /// <param name="backupDirectory"></param>
-    public async void NodeBackup(DockerClient client, string backupDirectory)
+    public void NodeBackup(DockerClient client, string backupDirectory)
     {
         string nodeDirectory = backupDirectory + @"\Node";
 
@@ -344,7 +344,7 @@ public class BackupDocker
             IEnumerable<NodeListResponse> nodes = client.Swarm.ListNodesAsync().GetAwaiter().GetResult();
             foreach (var node in nodes)
             {
-                await SaveAsJsonAsync(node, Path.Combine(nodeDirectory,$"{node.ID}"));
+                SaveAsJsonAsync(node, Path.Combine(nodeDirectory,$"{node.ID}")).GetAwaiter().GetResult();
             }
         }
         catch (Exception e)
@@ -358,7 +358,7 @@ public class BackupDocker
     /// </summary>
     /// <param name="client"></param>
     /// <param name="backupDirectory"></param>
-    public async void InspectSwarmBackup(DockerClient client, string backupDirectory)
+    public void InspectSwarmBackup(DockerClient client, string backupDirectory)
     {
         string distDir = backupDirectory + @"\swarm";
 
@@ -366,7 +366,7 @@ public class BackupDocker
         {
             Directory.CreateDirectory(distDir);
             SwarmInspectResponse swarm = client.Swarm.InspectSwarmAsync().GetAwaiter().GetResult();
-            await SaveAsJsonAsync(swarm, Path.Combine(distDir, $"{swarm}"));
+            SaveAsJsonAsync(swarm, Path.Combine(distDir, $"{swarm}")).GetAwaiter().GetResult();
         }
         catch (Exception e)
         {
@@ -379,7 +379,7 @@ public class BackupDocker
     /// </summary>
     /// <param name="client"></param>
     /// <param name="backupDirectory"></param>
-    public async void NetworkBackup(DockerClient client, string backupDirectory)
+    public void NetworkBackup(DockerClient client, string backupDirectory)
     {
         string networksDirectory = backupDirectory + @"\Networks";
 
@@ -387,7 +387,7 @@ public class BackupDocker
         IList<NetworkResponse> networks = client.Networks.ListNetworksAsync().GetAwaiter().GetResult();
         foreach (var network in networks)
         {
-            await SaveAsJsonAsync(network, Path.Combine(networksDirectory, network.Name));
+            SaveAsJsonAsync(network, Path.Combine(networksDirectory, network.Name)).GetAwaiter().GetResult();
         }
     }
 
