@@ -77,7 +77,7 @@ public class WindowsAccountManagement
                 var fileSystemAccessRule = new FileSystemAccessRule(kvpUserWithAccess.Key,
                                                                     kvpUserWithAccess.Value,
                                                                     InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
-                                                                    PropagationFlags.NoPropagateInherit,
+                                                                    PropagationFlags.None,
                                                                     AccessControlType.Allow);
 
                 directorySecurity.AddAccessRule(fileSystemAccessRule);
