@@ -192,6 +192,8 @@ namespace DorvoTix.Workers
             {
                 while (!cancellationToken.IsCancellationRequested)
                 {
+                    try
+                    {
                     // With a maximum of one instance, only one client is served at a time. A new
                     // pipe is created on each pass after the previous one has been disposed.
                     using var pipeServer = new NamedPipeServerStream(
@@ -268,6 +270,13 @@ namespace DorvoTix.Workers
                                 await writer.WriteLineAsync(isRunning);
                                 break;
                         }
+                    }
+                    }
+                    catch (IOException ex)
+                    {
+                        // A pipe that can't be made yet is tried again after a pause.
+                        _logger.LogError(ex.Message);
+                        await Task.Delay(TimeSpan.FromSeconds(1), cancellationToken);
                     }
                 }
             }

@@ -1,4 +1,6 @@
 using System.IO;
+using System.IO.Pipes;
+using System.Text;
 using System.Net.Sockets;
 using DorvoTix;
 using EltaZa.DataAccessLayer.Repositories;
@@ -75,6 +77,15 @@ public class ServiceHostTests
             await Task.Delay(500);
             Assert.Equal(ExecuteJobResponse.JobNotRunning, await Send($"{ExecuteJobRequest.Status}:{jobId}"));
             Assert.Equal(ExecuteJobResponse.InvalidRequest, await Send("Status"));
+            // A desktop that leaves before reading its answer doesn't end the listener.
+            await Task.Delay(300);
+            using (var leaving = new NamedPipeClientStream(".", "ExecuteJobsWorkerPipe", PipeDirection.InOut))
+            {
+                leaving.Connect(1000);
+                var request = Encoding.ASCII.GetBytes($"{ExecuteJobRequest.Status}:{jobId}\n");
+                leaving.Write(request, 0, request.Length);
+            }
+            Assert.Equal(ExecuteJobResponse.JobNotRunning, await Send($"{ExecuteJobRequest.Status}:{jobId}"));
 
             // The embedded FTP server the devices push to listens on the configured port.
             using var client = new TcpClient();
