@@ -241,9 +241,9 @@ public class SourceWizardView : BaseWizardView, ISourceWizardView
                 // must match: the name contains the instance text and the address contains the
                 // server address.
                 foreach (var card in ucSourceMsSqlVmAgent.Cards.Where(card => card.IsSelected))
-                    SourceDtoList.RemoveAll(p => p.Name.ToLower().Contains(card.txtInstanceName.Text) &
+                    SourceDtoList.RemoveAll(p => p.Name.ToLower().Contains(card.txtInstanceName.Text.ToLower()) &
                                                  p.Address.ToLower()
-                                                     .Contains(ucSourceMsSqlVmAgent.txtServerAddress.Text));
+                                                     .Contains(ucSourceMsSqlVmAgent.txtServerAddress.Text.ToLower()));
                 break;
         }
     }
