@@ -95,7 +95,7 @@ namespace MideVio.Repository
                 // a DateTime. Other code reads these strings back.
                 var job = new Job
                 {
-                    DateOfCreateJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm"),
+                    DateOfCreateJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture),
                     JobName = jobDto.JobName,
                     SourceId = jobDto.SourceId ?? throw new Exception("Invalid Source Id"),
                     JobPolicyId = jobPolicy.JobPolicyId
@@ -171,7 +171,7 @@ namespace MideVio.Repository
                     var jobInc = new Job
                     {
                         ParentJobId = job.JobId,
-                        DateOfCreateJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm"),
+                        DateOfCreateJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture),
                         JobName = jobDto.JobName + "-Inc",
                         SourceId = jobDto.SourceId ?? throw new Exception("Invalid Source Id"),
                         JobPolicyId = jobPolicyInc.JobPolicyId
@@ -266,7 +266,7 @@ namespace MideVio.Repository
                 var job = (await unitOfWork.JobRepository.GetAsync(p => p.JobId == jobDto.JobId)).First();
                 // The modified stamp uses the same "MM/dd/yyyy HH:mm" local-time string format as
                 // the creation stamp.
-                job.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm");
+                job.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
                 job.SourceId = jobDto.SourceId ?? throw new Exception("Invalid Source Id");
                 unitOfWork.JobRepository.Update(job);
 
@@ -327,7 +327,7 @@ namespace MideVio.Repository
 
                     // The child job is located by its ParentJobId, not by its own id.
                     var jobInc = (await unitOfWork.JobRepository.GetAsync(p => p.ParentJobId == jobDto.JobId)).First();
-                    jobInc.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm");
+                    jobInc.DateOfLastModifiedJob = DateTime.Now.ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
                     jobInc.SourceId = jobDto.SourceId ?? throw new Exception("Invalid Source Id");
                     unitOfWork.JobRepository.Update(jobInc);
 
