@@ -45,6 +45,7 @@ namespace MideVio.Views.UserControls.Job.Database.MsSql
         private int _sourceId;
         private bool _isExpressEditionEngine;
         private string _listOfSelectDatabase;
+        private bool _isListDatabasePending;
         
         private List<MssqlBackupDetails> _listDatabase = new List<MssqlBackupDetails>();
         
@@ -97,10 +98,12 @@ namespace MideVio.Views.UserControls.Job.Database.MsSql
             {
                 // Blocks the worker thread until the async calls finish, so
                 // GetListDatabaseCompleted runs only after the fields below are set. Errors are
-                // logged here, so the worker always completes normally and _listDatabase keeps its
-                // previous contents.
+                // logged here, so the worker always completes normally and _listDatabase stays
+                // empty.
                 Task.Run(async () =>
                 {
+                    _listDatabase = new List<MssqlBackupDetails>();
+                    
                     try
                     {
                         var source = await _sourceRepository.GetByValueAsync(_sourceId);
@@ -149,13 +152,26 @@ namespace MideVio.Views.UserControls.Job.Database.MsSql
             _sourceId = sourceId ?? 0;
             _listOfSelectDatabase = listOfSelectDatabase ?? string.Empty;
             progressPanelPb.Visible = true;
-            // BackgroundWorker throws if RunWorkerAsync is called while it is still busy, so this
-            // must not be called again before the previous listing completes.
+            // BackgroundWorker throws if RunWorkerAsync is called while it is still busy, so a
+            // second call is deferred and run once the previous listing completes.
+            if (_bwGetListDatabase.IsBusy)
+            {
+                _isListDatabasePending = true;
+                return;
+            }
+            
             _bwGetListDatabase.RunWorkerAsync();
         }
         
         private void GetListDatabaseCompleted(object sender,RunWorkerCompletedEventArgs e)
         {
+            if (_isListDatabasePending)
+            {
+                _isListDatabasePending = false;
+                _bwGetListDatabase.RunWorkerAsync();
+                return;
+            }
+            
             // Each saved name ends with '།', so the last element is empty. An entry is checked
             // when a saved name equals its name, with or without the trailing space kept by
             // GetListOfSelectedDatabases.
