@@ -96,7 +96,7 @@ namespace MideVio.Views.UserControls.Source.Agent
                 pnlConnectionIsSuccessfully.Visible = false;
                 if (_bwTestShareInstalled.IsBusy != true)
                 {
-                    _bwTestShareInstalled.RunWorkerAsync();
+                    _bwTestShareInstalled.RunWorkerAsync(txtAddress.Text.Trim());
                 }
             };
             Resize += (_, _) =>
@@ -155,7 +155,7 @@ namespace MideVio.Views.UserControls.Source.Agent
                 _isShareInstalled = false;
                 try
                 {
-                    _isShareInstalled = (await _jobModel.HealthCheckPbAgentAsync(txtAddress.Text.Trim())).Contains("Service is running");
+                    _isShareInstalled = (await _jobModel.HealthCheckPbAgentAsync((string)e.Argument)).Contains("Service is running");
                 }
                 catch (Exception exception)
                 {
