@@ -213,9 +213,10 @@ namespace MideVio.Views.UserControls.Source.Docker
 		{
 			// Runs on the worker thread and blocks until the health check finishes, so the
 			// completed handler sees the final value of _isShareInstalled. An exception is stored
-			// in _message and leaves the flag as it was.
+			// in _message and leaves the flag false.
 			Task.Run(async () =>
 			{
+				_isShareInstalled = false;
 				try
 				{
 					// The agent counts as installed only if the health-check reply contains
