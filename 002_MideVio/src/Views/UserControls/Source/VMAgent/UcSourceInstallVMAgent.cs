@@ -243,7 +243,11 @@ public partial class UcSourceInstallVMAgent : UserControl
             var tasks = new List<Task>();
             foreach (var item in VmInfos)
             {
-                tasks.Add(Task.Run(() => item.VMIsntallAgentMessage = Install(item)));
+                tasks.Add(Task.Run(() =>
+                {
+                    item.VMIsntallAgentMessage = Install(item);
+                    item.VMAgentInstall = item.VMIsntallAgentMessage == string.Empty;
+                }));
                 Thread.Sleep(5000);
             }
 
