@@ -143,8 +143,8 @@ namespace MideVio.Views.UserControls.Job.File
             if (!HasDummyNode(expandedNode))
                 return;
 
-            // The placeholder is removed before listing, so if listing fails the node stays empty
-            // and is not reloaded on later expands.
+            // The placeholder is removed before listing and put back if listing fails, so a later
+            // expand tries again.
             expandedNode.Nodes.Clear();
             // Column 1 holds the full path that GetListDirectory needs.
             string directoryName = expandedNode.GetValue(1).ToString();
@@ -161,6 +161,8 @@ namespace MideVio.Views.UserControls.Job.File
             }
             catch (Exception ex)
             {
+                expandedNode.Nodes.Clear();
+                AddDummyNode(expandedNode);
                 UtilsDesktopApp.ShowMessage(ex.Message, "SyvoLor Desktop", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
         }
