@@ -381,9 +381,10 @@ partial class UcPbAgentSelectDirectory : UserControl
         }
         catch (Exception exc)
         {
-
+            node.Nodes.Clear();
+            AddDummyNode(treeList, node);
             // Any failure is shown as a message, and the walk then stops at this node because no
-            // children were added.
+            // children were added; the placeholder is put back so a later expand tries again.
             UtilsDesktopApp.ShowMessage(exc.Message);
         }
     }
@@ -550,6 +551,8 @@ partial class UcPbAgentSelectDirectory : UserControl
         }
         catch (Exception exception)
         {
+            e.Node.Nodes.Clear();
+            AddDummyNode(e.Node.TreeList, e.Node);
             UtilsDesktopApp.ShowMessage($"Could not connect to the source server, please try again!\n{exception.Message}");
         }
     }
