@@ -27,7 +27,7 @@ namespace EltaZa.Backup.Docker
         /// Writes one JSON file per swarm service, named by service ID. DesktopDocker writes under
         /// backupDirectory\Service; other types go through SaveSwarmDataToLinuxAsync.
         /// </summary>
-        public async void ServiceBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
+        public void ServiceBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
         {
             // The folder is built by string concatenation with a backslash separator, not
             // Path.Combine.
@@ -42,11 +42,11 @@ namespace EltaZa.Backup.Docker
                 {
                     if (type==DockerType.Windows)
                     {
-                        await SaveAsJsonAsync(service, Path.Combine(serviceDirectory,service.ID));
+                        SaveAsJsonAsync(service, Path.Combine(serviceDirectory,service.ID)).GetAwaiter().GetResult();
                     }
                     else
                     {
-                        await SaveSwarmDataToLinuxAsync(ip, username, password, service, serviceDirectory, service.ID + ".json");
+                        SaveSwarmDataToLinuxAsync(ip, username, password, service, serviceDirectory, service.ID + ".json").GetAwaiter().GetResult();
                     }
                 }
             }
@@ -61,7 +61,7 @@ namespace EltaZa.Backup.Docker
         /// <summary>
         /// Writes one JSON file per swarm config, named by config ID, under backupDirectory\Config.
         /// </summary>
-        public async void ConfigBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
+        public void ConfigBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
         {
             var configsDirectory = backupDirectory + @"\Config";
             try
@@ -72,11 +72,11 @@ namespace EltaZa.Backup.Docker
                 {
                     if (type == DockerType.Windows)
                     {
-                        await SaveAsJsonAsync(config, Path.Combine(configsDirectory, config.ID));
+                        SaveAsJsonAsync(config, Path.Combine(configsDirectory, config.ID)).GetAwaiter().GetResult();
                     }
                     else
                     {
-                        await SaveSwarmDataToLinuxAsync(ip, username, password, config, configsDirectory, config.ID + ".json");
+                        SaveSwarmDataToLinuxAsync(ip, username, password, config, configsDirectory, config.ID + ".json").GetAwaiter().GetResult();
                     }
                 }
             }
@@ -88,7 +88,7 @@ namespace EltaZa.Backup.Docker
         /// <summary>
         /// Writes one JSON file per swarm secret, named by secret ID, under backupDirectory\Secret.
         /// </summary>
-        public async void SecretBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
+        public void SecretBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
         {
 
             var secretDirectory = backupDirectory + @"\Secret";
@@ -100,11 +100,11 @@ namespace EltaZa.Backup.Docker
                 {
                     if (type == DockerType.Windows)
                     {
-                        await SaveAsJsonAsync(secret, Path.Combine(secretDirectory, secret.ID));
+                        SaveAsJsonAsync(secret, Path.Combine(secretDirectory, secret.ID)).GetAwaiter().GetResult();
                     }
                     else
                     {
-                        await SaveSwarmDataToLinuxAsync(ip, username, password, secret, secretDirectory, secret.ID + ".json");
+                        SaveSwarmDataToLinuxAsync(ip, username, password, secret, secretDirectory, secret.ID + ".json").GetAwaiter().GetResult();
                     }
                 }
             }
@@ -117,7 +117,7 @@ namespace EltaZa.Backup.Docker
         /// <summary>
         /// Writes one JSON file per swarm node, named by node ID, under backupDirectory\Node.
         /// </summary>
-        public async void NodeBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
+        public void NodeBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
         {
             var nodeDirectory = backupDirectory + @"\Node";
             try
@@ -128,11 +128,11 @@ namespace EltaZa.Backup.Docker
                 {
                     if (type == DockerType.Windows)
                     {
-                        await SaveAsJsonAsync(node, Path.Combine(nodeDirectory, node.ID));
+                        SaveAsJsonAsync(node, Path.Combine(nodeDirectory, node.ID)).GetAwaiter().GetResult();
                     }
                     else
                     {
-                        await SaveSwarmDataToLinuxAsync(ip, username, password, node, nodeDirectory, node.ID + ".json");
+                        SaveSwarmDataToLinuxAsync(ip, username, password, node, nodeDirectory, node.ID + ".json").GetAwaiter().GetResult();
                     }
                 }
             }
@@ -144,7 +144,7 @@ namespace EltaZa.Backup.Docker
         /// <summary>
         /// Writes the single swarm inspect result under backupDirectory\swarm.
         /// </summary>
-        public async void InspectSwarmBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
+        public void InspectSwarmBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
         {
             try
             {
@@ -153,11 +153,11 @@ namespace EltaZa.Backup.Docker
                 var inspectSwarm = client.Swarm.InspectSwarmAsync().GetAwaiter().GetResult();
                 if (type == DockerType.Windows)
                 {
-                    await SaveAsJsonAsync(inspectSwarm, Path.Combine(swarmDirectory, inspectSwarm.ID));
+                    SaveAsJsonAsync(inspectSwarm, Path.Combine(swarmDirectory, inspectSwarm.ID)).GetAwaiter().GetResult();
                 }
                 else
                 {
-                    await SaveSwarmDataToLinuxAsync(ip, username, password, inspectSwarm, swarmDirectory, inspectSwarm.ID + ".json");
+                    SaveSwarmDataToLinuxAsync(ip, username, password, inspectSwarm, swarmDirectory, inspectSwarm.ID + ".json").GetAwaiter().GetResult();
                 }
             }
             catch (Exception ex)
@@ -170,7 +170,7 @@ namespace EltaZa.Backup.Docker
         /// Files here are named by network name rather than ID. Unlike the other methods, nothing
         /// is wrapped in PbException, so errors surface as they are.
         /// </summary>
-        public async void NetworkBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
+        public void NetworkBackup(DockerClient client, string backupDirectory, DockerType type, string ip, string username, string password)
         {
 
             var networksDirectory = backupDirectory+ @"\Networks";
@@ -180,11 +180,11 @@ namespace EltaZa.Backup.Docker
             {
                 if (type == DockerType.Windows)
                 {
-                    await SaveAsJsonAsync(network, Path.Combine(networksDirectory, network.Name));
+                    SaveAsJsonAsync(network, Path.Combine(networksDirectory, network.Name)).GetAwaiter().GetResult();
                 }
                 else
                 {
-                    await SaveSwarmDataToLinuxAsync(ip, username, password, network, networksDirectory, network.Name + ".json");
+                    SaveSwarmDataToLinuxAsync(ip, username, password, network, networksDirectory, network.Name + ".json").GetAwaiter().GetResult();
                 }
                 
             }
