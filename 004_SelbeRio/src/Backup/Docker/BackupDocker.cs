@@ -32,7 +32,10 @@ public class BackupDocker
 
             foreach (ImagesListResponse t in images)
             {
-                result.AddRange(t.RepoTags);
+                if (t.RepoTags != null)
+                {
+                    result.AddRange(t.RepoTags);
+                }
             }
             return result;
         }
