@@ -82,7 +82,7 @@ public class WindowsAccountManagement
                     user.Value,
                     InheritanceFlags.ContainerInherit |
                     InheritanceFlags.ObjectInherit,
-                    PropagationFlags.NoPropagateInherit,
+                    PropagationFlags.None,
                     AccessControlType.Allow);
                 dSecurity.AddAccessRule(accessRule);
             }
