@@ -50,12 +50,11 @@ public partial class OneDriveManagerTransfer : ICreateDirectoryTransfer, IDelete
             }
             else
             {
-                url = "https://graph.microsoft.com/v1.0/me/drive/root:/" + normalizedPath.Trim('/') + ":/children?$select=name,size,lastModifiedDateTime,folder,file";
+                url = "https://graph.microsoft.com/v1.0/me/drive/root:/" + string.Join("/", normalizedPath.Trim('/').Split('/').Select(Uri.EscapeDataString)) + ":/children?$select=name,size,lastModifiedDateTime,folder,file";
             }
 
-            // These headers go on the shared client, so the token and gzip setting also apply to
-            // every later request made through HttpClient.
-            HttpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _currentAccessToken);
+            // The gzip header goes on the shared client, so it also applies to every later request
+            // made through HttpClient.
             // The check keeps repeated calls from adding a second gzip entry to the shared
             // Accept-Encoding header.
             if (!HttpClient.DefaultRequestHeaders.AcceptEncoding.Any(e => e.Value.Equals("gzip")))
@@ -71,7 +70,9 @@ public partial class OneDriveManagerTransfer : ICreateDirectoryTransfer, IDelete
 
                 // ResponseHeadersRead lets the body be deserialized straight from the stream
                 // instead of being buffered first.
-                using var response = await HttpClient.GetAsync(url, HttpCompletionOption.ResponseHeadersRead)
+                using var request = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, url);
+                request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _currentAccessToken);
+                using var response = await HttpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead)
                     .ConfigureAwait(false);
                 response.EnsureSuccessStatusCode();
                 var stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
