@@ -13,6 +13,8 @@ namespace EltaZa.Transfer.OneDriveTransfer
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
 
             _currentAccessToken = await _accessTokenProvider();
+            while (endpoint != null)
+            {
             // Configure the HTTP request
             using var request = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, endpoint);
             request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _currentAccessToken);
@@ -32,9 +34,12 @@ namespace EltaZa.Transfer.OneDriveTransfer
             // so a file with the same name is skipped. Only the first match is returned.
             var matchedFolder = ((IEnumerable<dynamic>)data.value).FirstOrDefault(f => f.name == folderName && f.folder != null);
 
-            if (matchedFolder == null)
-                return null;
-            return matchedFolder;
+            if (matchedFolder != null)
+                return matchedFolder;
+
+            endpoint = (string)data["@odata.nextLink"];
+            }
+            return null;
 
         }
     }
