@@ -121,7 +121,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             // Build the download URL and send an HTTP GET request.
             var downloadUrl = $"https://graph.microsoft.com/v1.0/me/drive/items/{fileId}/content";
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, downloadUrl);
-            HttpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _currentAccessToken);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _currentAccessToken);
 
             // Use HttpCompletionOption.ResponseHeadersRead for efficient by-passing of content read.
             // The response stays open so that the caller can read the returned stream.
@@ -217,7 +217,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             var downloadApiUrl = $"https://graph.microsoft.com/v1.0/me/drive/items/{fileId}/content";
 
             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, downloadApiUrl);
-            HttpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _currentAccessToken);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _currentAccessToken);
 
             using (HttpResponseMessage response = await HttpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead))
             {
@@ -788,7 +788,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                 pathSegments.AddRange(segments);
             }
 
-            filePath = String.Join("/", pathSegments);
+            filePath = String.Join("/", pathSegments.Select(Uri.EscapeDataString));
             var targetUrl = $@"https://graph.microsoft.com/v1.0/me/drive/root:/{filePath}:/content";
             using var client = new HttpClient();
             { 
