@@ -150,25 +150,32 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 {
                     case DeleteAction.DeleteFile:
                         {
-                            // maxFileCount 1 returns only the first name at or after the prefix,
-                            // so the exact-name check below sees a file only when it sorts first,
-                            // e.g. "a.txt" rather than "a.txt.bak".
-                            var fileToDelete = (await _b2Client.Files.GetListWithPrefixOrDemiliter(
-                                                   startFileName: "",
-                                                   prefix: relativePath,
-                                                   delimiter: null, // flat list for exact path
-                                                   maxFileCount: 1,
-                                                   bucketId: bucketId2,
-                                                   cancellationToken: cancellationToken))
-                                                .Files.FirstOrDefault(f => f.FileName == relativePath);
-
-                            if (fileToDelete == null)
+                            // Every version of the exact name is deleted, so an older one does not
+                            // reappear; versions are listed from that name on, and the listing
+                            // stops once the next page starts past it.
+                            var deleted = false;
+                            string startFileName = relativePath;
+                            string startFileId = "";
+                            do
                             {
-                                return false;
-                            }
+                                var page = await _b2Client.Files.GetVersions(
+                                                   startFileName ?? "",
+                                                   startFileId ?? "",
+                                                   100,
+                                                   bucketId2,
+                                                   cancellationToken);
 
-                            await _b2Client.Files.Delete(fileToDelete.FileId, fileToDelete.FileName, cancellationToken);
-                            return true;
+                                foreach (var file in page.Files.Where(f => f.FileName == relativePath))
+                                {
+                                    await _b2Client.Files.Delete(file.FileId, file.FileName, cancellationToken);
+                                    deleted = true;
+                                }
+
+                                startFileName = page.NextFileName;
+                                startFileId = page.NextFileId;
+                            } while (startFileName == relativePath);
+
+                            return deleted;
                         }
 
                     case DeleteAction.DeleteDirectory:
@@ -179,25 +186,27 @@ namespace EltaZa.Transfer.BackblazeTransfer
                                 relativePath += "/";
                             }
 
-                            // 1. Delete all content under the prefix – files & subdirectories & .keep
-                            string startFileName = null;
+                            // 1. Delete every version of all content under the prefix – files & subdirectories & .keep;
+                            // versions are listed from the prefix on, and the listing stops once the next page starts past it
+                            string startFileName = relativePath;
+                            string startFileId = "";
                             do
                             {
-                                var page = await _b2Client.Files.GetListWithPrefixOrDemiliter(
-                                                   startFileName: startFileName,
-                                                   prefix: relativePath,
-                                                   delimiter: null, // recursive listing
-                                                   maxFileCount: 10_000,
-                                                   bucketId: bucketId2,
-                                                   cancellationToken: cancellationToken);
+                                var page = await _b2Client.Files.GetVersions(
+                                                   startFileName ?? "",
+                                                   startFileId ?? "",
+                                                   10_000,
+                                                   bucketId2,
+                                                   cancellationToken);
 
-                                foreach (var file in page.Files)
+                                foreach (var file in page.Files.Where(f => f.FileName.StartsWith(relativePath, StringComparison.Ordinal)))
                                 {
                                     await _b2Client.Files.Delete(file.FileId, file.FileName, cancellationToken);
                                 }
 
                                 startFileName = page.NextFileName;
-                            } while (!string.IsNullOrEmpty(startFileName));
+                                startFileId = page.NextFileId;
+                            } while (!string.IsNullOrEmpty(startFileName) && startFileName.StartsWith(relativePath, StringComparison.Ordinal));
 
                             // 2. Explicitly look for the “.keep” placeholder
                             var keepFileName = relativePath + ".keep";
