@@ -138,10 +138,9 @@ namespace EltaZa.Backup.Docker
 
             process.Start();
 
-            // Reading stdout fully before stderr can block if the process fills the stderr buffer
-            // first.
+            var errorTask = process.StandardError.ReadToEndAsync();
             var output = process.StandardOutput.ReadToEnd();
-            var error = process.StandardError.ReadToEnd();
+            var error = errorTask.GetAwaiter().GetResult();
 
             process.WaitForExit();
 
