@@ -251,8 +251,9 @@ public class BackupDocker
             }
         };
         process.Start();
+        var errorTask = process.StandardError.ReadToEndAsync();
         var output = process.StandardOutput.ReadToEnd();
-        var error = process.StandardError.ReadToEnd();
+        var error = errorTask.GetAwaiter().GetResult();
         process.WaitForExit();
         if (!string.IsNullOrWhiteSpace(error))
         {
