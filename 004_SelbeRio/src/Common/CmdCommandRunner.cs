@@ -25,8 +25,9 @@ public class CmdCommandRunner
 
         process.Start();
 
-        var standardOutput     = process.StandardOutput.ReadToEnd();
-        var standardOutputFail = process.StandardError.ReadToEnd();
+        var standardOutputFailTask = process.StandardError.ReadToEndAsync();
+        var standardOutput         = process.StandardOutput.ReadToEnd();
+        var standardOutputFail     = standardOutputFailTask.GetAwaiter().GetResult();
 
         process.WaitForExit();
 
