@@ -93,10 +93,10 @@ list shadows all
             {
                 using (var process = Process.Start(psi))
                 {
-                    // Stdout is read fully before stderr; a process that fills the stderr pipe
-                    // first would block both sides.
-                    var stdOut = await process.StandardOutput.ReadToEndAsync();
-                    var stdErr = await process.StandardError.ReadToEndAsync();
+                    var stdOutTask = process.StandardOutput.ReadToEndAsync();
+                    var stdErrTask = process.StandardError.ReadToEndAsync();
+                    var stdOut = await stdOutTask;
+                    var stdErr = await stdErrTask;
 
                     output = stdOut + "\n" + stdErr;
                     process.WaitForExit();
@@ -175,8 +175,9 @@ list shadows all
             {
                 using (var process = Process.Start(psi))
                 {
+                    var stdErrTask = process.StandardError.ReadToEndAsync();
                     var stdOut = process.StandardOutput.ReadToEnd();
-                    var stdErr = process.StandardError.ReadToEnd();
+                    var stdErr = stdErrTask.GetAwaiter().GetResult();
 
                     output = stdOut + "\n" + stdErr;
                     process.WaitForExit();
