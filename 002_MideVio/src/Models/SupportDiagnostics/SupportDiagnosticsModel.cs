@@ -21,7 +21,8 @@ namespace MideVio.Models.SupportDiagnostics
                     RedirectStandardOutput = true,
                     RedirectStandardError = true
                 });
-                var output = process!.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                var errorTask = process!.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEnd() + errorTask.GetAwaiter().GetResult();
                 process.WaitForExit();
                 return output.Trim();
             }
