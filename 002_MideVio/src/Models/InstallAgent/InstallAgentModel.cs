@@ -125,11 +125,13 @@ namespace MideVio.Models.InstallAgent
                 };
 
                 var process = Process.Start(netUseInfo);
+                _ = process.StandardOutput.ReadToEndAsync();
+                var errorTask = process.StandardError.ReadToEndAsync();
                 await process.WaitForExitAsync();
 
                 if (process.ExitCode != 0)
                 {
-                    var error = await process.StandardError.ReadToEndAsync();
+                    var error = await errorTask;
                     throw new Exception("Failed to map network drive: " + error);
                 }
             }
