@@ -104,15 +104,19 @@ public class PbAgentJob : IPbAgentJob
 
                 // خواندن پاسخ از سرور
                 int bytesRead;
+                var receivedBuilder = new StringBuilder();
+                var decoder = Encoding.UTF8.GetDecoder();
+                var chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
                 while ((bytesRead = await stream.ReadAsync(buffer, 0, buffer.Length)) > 0)
                 {
                     // پردازش داده‌های دریافتی
-                    string response = Encoding.UTF8.GetString(buffer, 0, bytesRead);
-                    // Replies may end with an "<EOF>" marker, which is stripped before parsing. A
-                    // partial first chunk makes the deserializer throw.
-                    listDireInfo = JsonConvert.DeserializeObject<List<DriveInfoSummary>>(response.Replace("<EOF>", string.Empty));
-                    break;
+                    int charCount = decoder.GetChars(buffer, 0, bytesRead, chars, 0);
+                    receivedBuilder.Append(chars, 0, charCount);
+                    if (receivedBuilder.ToString().Contains("<EOF>"))
+                        break;
                 }
+                string response = receivedBuilder.ToString();
+                listDireInfo = JsonConvert.DeserializeObject<List<DriveInfoSummary>>(response.Replace("<EOF>", string.Empty));
 
                 // A "null" JSON reply or an immediately closed stream yields an empty list rather
                 // than null.
@@ -143,15 +147,19 @@ public class PbAgentJob : IPbAgentJob
 
                 // خواندن پاسخ از سرور
                 int bytesRead;
+                var receivedBuilder = new StringBuilder();
+                var decoder = Encoding.UTF8.GetDecoder();
+                var chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
                 while ((bytesRead = await stream.ReadAsync(buffer, 0, buffer.Length)) > 0)
                 {
                     // پردازش داده‌های دریافتی
-                    string response = Encoding.UTF8.GetString(buffer, 0, bytesRead);
-                    // Same single-read rule as the partition list: the whole directory listing
-                    // must arrive in one read.
-                    listDirectoryInfo = JsonConvert.DeserializeObject<List<DirectoryInfoSummary>>(response.Replace("<EOF>", string.Empty));
-                    break;
+                    int charCount = decoder.GetChars(buffer, 0, bytesRead, chars, 0);
+                    receivedBuilder.Append(chars, 0, charCount);
+                    if (receivedBuilder.ToString().Contains("<EOF>"))
+                        break;
                 }
+                string response = receivedBuilder.ToString();
+                listDirectoryInfo = JsonConvert.DeserializeObject<List<DirectoryInfoSummary>>(response.Replace("<EOF>", string.Empty));
 
                 return listDirectoryInfo ?? new List<DirectoryInfoSummary>();
             }
@@ -180,20 +188,22 @@ public class PbAgentJob : IPbAgentJob
 
                 // خواندن پاسخ از سرور
                 int bytesRead;
+                var receivedBuilder = new StringBuilder();
+                var decoder = Encoding.UTF8.GetDecoder();
+                var chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
                 while ((bytesRead = await stream.ReadAsync(buffer, 0, buffer.Length)) > 0)
                 {
                     // پردازش داده‌های دریافتی
-                    string response = Encoding.UTF8.GetString(buffer, 0, bytesRead);
-                    // Unlike the other list calls, this keeps reading while a chunk deserializes
-                    // to null. Each chunk is parsed alone and is not appended to earlier ones.
-                    listDirectoryInfo = JsonConvert.DeserializeObject<List<DirectoryInfoSummary>>(response.Replace("<EOF>", string.Empty));
-                    
-                    if(listDirectoryInfo!=null)
+                    int charCount = decoder.GetChars(buffer, 0, bytesRead, chars, 0);
+                    receivedBuilder.Append(chars, 0, charCount);
+                    if (receivedBuilder.ToString().Contains("<EOF>"))
                         break;
                 }
+                string response = receivedBuilder.ToString();
+                listDirectoryInfo = JsonConvert.DeserializeObject<List<DirectoryInfoSummary>>(response.Replace("<EOF>", string.Empty));
 
-                // An empty list is returned if the stream ends before any chunk parses to a
-                // non-null list.
+                // A "null" JSON reply or an immediately closed stream yields an empty list rather
+                // than null.
                 return listDirectoryInfo ?? new List<DirectoryInfoSummary>();
             }
         }
