@@ -231,8 +231,9 @@ namespace MideVio.Models.Job.Docker
             }
         }
         /// <summary>
-        /// Agent protocol used below: one JSON DockerCommandDetails is sent as UTF-8, then a single
-        /// read of up to 64 KB is taken as the whole reply. A reply split over several TCP segments
+        /// Agent protocol used below: one JSON DockerCommandDetails is sent as UTF-8. The image and
+        /// volume lists gather reads until the end marker; the health, swarm and connection checks take a
+        /// single read of up to 64 KB as the whole reply, so a reply split over several TCP segments
         /// is cut at the first segment.
         /// </summary>
         public async Task<string> HealthCheckDockerAgentAsync(string destinationAddress)
