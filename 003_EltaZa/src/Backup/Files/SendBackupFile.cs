@@ -65,10 +65,12 @@ public class SendBackupFile
 
         var received = new StringBuilder();
         var buffer = new byte[65536];
+        var decoder = Encoding.UTF8.GetDecoder();
+        var charBuffer = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
         int bytesRead;
         while ((bytesRead = await stream.ReadAsync(buffer, 0, buffer.Length, cancellationToken)) > 0)
         {
-            received.Append(Encoding.UTF8.GetString(buffer, 0, bytesRead));
+            received.Append(charBuffer, 0, decoder.GetChars(buffer, 0, bytesRead, charBuffer, 0));
             if (received.ToString().Contains(AgentSpecifications.EndOfFile))
             {
                 var listFileInfo = JsonConvert.DeserializeObject<List<FileInfoSummary>>(received.Replace(AgentSpecifications.EndOfFile, "").ToString());
