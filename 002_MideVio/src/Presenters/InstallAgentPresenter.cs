@@ -129,7 +129,7 @@ namespace MideVio.Presenters
             })).GetAwaiter().GetResult();
         }
 
-        private void DownloadNewVersionApp(object? reder, EventArgs e)
+        private void DownloadNewVersionApp(object? sender, EventArgs e)
         {
             Task.Run((async () =>
                 {

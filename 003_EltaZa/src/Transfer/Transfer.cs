@@ -11,8 +11,8 @@ using System.Threading.Tasks;
 namespace EltaZa.Transfer
 {
     /// <summary>
-    /// Facade over two collaborators: file moves, checksums and downloads go to rx, while folder,
-    /// listing, delete and space calls go to ry. It adds no logic, so null handling and errors are
+    /// Facade over two collaborators: file moves, checksums and downloads go to _fileTransfer, while folder,
+    /// listing, delete and space calls go to _managerTransfer. It adds no logic, so null handling and errors are
     /// whatever those implementations do.
     /// </summary>
     public class Transfer : ITransfer
@@ -22,12 +22,12 @@ namespace EltaZa.Transfer
         /// Set once in the constructor and never reassigned; the constructor does not check for
         /// null, so a null here only fails on first use.
         /// </summary>
-        private IFileTransfer rx;
-        private IManagerTransfer ry;
+        private IFileTransfer _fileTransfer;
+        private IManagerTransfer _managerTransfer;
         public Transfer(IFileTransfer fileTransfer, IManagerTransfer managerTransfer)
         {
-            this.rx = fileTransfer;
-            this.ry = managerTransfer;
+            _fileTransfer = fileTransfer;
+            _managerTransfer = managerTransfer;
         }
 
 
@@ -37,13 +37,13 @@ namespace EltaZa.Transfer
         /// </summary>
         public IAsyncEnumerable<FileBackupDetails> UploadIterativeAsync(UploadItem uploadItem, CancellationToken cancellationToken)
         {
-            return rx.UploadIterativeAsync(uploadItem, cancellationToken);
+            return _fileTransfer.UploadIterativeAsync(uploadItem, cancellationToken);
         }
 
 
         public async Task<List<FileBackupDetails>> UploadBatchAsync(UploadItem uploadItem, CancellationToken cancellationToken)
         {
-            return await rx.UploadBatchAsync(uploadItem, cancellationToken);
+            return await _fileTransfer.UploadBatchAsync(uploadItem, cancellationToken);
         }
 
 
@@ -52,7 +52,7 @@ namespace EltaZa.Transfer
         /// </summary>
         public async Task<ExecutionStatus> DownloadFileAsync(string localPath, string remotePath, byte[] aesKey = null)
         {
-            return await rx.DownloadFileAsync(localPath, remotePath, aesKey);
+            return await _fileTransfer.DownloadFileAsync(localPath, remotePath, aesKey);
         }
 
 
@@ -61,7 +61,7 @@ namespace EltaZa.Transfer
         /// </summary>
         public async Task<Stream?> DownloadStreamAsync(string remotePath)
         {
-            return await rx.DownloadStreamAsync(remotePath);
+            return await _fileTransfer.DownloadStreamAsync(remotePath);
         }
 
         /// <summary>
@@ -70,18 +70,18 @@ namespace EltaZa.Transfer
         /// </summary>
         public async Task<string?> GetChecksumFileAsync(string filePath, CancellationToken cancellationToken, string destinationId = "", string staticToken = "")
         {
-            return await rx.GetChecksumFileAsync(filePath, cancellationToken, destinationId, staticToken);
+            return await _fileTransfer.GetChecksumFileAsync(filePath, cancellationToken, destinationId, staticToken);
         }
 
 
         public async Task<bool> CreateDirectoryAsync(string directoryPath)
         {
-            return await ry.CreateDirectoryAsync(directoryPath);
+            return await _managerTransfer.CreateDirectoryAsync(directoryPath);
         }
 
         public async Task<bool> IsFileExistsAsync(string filePath)
         {
-            return await ry.IsFileExistsAsync(filePath);
+            return await _managerTransfer.IsFileExistsAsync(filePath);
         }
 
         /// <summary>
@@ -90,22 +90,22 @@ namespace EltaZa.Transfer
         /// </summary>
         public async Task<bool> IsDirectoryExistsAsync(string usernameForCheck)
         {
-            return await ry.IsDirectoryExistsAsync(usernameForCheck);
+            return await _managerTransfer.IsDirectoryExistsAsync(usernameForCheck);
         }
 
         public async Task<List<TransferItem>> GetFileAndDirectoryAsync(string path)
         {
-            return await ry.GetFileAndDirectoryAsync(path);
+            return await _managerTransfer.GetFileAndDirectoryAsync(path);
         }
 
         public async Task<List<TransferItem>> GetAllFilesAsync(string path)
         {
-            return await ry.GetAllFilesAsync(path);
+            return await _managerTransfer.GetAllFilesAsync(path);
         }
 
         public async Task<bool> DeleteFileAndDirectoryAsync(DeleteAction actionDelete, string path)
         {
-            return await ry.DeleteFileAndDirectoryAsync(actionDelete, path);
+            return await _managerTransfer.DeleteFileAndDirectoryAsync(actionDelete, path);
         }
 
         /// <summary>
@@ -114,13 +114,13 @@ namespace EltaZa.Transfer
         /// </summary>
         public async Task<long> GetSpaceUsedOnServerAsync(string destinationId = "", string staticToken = "")
         {
-            return await ry.GetSpaceUsedOnServerAsync(destinationId, staticToken);
+            return await _managerTransfer.GetSpaceUsedOnServerAsync(destinationId, staticToken);
         }
 
 
         public async Task<long> GetAvailableSpaceOnServerAsync()
         {
-            return await ry.GetAvailableSpaceOnServerAsync();
+            return await _managerTransfer.GetAvailableSpaceOnServerAsync();
         }
     }
 

@@ -56,7 +56,7 @@ public class PreparingSendBackup<T> where T : SendBackupItem
 
             foreach (var item in listFileInfo)
             {
-                string f;
+                string remoteFilePath;
                 FileBackupDetails fileDetails;
                 switch (sendBackupItem)
                 {
@@ -64,24 +64,24 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                     {
                         // Dropping everything up to the last colon removes the drive letter, for
                         // example "C:\a\b.txt" becomes "<root>/a/b.txt".
-                        f = (newRemoteDestinationPath + "/" + item.FullName.Split(':').Last()).Replace(@"\", @"/").Replace("//", "/");
+                        remoteFilePath = (newRemoteDestinationPath + "/" + item.FullName.Split(':').Last()).Replace(@"\", @"/").Replace("//", "/");
                         break;
                     }
                     case SendBackupSqlDbItem:
                     {
-                        f = (newRemoteDestinationPath + "/" + item.FullName.Split('\\').Last()).Replace(@"\", @"/").Replace("//", "/");
+                        remoteFilePath = (newRemoteDestinationPath + "/" + item.FullName.Split('\\').Last()).Replace(@"\", @"/").Replace("//", "/");
                         break;
                     }
                     case SendBackupDeviceItem sendBackupDeviceItem:
                     {
-                        f = newRemoteDestinationPath + "/" + new FileInfo(sendBackupDeviceItem.FilePath).Name;
+                        remoteFilePath = newRemoteDestinationPath + "/" + new FileInfo(sendBackupDeviceItem.FilePath).Name;
                         break;
                     }
                     case SendBackupIppbxItem sendBackupIppbxItem:
                     {
                         // Keeps the path from the source folder's last name onward; when that name
                         // is missing IndexOf gives -1 and the range throws.
-                        f = (newRemoteDestinationPath + @"/" + item.FullName[item.FullName.IndexOf(sendBackupIppbxItem.DirectoryPath.Split('\\').Last() ?? "", StringComparison.Ordinal)..]).Replace(@"\", @"/").Replace("//", "/");
+                        remoteFilePath = (newRemoteDestinationPath + @"/" + item.FullName[item.FullName.IndexOf(sendBackupIppbxItem.DirectoryPath.Split('\\').Last() ?? "", StringComparison.Ordinal)..]).Replace(@"\", @"/").Replace("//", "/");
                         break;
                     }
                     case SendBackupPbAgentItem sendBackupPbAgentItem:
@@ -89,26 +89,25 @@ public class PreparingSendBackup<T> where T : SendBackupItem
                         // No "/" is added before the path; the text before "Receive
                         // Files-<DirectoryJobId>" is cut off, and the path starts with the
                         // separator that follows that marker.
-                        f = newRemoteDestinationPath + item.FullName.Split(':').Last().Replace(@"\", @"/").Replace("//", "/").Split(new[] { "Receive Files-" + sendBackupPbAgentItem.DirectoryJobId }, StringSplitOptions.None).Last();
+                        remoteFilePath = newRemoteDestinationPath + item.FullName.Split(':').Last().Replace(@"\", @"/").Replace("//", "/").Split(new[] { "Receive Files-" + sendBackupPbAgentItem.DirectoryJobId }, StringSplitOptions.None).Last();
                         break;
                     }
                     case SendBackupEmailItem sendBackupEmailItem:
                     {
-                        f = (newRemoteDestinationPath + @"/" + item.FullName[item.FullName.IndexOf(sendBackupEmailItem.DirectoryPath.Split('\\').Last() ?? "", StringComparison.Ordinal)..]).Replace(@"\", @"/").Replace("//", "/");
+                        remoteFilePath = (newRemoteDestinationPath + @"/" + item.FullName[item.FullName.IndexOf(sendBackupEmailItem.DirectoryPath.Split('\\').Last() ?? "", StringComparison.Ordinal)..]).Replace(@"\", @"/").Replace("//", "/");
                         break;
                     }
                     case SendBackupDockerItem sendBackupDockerItem:
                     {
-                        f = (newRemoteDestinationPath + @"/" + item.FullName[item.FullName.IndexOf(sendBackupDockerItem.DirectoryPath.Split('\\').Last() ?? "", StringComparison.Ordinal)..]).Replace(@"\", @"/").Replace("//", "/");
+                        remoteFilePath = (newRemoteDestinationPath + @"/" + item.FullName[item.FullName.IndexOf(sendBackupDockerItem.DirectoryPath.Split('\\').Last() ?? "", StringComparison.Ordinal)..]).Replace(@"\", @"/").Replace("//", "/");
                         break;
                     }
                     default:
                         // An unlisted item type gets an empty remote path.
-                        f = string.Empty;
+                        remoteFilePath = string.Empty;
                         break;
                 }
 
-                var remoteFilePath = f;
                 fileDetails = new FileBackupDetails
                 {
                     // Numbered among the kept files only, so the numbers run without gaps: the

@@ -81,18 +81,18 @@ public class UnitOfWork : IDisposable
         {
             // This uses the context's own connection, not a new one, and the using block disposes
             // it when it ends.
-            var opened1 = _dbContext.Database.GetDbConnection();
-            using (opened1)
+            var connection = _dbContext.Database.GetDbConnection();
+            using (connection)
             {
-                await opened1.OpenAsync();
+                await connection.OpenAsync();
                 // Single quotes are doubled so that a quote in the table name stays inside the SQL
                 // string literal.
                 var sql = $"PRAGMA table_info('{tableName?.Replace("'", "''")}');";
-                var opened = opened1.CreateCommand();
-                using (opened)
+                var command = connection.CreateCommand();
+                using (command)
                 {
-                    opened.CommandText = sql;
-                    using var reader = await opened.ExecuteReaderAsync();
+                    command.CommandText = sql;
+                    using var reader = await command.ExecuteReaderAsync();
                     while (await reader.ReadAsync())
                     {
                         // Each table_info row describes one column. The match is ordinal and

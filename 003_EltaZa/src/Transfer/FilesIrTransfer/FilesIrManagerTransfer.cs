@@ -26,7 +26,7 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
     };
 
     private const string BaseUrl = "https://my.files.ir/api/v1";
-    private readonly string sn;
+    private readonly string _accessToken;
 
     /// <summary>
     /// Caches the unique IDs of created folders.
@@ -36,7 +36,7 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
 
     public FilesIrManagerTransfer(string accessToken)
     {
-        sn = accessToken;
+        _accessToken = accessToken;
         FolderIdCache = new ConcurrentDictionary<string, string>();
     }
 
@@ -100,7 +100,7 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
             using var request = new HttpRequestMessage(HttpMethod.Post, $"{BaseUrl}/folders");
 
             request.Content = content;
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", sn);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _accessToken);
 
             var response = await HttpClient.SendAsync(request);
 
@@ -189,7 +189,7 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
 
             using var request = new HttpRequestMessage(HttpMethod.Post, $"{BaseUrl}/file-entries/delete");
             request.Content = content;
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", sn);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _accessToken);
 
             var response = await HttpClient.SendAsync(request, cancellationToken);
 
@@ -335,7 +335,7 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
         try
         {
             using var request = new HttpRequestMessage(HttpMethod.Get, url);
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", sn);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _accessToken);
 
             var response = await HttpClient.SendAsync(request);
 
@@ -477,7 +477,7 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
         try
         {
             using var request = new HttpRequestMessage(HttpMethod.Get, url);
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", sn);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _accessToken);
 
             var response = await HttpClient.SendAsync(request);
 
@@ -546,7 +546,7 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
         try
         {
             using var request = new HttpRequestMessage(HttpMethod.Get, url);
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", sn);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _accessToken);
 
             using var response = await HttpClient.SendAsync(request);
 
@@ -602,7 +602,7 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
         {
             using var request = new HttpRequestMessage(HttpMethod.Get, url);
             // Set the Bearer token as detailed in the documentation 
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", sn);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _accessToken);
             request.Headers.Accept.Clear();
             request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
