@@ -146,7 +146,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                 var uploadFolderDateTimeNow = uploadFolderName.Replace('/', '-').Replace(':', '-');
                 var fileBackupDetailsBag =new ConcurrentBag<FileBackupDetails>();
 
-                if (job is { BackupType: 1, ParentJobId: not null })
+                if (job is { BackupType: (int)BackupType.Incremental, ParentJobId: not null })
                 {
                     if (!_jobOperations.TryGetValue((int)job.ParentJobId!, out var parentJobOperation) || parentJobOperation.IsRunning == false)
                     {
@@ -270,7 +270,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     var filteredFileBackup = fileBackupDetailsBag.Where(p => p.MessageStatus.Contains("Cannot perform a differential backup for database")).ToList();
                     foreach (var item in filteredFileBackup)
                     {
-                        job.BackupType = 0;
+                        job.BackupType = (int)BackupType.Full;
                         var newName = item.RemoteFileName.Substring(0, item.RemoteFileName.IndexOf("Differential", StringComparison.Ordinal) - 1);
                         var backupResult = await _jobModel.GetMsSqlDatabaseBackup(job, tempPath, newName, timeNow);
                         if (backupResult == "Backup completed" || backupResult == "Receive completed")
@@ -557,7 +557,7 @@ public partial class ExecuteJobsWorker : BackgroundService
                     {
                         Logger.Log(LogType.Info, "Start backing up ippbx of " + job.JobName + " job", "ddc7e5aa-d94e-4740-860e-07a9b9d7ee07");
 
-                        if (job.BackupType == 1)
+                        if (job.BackupType == (int)BackupType.Incremental)
                         {
                             var backupFileName = string.Empty;
                             var checkFileBackupAvailable = false;

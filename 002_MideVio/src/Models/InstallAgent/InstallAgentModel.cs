@@ -273,7 +273,7 @@ namespace MideVio.Models.InstallAgent
                     { HealthCheckCommandType = SelbeRio.ConnectToMain.Enum.MainHealthCheckCommandType.HealthCheck });
 
 
-                using (var client = new TcpClient(destinationAddress, 1386))
+                using (var client = new TcpClient(destinationAddress, AgentSpecifications.MainHealthCheck))
                 using (NetworkStream stream = client.GetStream())
                 {
                     byte[] buffer = Encoding.UTF8.GetBytes(healthCheckShowSetting);

@@ -89,7 +89,7 @@ public class SendBackupDocker
         {
             // ارسال اطلاعات فولدر به عنوان متادیتا
             var fileAgentCommandDetails = JsonConvert.SerializeObject(fileAgentCommand);
-            using TcpClient client = new TcpClient(sendBackupPbAgentItem.SourceAddress, 1383);
+            using TcpClient client = new TcpClient(sendBackupPbAgentItem.SourceAddress, AgentSpecifications.DockerAgentPort);
             using NetworkStream stream = client.GetStream();
             byte[] data = System.Text.Encoding.UTF8.GetBytes(fileAgentCommandDetails);
             await stream.WriteAsync(data, 0, data.Length, cancellationToken);
@@ -137,7 +137,7 @@ public class SendBackupDocker
             // دریافت فایل‌ها از سمت سرور با استفاده از stream
             await Task.WhenAll(new ConcurrentBag<FileInfoSummary>(listFileInfo).Select(async fileInfo =>
             {
-                TcpClient localClient = new TcpClient(sendBackupPbAgentItem.SourceAddress, 1383);
+                TcpClient localClient = new TcpClient(sendBackupPbAgentItem.SourceAddress, AgentSpecifications.DockerAgentPort);
                 using NetworkStream localStream = localClient.GetStream();
                 var fileInfoSerialized = JsonConvert.SerializeObject(new DockerCommandDetails()
                 {

@@ -60,7 +60,7 @@ public class FtpServerRunner : IFtpServer
     /// <summary>
     /// True when an FTP server accepts connections on the port on this machine.
     /// </summary>
-    public async Task<bool> IsFtpServerRunningAsync(int ftpPort = 21)
+    public async Task<bool> IsFtpServerRunningAsync(int ftpPort = StandardFtpPort)
     {
         try
         {

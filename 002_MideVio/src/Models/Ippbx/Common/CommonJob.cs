@@ -45,7 +45,7 @@ namespace MideVio.Models.Ippbx.Common
                 // cancelled files add nothing.
                 job.SizeTransferredLastExecutionJob =
                     fileDetailsList.Where(p => p.ExecutionStatus == ExecutionStatus.Success)
-                        .Aggregate(0L, (current, fileStatus) => (long)(current + fileStatus.FileSize));
+                        .Aggregate(0L, (current, fileStatus) => current + fileStatus.FileSize);
 
                 // The last file name changes only when the final entry in the list succeeded.
                 // Otherwise the previous run's value is kept. The name is the part after the last

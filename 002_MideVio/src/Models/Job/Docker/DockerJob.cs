@@ -244,7 +244,7 @@ namespace MideVio.Models.Job.Docker
                 {
                     DockerCommandType = DockerCommandType.HealthCheck
                 });
-                using TcpClient client = new TcpClient(destinationAddress, 1383);
+                using TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.DockerAgentPort);
                 using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
@@ -277,7 +277,7 @@ namespace MideVio.Models.Job.Docker
                 {
                     DockerCommandType = DockerCommandType.ImageList
                 });
-                using TcpClient client = new TcpClient(destinationAddress, 1383);
+                using TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.DockerAgentPort);
                 using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
@@ -318,7 +318,7 @@ namespace MideVio.Models.Job.Docker
                 {
                     DockerCommandType = DockerCommandType.VolumeList
                 });
-                using TcpClient client = new TcpClient(destinationAddress, 1383);
+                using TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.DockerAgentPort);
                 using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
@@ -357,7 +357,7 @@ namespace MideVio.Models.Job.Docker
                 {
                     DockerCommandType = DockerCommandType.CheckSwarm
                 });
-                using TcpClient client = new TcpClient(destinationAddress, 1383);
+                using TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.DockerAgentPort);
                 using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
@@ -392,7 +392,7 @@ namespace MideVio.Models.Job.Docker
                     DockerCommandType = DockerCommandType.TestConnection,
                     SourceAddress = GetLocalIPAddress()
                 });
-                using TcpClient client = new TcpClient(destinationAddress, 1383);
+                using TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.DockerAgentPort);
                 using var stream = client.GetStream();
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);
                 stream.Write(exitCommand, 0, exitCommand.Length);
@@ -460,7 +460,7 @@ namespace MideVio.Models.Job.Docker
                 var targetIP = sourceIP.Contains(',')
                                ? job.SourceAddress.Split(',').First()
                                : sourceIP;
-                using TcpClient client = new TcpClient(targetIP, 1383);
+                using TcpClient client = new TcpClient(targetIP, AgentSpecifications.DockerAgentPort);
                 using var stream = client.GetStream();
 
                 var exitCommand = Encoding.UTF8.GetBytes(commanDetails);

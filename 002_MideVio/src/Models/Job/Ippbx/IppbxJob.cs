@@ -111,7 +111,7 @@ namespace MideVio.Models.Job.Ippbx
 
                 var sendBackupIppbxItem = new SendBackupIppbxItem()
                 {
-                    BackupType = (SelbeRio.Backup.Enums.BackupType)(int)job.BackupType,
+                    BackupType = (SelbeRio.Backup.Enums.BackupType)job.BackupType,
                     Transfer = transferFacade,
                     DirectoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Ftp-Server\\IppbxBackup",
                     DateTimeNow = dateTimeNow,

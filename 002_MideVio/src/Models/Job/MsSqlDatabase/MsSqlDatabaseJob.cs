@@ -100,8 +100,8 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                     MssqlCommandType =
                         MssqlCommandType.Backup,
                     Server = job.SourceAddress,
-                    BackupName = $"{databaseForBackup}_{(BackupType)(int)job.BackupType}_{combineToFileNameBackup}.bak",
-                    BackupType = (BackupType)(int)job.BackupType,
+                    BackupName = $"{databaseForBackup}_{(BackupType)job.BackupType}_{combineToFileNameBackup}.bak",
+                    BackupType = (BackupType)job.BackupType,
                     DatabaseName = databaseForBackup,
                     Encryption = false,
                     IsCompressFile = Convert.ToBoolean(job.IsCompressSql)
@@ -125,14 +125,14 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                     ? job.SourceAddress.Split("\\").First()
                     : job.SourceAddress;
                 var address = sqlAddress.Contains(',') ? job.SourceAddress.Split(',').First() : sqlAddress;
-                using var client = new TcpClient(address, 1380);
+                using var client = new TcpClient(address, AgentSpecifications.SqlAgentPort);
                 using var networkStream = client.GetStream();
                 var data = Encoding.UTF8.GetBytes(jsonMessage);
                 networkStream.Write(data, 0, data.Length);
                 var stoppingToken = CancellationToken.None;
                 returnFilePath = await Task.Run(() =>
                     new NetworkStreamWorker().ReceivedFileAsync(networkStream,
-                        $"{rootFilePath}\\{databaseForBackup}_{(BackupType)(int)job.BackupType}_{combineToFileNameBackup}.bak",
+                        $"{rootFilePath}\\{databaseForBackup}_{(BackupType)job.BackupType}_{combineToFileNameBackup}.bak",
                         stoppingToken).GetAwaiter().GetResult(), stoppingToken);
             }
             else
@@ -149,9 +149,9 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                         .DatabaseName(databaseForBackup)
                         .Destination($"{rootFilePath}\\")
                         .BackupName(
-                            $"{databaseForBackup}_{(BackupType)(int)job.BackupType}_{combineToFileNameBackup}.bak")
+                            $"{databaseForBackup}_{(BackupType)job.BackupType}_{combineToFileNameBackup}.bak")
                         .IsCompressFile(Convert.ToBoolean(job.IsCompressSql))
-                        .BackupType((BackupType)(int)job.BackupType)
+                        .BackupType((BackupType)job.BackupType)
                         .Build();
                 } 
                 else
@@ -163,9 +163,9 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
                         .DatabaseName(databaseForBackup)
                         .Destination($"{rootFilePath}\\")
                         .BackupName(
-                            $"{databaseForBackup}_{(BackupType)(int)job.BackupType}_{combineToFileNameBackup}.bak")
+                            $"{databaseForBackup}_{(BackupType)job.BackupType}_{combineToFileNameBackup}.bak")
                         .IsCompressFile(Convert.ToBoolean(job.IsCompressSql))
-                        .BackupType((BackupType)(int)job.BackupType)
+                        .BackupType((BackupType)job.BackupType)
                         .Build();
                 }
                 returnFilePath = await backupMssqlDb.GetBackupAsync();
@@ -190,7 +190,7 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
         {
             var sendBackup = new SendBackupSqlDbItem
             {
-                BackupType = (BackupType)(int)job.BackupType,
+                BackupType = (BackupType)job.BackupType,
                 Transfer = transferFacade,
                 DirectoryPath = directoryPath,
                 DateTimeNow = dateTimeNow,
@@ -232,7 +232,7 @@ public class MsSqlDatabaseJob : IMsSqlDatabaseJob
 
             var jsonMessage = JsonConvert.SerializeObject(mssqlCommandDetails);
 
-            const int port = 1380;
+            const int port = AgentSpecifications.SqlAgentPort;
             using var client = new TcpClient(destinationAddress, port);
             using var stream = client.GetStream();
             var data = Encoding.UTF8.GetBytes(jsonMessage);

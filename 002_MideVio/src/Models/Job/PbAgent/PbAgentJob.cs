@@ -31,8 +31,8 @@ public class PbAgentJob : IPbAgentJob
                 SourceAddress = GetLocalIPAddress()
             });
 
-            // The port must match the one the agent listens on; every method here hardcodes 1381.
-            using (TcpClient client = new TcpClient(destinationAddress, 1381))
+            // The port must match the one the agent listens on; every method here uses AgentSpecifications.FileAgentPort.
+            using (TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.FileAgentPort))
             using (NetworkStream stream = client.GetStream())
             {
                 // ارسال داده
@@ -92,7 +92,7 @@ public class PbAgentJob : IPbAgentJob
         {
             var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.PartitionList});
 
-            using (TcpClient client = new TcpClient(destinationAddress, 1381))
+            using (TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.FileAgentPort))
             using (NetworkStream stream = client.GetStream())
             {
                 // ارسال داده
@@ -135,7 +135,7 @@ public class PbAgentJob : IPbAgentJob
         {
             var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.DirectoryList,GetDirectoryPath = sourcePath});
 
-            using (TcpClient client = new TcpClient(destinationAddress, 1381))
+            using (TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.FileAgentPort))
             using (NetworkStream stream = client.GetStream())
             {
                 // ارسال داده
@@ -176,7 +176,7 @@ public class PbAgentJob : IPbAgentJob
         {
             var param = JsonConvert.SerializeObject(new FileCommandDetails() { DestinationAddress = destinationAddress,FileCommandType = FileCommandType.UserProfileList});
 
-            using (TcpClient client = new TcpClient(destinationAddress, 1381))
+            using (TcpClient client = new TcpClient(destinationAddress, AgentSpecifications.FileAgentPort))
             using (NetworkStream stream = client.GetStream())
             {
                 // ارسال داده
