@@ -196,7 +196,7 @@ namespace DorvoTix.Workers
                         // skips the rest of this job.
                         if (resultInfo.Count > 1)
                         {
-                            //# Last backup of SQL must not be deleted
+                            // Last backup of SQL must not be deleted
                             var lastBackupItem = resultInfo.OrderBy(p => DateTime.ParseExact(p.Name, "MM-dd-yyyy HH-mm-ss", CultureInfo.InvariantCulture)).Last();
                             // Removes the newest entry from the list only, so the retention
                             // filter below never sees it. Nothing on the server is touched

@@ -291,7 +291,7 @@ namespace EltaZa.Backup.Docker
                 {
 
                     sftp.Connect();
-                    // Step 2: Download backup to Windows server
+                    // Download backup to Windows server
                     string backupFilePath = linuxBackupPath ?? "";
                     // FileMode.Create overwrites an existing local file of the same name.
                     using (var fileStream = new FileStream(Path.Combine(windowsBackupPath), FileMode.Create))

@@ -427,7 +427,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             var directoryParentId =
                 await _managerTransfer.GetItemId(itemName: rootDirectory, parentId: null, type: "folder");
 
-            // مرحله دوم: بررسی والد بودن پوشه
+            // بررسی والد بودن پوشه
             if (directoryParentId == null)
                 return ExecutionStatus.Failed;
 

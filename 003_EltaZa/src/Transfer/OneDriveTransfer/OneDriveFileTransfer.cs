@@ -301,7 +301,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             .Select(group => group.ToList())
             .ToList();
 
-        // 2. Allocate an array of unbounded channels.
+        // Allocate an array of unbounded channels.
         var channels = new Channel<FileBackupDetails>[numberOfGroups];
         for (int i = 0; i < numberOfGroups; i++)
         {
@@ -334,7 +334,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
             }, cancellationToken);
         }
 
-        // 5. Iterate over each group's results.
+        // Iterate over each group's results.
         for (var i = 0; i < channels.Length; i++)
         {
             var channel = channels[i];

@@ -64,7 +64,7 @@ partial class UcPbAgentSelectDirectory : UserControl
     }
 
     // =============================================================
-    //  #2a هندلرهای تب
+    //  هندلرهای تب
     // =============================================================
 
     private void InitializeEventHandlers()
@@ -141,7 +141,7 @@ partial class UcPbAgentSelectDirectory : UserControl
     }
 
     // =============================================================
-    //  #2b ساخت ریشه‌های lazy
+    //  ساخت ریشه‌های lazy
     // =============================================================
 
     private async Task AddUserProfileNodes()
@@ -216,7 +216,7 @@ partial class UcPbAgentSelectDirectory : UserControl
     }
 
     // =============================================================
-    //  #2c مقداردهی اولیه — async و lazy-aware
+    //  مقداردهی اولیه — async و lazy-aware
     // =============================================================
 
     /// <summary>
@@ -270,7 +270,7 @@ partial class UcPbAgentSelectDirectory : UserControl
     }
 
     // =============================================================
-    //  #2d مشترک detach/attach
+    //  مشترک detach/attach
     // =============================================================
 
     private void DetachHandlers()
@@ -286,7 +286,7 @@ partial class UcPbAgentSelectDirectory : UserControl
     }
 
     // =============================================================
-    //  #2e مپ کردن selection به درخت‌های lazy (با ریشه‌یابی و lazy load)
+    //  مپ کردن selection به درخت‌های lazy (با ریشه‌یابی و lazy load)
     // =============================================================
 
     /// <summary>
@@ -419,7 +419,7 @@ partial class UcPbAgentSelectDirectory : UserControl
     }
 
     // =============================================================
-    //  #2f رابط UI
+    //  رابط UI
     // =============================================================
 
     private void TreeListDirectory_CustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
