@@ -40,7 +40,12 @@ public class NetworkStreamWorker
                 var bytesRead = await networkStream.ReadAsync(buffer, 0, buffer.Length, stoppingToken);
 
                 if (bytesRead == 0)
+                {
+                    // The sender closed without the marker: the held-back tail is file data too.
+                    var tail = Encoding.GetEncoding(28591).GetBytes(accumulator.ToString());
+                    await fileStream.WriteAsync(tail, 0, tail.Length, stoppingToken);
                     break;
+                }
 
                 // Every chunk is decoded as Latin-1 (one character per byte) and re-encoded before
                 // writing, so the file's bytes are kept as sent and the ASCII markers are still found.

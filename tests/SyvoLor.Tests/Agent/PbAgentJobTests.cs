@@ -28,12 +28,13 @@ public class PbAgentJobTests
         var files = new Dictionary<string, byte[]>
         {
             [@"C:\Data\photo.bin"] = Enumerable.Range(0, 256).Select(i => (byte)i).ToArray(),
-            [@"C:\Data\sub\note.txt"] = Encoding.UTF8.GetBytes("نوت")
+            [@"C:\Data\sub\note.txt"] = Encoding.UTF8.GetBytes("نوت"),
+            [@"C:\Data\tail.txt"] = Encoding.UTF8.GetBytes("closed, no end text")
         };
         // FileList answers the files with an end marker; ReceiveFile sends the file's bytes, then
-        // the end text.
+        // the end text (tail.txt: the agent just closes).
         using var agent = new TestAgent(AgentSpecifications.FileAgentPort, command => (string?)command["ReceiveFilePath"] is { } path
-            ? files[path].Concat(Encoding.UTF8.GetBytes(AgentSpecifications.FileSentSuccessfully)).ToArray()
+            ? files[path].Concat(Encoding.UTF8.GetBytes(path.EndsWith("tail.txt") ? "" : AgentSpecifications.FileSentSuccessfully)).ToArray()
             : Encoding.UTF8.GetBytes(new JArray(files.Select(f => new JObject { ["FullName"] = f.Key, ["Length"] = f.Value.Length })) + AgentSpecifications.EndOfFile));
         var jobId = await ServiceJobRun.InsertJobAsync(
             new Source { Name = "Office PC", Type = "PbAgent", Address = "127.0.0.1" },
@@ -48,6 +49,7 @@ public class PbAgentJobTests
             var run = Assert.Single(Directory.GetDirectories(Path.Combine(remote, "Backups", "Office")));
             Assert.Equal(files[@"C:\Data\photo.bin"], File.ReadAllBytes(Path.Combine(run, "Data", "photo.bin")));
             Assert.Equal(files[@"C:\Data\sub\note.txt"], File.ReadAllBytes(Path.Combine(run, "Data", "sub", "note.txt")));
+            Assert.Equal(files[@"C:\Data\tail.txt"], File.ReadAllBytes(Path.Combine(run, "Data", "tail.txt")));
             using var check = new UnitOfWork();
             Assert.All(await check.JobLogRepository.GetAsync(), log => Assert.Equal("Success", log.ExecutionStatus));
         }
