@@ -172,4 +172,25 @@ public class TransferRoundTripTests : IDisposable
         await RoundTripAsync(facade, "/Backups/2024-01-01", new BcCryptoCreator().FactoryMethod().GenerateAesKey(256), verify: true);
         Assert.Single(Directory.GetFiles(Remote, "e.txt", SearchOption.AllDirectories));
     }
+
+    /// <summary>
+    /// A source file that another program holds locked can't be encrypted for upload: it comes
+    /// back Failed with the reason, not with the status it had before.
+    /// </summary>
+    [Fact]
+    public async Task Encrypted_upload_of_a_locked_file_is_reported_failed()
+    {
+        Environment.SetEnvironmentVariable(DropboxClient.RootVariable, Remote);
+        var facade = FileTransfer.FileTransferMethod(new FileTransferOptions
+            { DestinationType = DestinationType.Dropbox, AccessToken = "access-token", RefreshToken = "refresh-token" });
+        var file = new FileBackupDetails { LocalFilePath = Path.Combine(Source, "a.txt"), RemoteFilePath = "/Backups/2024-01-03/a.txt" };
+
+        using (new FileStream(file.LocalFilePath, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+        {
+            var result = Assert.Single(await facade.UploadBatchAsync(
+                new UploadItem { FileBackupDetailsList = new List<FileBackupDetails> { file }, AesKey = new BcCryptoCreator().FactoryMethod().GenerateAesKey(256) }, CancellationToken.None));
+            Assert.Equal(ExecutionStatus.Failed, result.ExecutionStatus);
+            Assert.NotEmpty(result.MessageStatus);
+        }
+    }
 }

@@ -485,7 +485,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
         }
         catch (IOException)
         {
-            return null;
+            throw;
         }
         catch (Exception exception)
         {

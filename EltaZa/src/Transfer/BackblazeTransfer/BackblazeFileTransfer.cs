@@ -257,8 +257,8 @@ namespace EltaZa.Transfer.BackblazeTransfer
                     localFilePath = uploadItem.AesKey != null
                         ? await EncryptFileAsync(fileBackupDetails.LocalFilePath, uploadItem.AesKey,  rootDirectoryName, cancellationToken)
                         : fileBackupDetails.LocalFilePath;
-                    // A null path means encryption hit an IOException. The file is skipped with no
-                    // status set, is not yielded, and gets no timing fields.
+                    // An IOException while encrypting (a locked or missing file) reaches the catch
+                    // below, which marks the file Failed.
                     if (localFilePath == null)
                         continue;
 
@@ -356,8 +356,8 @@ namespace EltaZa.Transfer.BackblazeTransfer
                         : fileBackupDetails.LocalFilePath;
 
 
-                    // Skipped files stay in the returned list with whatever status they already
-                    // had.
+                    // An IOException while encrypting reaches the catch below, which marks the file
+                    // Failed.
                     if (localFilePath == null)
                         continue;
 
@@ -669,9 +669,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
             }
             catch (IOException)
             {
-                // Returning null tells the callers to skip this file instead of failing the whole
-                // group.
-                return null;
+                throw;
             }
             catch (Exception ex)
             {

@@ -530,7 +530,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
         }
         catch (IOException)
         {
-            return null;
+            throw;
         }
         catch (Exception e)
         {

@@ -239,8 +239,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             try
             {
                 // When a key is given, the encrypted temp copy is uploaded instead of the source.
-                // A null result means encryption hit an IOException; the file is then skipped and
-                // keeps its previous status.
+                // An IOException while encrypting reaches the catch below, which marks the file
+                // Failed.
                 localFilePath = uploadItem.AesKey != null
                     ? await EncryptFileAsync(fileBackupDetails.LocalFilePath, uploadItem.AesKey, rootDirectoryName,
                         cancellationToken)
@@ -576,7 +576,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
         }
         catch (IOException)
         {
-            return null;
+            throw;
         }
         catch (Exception exception)
         {

@@ -305,8 +305,8 @@ namespace EltaZa.Transfer.FtpTransfer
 
         /// <summary>
         /// Writes a 16-byte random IV and then the AES-encrypted chunks into &lt;name&gt;.pb under
-        /// the TempBackup directory of the partition with the most free space. Returns that path, or
-        /// null on an IOException.
+        /// the TempBackup directory of the partition with the most free space. Returns that path;
+        /// an IOException is passed on to the caller.
         /// </summary>
         private async Task<string> EncryptFileAsync(string filePath, byte[] aesKey, string rootDirectoryName, CancellationToken cancellationToken)
         {
@@ -348,7 +348,7 @@ namespace EltaZa.Transfer.FtpTransfer
             }
             catch (IOException)
             {
-                return null;
+                throw;
             }
         }
 

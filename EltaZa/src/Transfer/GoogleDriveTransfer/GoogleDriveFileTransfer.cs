@@ -365,8 +365,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                         ? await EncryptFileAsync(fileBackupDetails.LocalFilePath, uploadItem.AesKey, rootDirectoryName, cancellationToken) 
                         : fileBackupDetails.LocalFilePath;
 
-                    // A null path means encryption hit an IOException. The file is then skipped
-                    // without a status update and is never yielded.
+                    // An IOException while encrypting (a locked or missing file) reaches the catch
+                    // below, which marks the file Failed.
                     if (localFilePath == null) {
                         continue;
                     }
@@ -462,8 +462,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                         ? await EncryptFileAsync(fileBackupDetails.LocalFilePath, uploadItem.AesKey, rootDirectoryName, cancellationToken)
                         : fileBackupDetails.LocalFilePath;
 
-                    // Skipped files stay in the returned list with whatever status they had
-                    // before.
+                    // An IOException while encrypting reaches the catch below, which marks the file
+                    // Failed.
                     if (localFilePath == null)
                         continue;
 
@@ -530,8 +530,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
 
         /// <summary>
         /// Writes a 16-byte random IV and then the AES-encrypted chunks into a file named
-        /// &lt;name&gt;.pb under the temp directory. It returns that path, or null on an
-        /// IOException.
+        /// &lt;name&gt;.pb under the temp directory. It returns that path; an IOException is
+        /// passed on to the caller.
         /// </summary>
         private async Task<string> EncryptFileAsync(string filePath, byte[] aesKey,string rootDirectoryName
             ,CancellationToken cancellationToken)
@@ -579,7 +579,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
             }
             catch (IOException)
             {
-                return null;
+                throw;
             }
             catch (Exception e)
             {

@@ -748,7 +748,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
         }
         catch (IOException)
         {
-            return null;
+            throw;
         }
         catch (Exception ex)
         {
