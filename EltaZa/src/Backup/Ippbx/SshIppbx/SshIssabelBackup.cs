@@ -51,7 +51,9 @@ public class SshIssabelBackup : IIppbxBackup
                         throw new PbException("No changes detected, skipping incremental backup");
                     }
 
-                    return true;
+                    // The script prints __END__ only when every step succeeded; a read that
+                    // stopped on "not found" is a failed backup.
+                    return response.Contains("__END__");
                 }
                 finally
                 {
