@@ -1,6 +1,7 @@
 using MideVio.Models.DTO.ManiServiceInfo;
 using MideVio.Models.MainServiceInfo;
 using MideVio.Views.MainServiceInfo;
+using SelbeRio.Exceptions;
 
 namespace MideVio.Presenters;
 
@@ -51,6 +52,8 @@ public class MainServiceInfoPresenter
             }
             catch (Exception ex)
             {
+                // Passed on so the dialog can say that loading failed.
+                throw new PbException(ex.Message);
             }
         }).GetAwaiter().GetResult();
     }

@@ -14,6 +14,8 @@ using MideVio.Views.MainServiceInfo;
 using MideVio.Views.RemoteSetting;
 using MideVio.Views.SendLogToEmail;
 using MideVio.Views.Service;
+using Microsoft.Data.Sqlite;
+using SelbeRio.Exceptions;
 using RemoteSettingRepository = MideVio.Repository.RemoteSettingRepository;
 using Xunit;
 
@@ -69,6 +71,16 @@ public class DesktopSettingsTests
         var second = new MainServiceInfoScreen();
         new MainServiceInfoPresenter(second, repository);
         Assert.Equal("192.168.10.20", second.LoadedIp);
+
+        // A record that can't be read reaches the dialog as an error, not as an empty address.
+        using (var connection = new SqliteConnection("Data Source=" + Path.Combine(OutputFolder, "PBDB.db")))
+        {
+            connection.Open();
+            using var command = connection.CreateCommand();
+            command.CommandText = "DROP TABLE MainService";
+            command.ExecuteNonQuery();
+        }
+        Assert.Throws<PbException>(() => new MainServiceInfoPresenter(new MainServiceInfoScreen(), repository));
     }
 
     [Fact]

@@ -89,6 +89,9 @@ public partial class MainServiceInfoView : Form, IMainServiceInfoView
     private void LoadMainServiceInfoCompleted(object? sender, RunWorkerCompletedEventArgs e)
     {
         // Runs back on the UI thread, so writing to the text box is allowed here.
+        if (e.Error != null)
+            ShowMessage(e.Error.Message, "SyvoLor Desktop", MessageBoxButtons.OK,
+                MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
         txtPbIpAddress.Text = MainIpAddress;
     }
 
