@@ -60,14 +60,23 @@ public partial class UcMySqlDatabase : UserControl
 
     private void TestConnection(object sender, DoWorkEventArgs e)
     {
+        // The boxes are read on the UI thread; the test itself runs on the worker.
+        string address = string.Empty, port = string.Empty, username = string.Empty, password = string.Empty;
+        Invoke((MethodInvoker)delegate
+        {
+            address = txtServerAddress.Text.Trim();
+            port = txtPort.Text.Trim();
+            username = txtUsername.Text.Trim();
+            password = ucPassword.txtPassword.Text;
+        });
         Task.Run(async () =>
         {
             _isConnectionSucceed = false;
             _message = "Error connecting to MySql database!";
             try
             {
-                _isConnectionSucceed = await _jobModel.TestMySqlDatabaseConnection(txtServerAddress.Text.Trim(),
-                    int.Parse(txtPort.Text.Trim()), txtUsername.Text.Trim(), ucPassword.txtPassword.Text);
+                _isConnectionSucceed = await _jobModel.TestMySqlDatabaseConnection(address,
+                    int.Parse(port), username, password);
             }
             catch (Exception exception)
             {

@@ -106,21 +106,32 @@ public partial class UcSourceDevice : UserControl
 
     private void TestDeviceConnection(object sender, DoWorkEventArgs e)
     {
+        // The boxes are read on the UI thread; the test itself runs on the worker.
+        string brand = string.Empty, protocol = string.Empty, address = string.Empty, username = string.Empty, password = string.Empty, enablePassword = string.Empty;
+        Invoke((MethodInvoker)delegate
+        {
+            brand = cmbBrand.Text.Trim();
+            protocol = cmbProtocol.Text.Trim();
+            address = txtAddress.Text;
+            username = txtUsername.Text;
+            password = ucPassword.txtPassword.Text;
+            enablePassword = ucPasswordEnable.txtPassword.Text;
+        });
         // DoWork blocks on GetResult, so the worker, and with it RunWorkerCompleted, does not
         // finish until the whole connection test has ended.
         Task.Run(async () =>
         {
             try
             {
-                switch (cmbBrand.Text.Trim())
+                switch (brand)
                 {
                     // MikroTik is tested only with ApiMikroTik. With any other protocol, no switch
                     // case runs.
-                    case "MikroTik" when cmbProtocol.Text.Trim().Equals("ApiMikroTik"):
+                    case "MikroTik" when protocol.Equals("ApiMikroTik"):
                         IsDeviceConnectionSucceed = await _jobModel.TestConnectionMikrotik(
                             _deviceBackup,
-                            txtAddress.Text.Trim(),
-                            txtUsername.Text.Trim(), ucPassword.txtPassword.Text.Trim());
+                            address.Trim(),
+                            username.Trim(), password.Trim());
                         return;
 
                     case "Cisco":
@@ -131,36 +142,36 @@ public partial class UcSourceDevice : UserControl
                             // and only for Telnet or SSH. The Where predicate ignores the address
                             // and filters on the protocol alone.
                             if (await _ftpServer.IsFtpServerRunningAsync())
-                                foreach (var ip in listIpAddresses.Where(_ => cmbProtocol.Text.Trim().Equals("Telnet") ||
-                                                                              cmbProtocol.Text.Trim().Equals("SSH")))
+                                foreach (var ip in listIpAddresses.Where(_ => protocol.Equals("Telnet") ||
+                                                                              protocol.Equals("SSH")))
                                 {
-                                    switch (cmbProtocol.Text.Trim())
+                                    switch (protocol)
                                     {
                                         case "Telnet":
                                             string hostResult;
                                             int? portResult = null;
 
-                                            if (txtAddress.Text.Contains(':'))
+                                            if (address.Contains(':'))
                                             {
-                                                var ipPort = txtAddress.Text.Split(':');
+                                                var ipPort = address.Split(':');
                                                 hostResult = ipPort[0];
                                                 portResult = Convert.ToInt32(ipPort[1]);
                                             }
                                             else
                                             {
-                                                hostResult = txtAddress.Text;
+                                                hostResult = address;
                                             }
 
                                             // An empty username selects the login sequence that
                                             // sends only the password.
-                                            if (string.IsNullOrEmpty(txtUsername.Text))
+                                            if (string.IsNullOrEmpty(username))
                                             {
                                                 IsCiscoConnectionSucceed =
                                                     await _jobModel.TestConnectionTelnetWithoutUsername(_deviceBackup,
                                                         hostResult,
                                                         portResult ?? 23,
-                                                        ucPassword.txtPassword.Text,
-                                                        ucPasswordEnable.txtPassword.Text, ip, _ftpRootPath!);
+                                                        password,
+                                                        enablePassword, ip, _ftpRootPath!);
                                             }
                                             else
                                             {
@@ -168,8 +179,8 @@ public partial class UcSourceDevice : UserControl
                                                     await _jobModel.TestConnectionTelnetWithUsername(_deviceBackup,
                                                         hostResult,
                                                         portResult ?? 23,
-                                                        txtUsername.Text,
-                                                        ucPassword.txtPassword.Text, ucPasswordEnable.txtPassword.Text,
+                                                        username,
+                                                        password, enablePassword,
                                                         ip,
                                                         _ftpRootPath!);
                                             }
@@ -178,9 +189,9 @@ public partial class UcSourceDevice : UserControl
 
                                         case "SSH":
                                             IsCiscoConnectionSucceed = await _jobModel.TestConnectionSsh(_deviceBackup,
-                                                txtAddress.Text,
-                                                txtUsername.Text, ucPassword.txtPassword.Text, ip, _ftpRootPath!,
-                                                ucPasswordEnable.txtPassword.Text);
+                                                address,
+                                                username, password, ip, _ftpRootPath!,
+                                                enablePassword);
                                             break;
                                     }
 
@@ -200,8 +211,8 @@ public partial class UcSourceDevice : UserControl
                     case "Fortigate":
 
                         IsDeviceConnectionSucceed = _jobModel.TestFortigateConnection(_deviceBackup,
-                            txtAddress.Text,
-                            txtUsername.Text, ucPassword.txtPassword.Text);
+                            address,
+                            username, password);
 
                         break;
                 }

@@ -107,15 +107,24 @@ public class UcSourceEmail : UserControl
 
     private void TestEmailConnection(object sender, DoWorkEventArgs e)
     {
+        // The boxes are read on the UI thread; the test itself runs on the worker.
+        string portText = string.Empty, address = string.Empty, email = string.Empty, password = string.Empty;
+        Invoke((MethodInvoker)delegate
+        {
+            portText = txtPort.Text.Trim();
+            address = txtAddress.Text;
+            email = txtEmail.Text;
+            password = ucPassword.txtPassword.Text;
+        });
         // Blocks the worker until the inner task finishes, so the completed handler reads the
         // final flag.
         Task.WaitAll(Task.Run(async () =>
         {
             try
             {
-                int port = Convert.ToInt32(txtPort.Text.Trim());
-                IsEmailConnectionSucceed = _jobModel.TestEmailConnection(txtAddress.Text, port,
-                    txtEmail.Text, ucPassword.txtPassword.Text);
+                int port = Convert.ToInt32(portText);
+                IsEmailConnectionSucceed = _jobModel.TestEmailConnection(address, port,
+                    email, password);
             }
             catch (Exception exception)
             {

@@ -113,6 +113,17 @@ public class UcSourceIppbx : UserControl
 
     private void TestIppbxConnection(object sender, DoWorkEventArgs e)
     {
+        // The boxes are read on the UI thread; the test itself runs on the worker.
+        string brand = string.Empty, address = string.Empty, port = string.Empty, username = string.Empty, password = string.Empty, dbPassword = string.Empty;
+        Invoke((MethodInvoker)delegate
+        {
+            brand = cmbBrand.Text.Trim();
+            address = txtAddress.Text.Trim();
+            port = txtPort.Text.Trim();
+            username = txtUsername.Text.Trim();
+            password = ucPassword.txtPassword.Text.Trim();
+            dbPassword = ucDbPassword.txtPassword.Text.Trim();
+        });
         // Reset before every run so an earlier success is never shown for new input.
         IsIppbxConnectionSucceed = false;
         // Blocks the worker thread until the async test finishes, so RunWorkerCompleted always
@@ -123,16 +134,16 @@ public class UcSourceIppbx : UserControl
             {
                 // The test runs only for the Issabel brand with both passwords filled in; any other
                 // case leaves the result false and skips the call.
-                if (cmbBrand.Text.Trim().Equals(IppbxType.Issabel.ToString()) &&
-                    !string.IsNullOrEmpty(ucPassword.txtPassword.Text.Trim()) &&
-                    !string.IsNullOrEmpty(ucDbPassword.txtPassword.Text.Trim()))
+                if (brand.Equals(IppbxType.Issabel.ToString()) &&
+                    !string.IsNullOrEmpty(password) &&
+                    !string.IsNullOrEmpty(dbPassword))
                 {
                     // A port that is not an integer falls back to 22, so "abc" or an empty box
                     // tests port 22 while "5038" tests 5038.
                     IsIppbxConnectionSucceed =
-                        await _jobModel.TestConnectionIppbx(_ippbx, txtAddress.Text.Trim(),
-                            int.TryParse(txtPort.Text.Trim(), out var port) ? port : 22, txtUsername.Text.Trim(),
-                            ucPassword.txtPassword.Text.Trim(), ucDbPassword.txtPassword.Text.Trim(), CancellationToken.None);
+                        await _jobModel.TestConnectionIppbx(_ippbx, address,
+                            int.TryParse(port, out var portNumber) ? portNumber : 22, username,
+                            password, dbPassword, CancellationToken.None);
                 }
             }
             catch (PbException exception)

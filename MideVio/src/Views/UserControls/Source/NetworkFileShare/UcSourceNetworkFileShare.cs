@@ -76,6 +76,14 @@ namespace MideVio.Views.UserControls.Source.NetworkFileShare
 
         private void TestConnection(object sender, DoWorkEventArgs e)
         {
+            // The boxes are read on the UI thread; the test itself runs on the worker.
+            string address = string.Empty, username = string.Empty, password = string.Empty;
+            Invoke((MethodInvoker)delegate
+            {
+                address = txtAddress.Text.Trim();
+                username = txtUsername.Text.Trim();
+                password = ucPassword.txtPassword.Text.Trim();
+            });
             Task.Run(() =>
             {
                 // Reset on each run so an earlier success can't carry into this result.
@@ -83,7 +91,7 @@ namespace MideVio.Views.UserControls.Source.NetworkFileShare
                 _message = "Could not connect to the network share.";
                 try
                 {
-                    _isShareConnectionSucceed = _jobModel.TestShareConnection(txtAddress.Text.Trim(), txtUsername.Text.Trim(), ucPassword.txtPassword.Text.Trim());
+                    _isShareConnectionSucceed = _jobModel.TestShareConnection(address, username, password);
                 }
                 catch (Exception exception)
                 {

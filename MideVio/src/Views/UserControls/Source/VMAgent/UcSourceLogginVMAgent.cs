@@ -102,6 +102,14 @@ public partial class UcSourceLogginVMAgent : UserControl
 
         private void TestConnection(object sender, DoWorkEventArgs e)
         {
+            // The boxes are read on the UI thread; the test itself runs on the worker.
+            string address = string.Empty, username = string.Empty, password = string.Empty;
+            Invoke((MethodInvoker)delegate
+            {
+                address = txtAddress.Text;
+                username = txtUsername.Text;
+                password = ucPassword.txtPassword.Text;
+            });
             // Blocking on the task keeps DoWork running until the attempt ends, so
             // RunWorkerCompleted fires only after IsConnect has been set.
             Task.Run(() =>
@@ -109,7 +117,7 @@ public partial class UcSourceLogginVMAgent : UserControl
                 try
                 {
                     IsConnect = false;
-                    var response = _jobModel.ConnectToVM(txtAddress.Text, txtUsername.Text, ucPassword.txtPassword.Text);
+                    var response = _jobModel.ConnectToVM(address, username, password);
                     
                     if (response != null)
                     {
