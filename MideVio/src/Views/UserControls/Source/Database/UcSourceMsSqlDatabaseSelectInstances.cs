@@ -154,13 +154,19 @@ public partial class UcSourceMsSqlDatabaseSelectInstances : UserControl
 
     private void LoadInstance(object? sender, DoWorkEventArgs e)
     {
+        // The boxes are read on the UI thread; the test itself runs on the worker.
+        var address = string.Empty;
+        Invoke((MethodInvoker)delegate
+        {
+            address = txtServerAddress.Text;
+        });
         Task.Run(() =>
         {
             try
             {
                 // Names are appended to the pending list. InitializeCardView clears it afterwards,
                 // so repeated runs do not duplicate cards.
-                foreach (var instance in _jobModel.DiscoverSqlInstances(txtServerAddress.Text))
+                foreach (var instance in _jobModel.DiscoverSqlInstances(address))
                     _instancesNameList?.Add(instance);
             }
             catch (Exception ex)
@@ -199,6 +205,12 @@ public partial class UcSourceMsSqlDatabaseSelectInstances : UserControl
 
     private void TestInstalled(object? sender, DoWorkEventArgs e)
     {
+        // The boxes are read on the UI thread; the test itself runs on the worker.
+        var address = string.Empty;
+        Invoke((MethodInvoker)delegate
+        {
+            address = txtServerAddress.Text.Trim();
+        });
         Task.Run(async () =>
         {
             // Reset on each run so a result from an earlier check does not carry over.
@@ -208,7 +220,7 @@ public partial class UcSourceMsSqlDatabaseSelectInstances : UserControl
                 // The agent counts as installed only if the health-check reply contains this text.
                 // Any exception leaves the flag false, which leads to the install prompt.
                 _isShareInstalled =
-                    (await _jobModel.HealthCheckSqlAgentAsync(txtServerAddress.Text.Trim())).Contains(
+                    (await _jobModel.HealthCheckSqlAgentAsync(address)).Contains(
                         "Service is running");
             }
             catch (Exception ex)

@@ -211,6 +211,12 @@ namespace MideVio.Views.UserControls.Source.Docker
 
 		private void TestInstalled(object sender, DoWorkEventArgs e)
 		{
+			// The boxes are read on the UI thread; the test itself runs on the worker.
+			var address = string.Empty;
+			Invoke((MethodInvoker)delegate
+			{
+				address = txtWindowsIp.Text.Trim();
+			});
 			// Runs on the worker thread and blocks until the health check finishes, so the
 			// completed handler sees the final value of _isShareInstalled. An exception is stored
 			// in _message and leaves the flag false.
@@ -221,7 +227,7 @@ namespace MideVio.Views.UserControls.Source.Docker
 				{
 					// The agent counts as installed only if the health-check reply contains
 					// "Service is running".
-					_isShareInstalled = (await _jobModel.HealthCheckDockerAgentAsync(txtWindowsIp.Text.Trim())).Contains("Service is running");
+					_isShareInstalled = (await _jobModel.HealthCheckDockerAgentAsync(address)).Contains("Service is running");
 				}
 				catch (Exception exception)
 				{
@@ -282,14 +288,25 @@ namespace MideVio.Views.UserControls.Source.Docker
 		/// </summary>
 		private void TestDocker(object sender, EventArgs e)
 		{
-			if (chbPbConnectToRemotDocker.Checked)
+			// The boxes are read on the UI thread; the test itself runs on the worker.
+			var isRemote = false;
+			string windowsIp = string.Empty, linuxIp = string.Empty, linuxUsername = string.Empty, linuxPassword = string.Empty;
+			Invoke((MethodInvoker)delegate
+			{
+				isRemote = chbPbConnectToRemotDocker.Checked;
+				windowsIp = txtWindowsIp.Text;
+				linuxIp = txtLinuxIp.Text.Trim();
+				linuxUsername = txtLinuxUsername.Text.Trim();
+				linuxPassword = ucLinuxPassword.txtPassword.Text.Trim();
+			});
+			if (isRemote)
             {
 	                try
 	                {
 		                // Remote Windows is tested through the agent at the typed address. Any
 		                // exception counts as a failed connection, and its text is what the user
 		                // sees.
-		                _isDockerConnection = _jobModel.GetCheckDockerConnectionPbAgentAsync(txtWindowsIp.Text).GetAwaiter().GetResult();
+		                _isDockerConnection = _jobModel.GetCheckDockerConnectionPbAgentAsync(windowsIp).GetAwaiter().GetResult();
 					}
 					catch (Exception exception)
 					{
@@ -301,7 +318,7 @@ namespace MideVio.Views.UserControls.Source.Docker
             {
                 // Local Windows and Linux share this path, and Type picks the host kind. Type is
                 // always set on the UI thread before the worker starts.
-                var dockerClient = _jobModel.CreateDockerClient(Type, txtLinuxIp.Text.Trim(), txtLinuxUsername.Text.Trim(), ucLinuxPassword.txtPassword.Text.Trim());
+                var dockerClient = _jobModel.CreateDockerClient(Type, linuxIp, linuxUsername, linuxPassword);
                 var resultDocker = _jobModel.DockerTestConnectionAsync(dockerClient).GetAwaiter().GetResult();
                 _isDockerConnection = resultDocker.Item1;
                 // An empty reason from the test is replaced so a failure never shows a blank

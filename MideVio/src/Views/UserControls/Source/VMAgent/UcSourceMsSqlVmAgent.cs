@@ -157,11 +157,17 @@ public partial class UcSourceMsSqlVmAgent : UserControl
 
     private void LoadInstance(object? sender, DoWorkEventArgs e)
     {
+        // The boxes are read on the UI thread; the test itself runs on the worker.
+        var address = string.Empty;
+        Invoke((MethodInvoker)delegate
+        {
+            address = txtServerAddress.Text;
+        });
         Task.Run(() =>
         {
             try
             {
-                var des = _jobModel.DiscoverSqlInstances(txtServerAddress.Text);
+                var des = _jobModel.DiscoverSqlInstances(address);
                 foreach (var instanceName in des)
                 {
                     _instancesNameList?.Add(instanceName);
