@@ -128,8 +128,8 @@ list shadows all
                 throw new PbException(output, "Can,t find Shadow ID" + exitCode);
             }
 
-            // Only the first path and first id are taken; the script lists all shadows, so these
-            // may not belong to the snapshot just created.
+            // Only the first path and first id are taken: create prints the new shadow's id and
+            // device name before "list shadows all" lists the others.
             var first    = matchPath.Cast<Match>().First().Value.Trim();
             var idString = matchId.Cast<Match>().First().Groups[1].Value.Trim();
             
