@@ -155,6 +155,18 @@ public class TransferRoundTripTests : IDisposable
     }
 
     /// <summary>
+    /// A destination of the type, opened as the program opens it, on the stand-in client that keeps
+    /// its account in the Remote folder.
+    /// </summary>
+    private ITransferFacade CloudFacade(DestinationType type)
+    {
+        foreach (var variable in new[] { DropboxClient.RootVariable, DriveService.RootVariable, B2Client.RootVariable })
+            Environment.SetEnvironmentVariable(variable, Remote);
+        return FileTransfer.FileTransferMethod(new FileTransferOptions
+            { DestinationType = type, AccessToken = "access-token", RefreshToken = "refresh-token", KeyId = "key-id", MasterApplicationKey = "application-key" });
+    }
+
+    /// <summary>
     /// The cloud storages whose clients have stand-ins, each keeping its account in the Remote
     /// folder, opened as the program opens a destination of that type.
     /// </summary>
@@ -164,10 +176,7 @@ public class TransferRoundTripTests : IDisposable
     [InlineData(DestinationType.BackBlaze)]
     public async Task Cloud_storage_round_trip_with_encryption_restores_the_same_bytes(DestinationType type)
     {
-        foreach (var variable in new[] { DropboxClient.RootVariable, DriveService.RootVariable, B2Client.RootVariable })
-            Environment.SetEnvironmentVariable(variable, Remote);
-        var facade = FileTransfer.FileTransferMethod(new FileTransferOptions
-            { DestinationType = type, AccessToken = "access-token", RefreshToken = "refresh-token", KeyId = "key-id", MasterApplicationKey = "application-key" });
+        var facade = CloudFacade(type);
 
         await RoundTripAsync(facade, "/Backups/2024-01-01", new BcCryptoCreator().FactoryMethod().GenerateAesKey(256), verify: true);
         Assert.Single(Directory.GetFiles(Remote, "e.txt", SearchOption.AllDirectories));
@@ -192,5 +201,36 @@ public class TransferRoundTripTests : IDisposable
             Assert.Equal(ExecutionStatus.Failed, result.ExecutionStatus);
             Assert.NotEmpty(result.MessageStatus);
         }
+    }
+
+    /// <summary>
+    /// An upload that is cancelled is reported Canceled at once, not retried and then failed.
+    /// </summary>
+    [Theory]
+    [InlineData(DestinationType.Dropbox)]
+    [InlineData(DestinationType.GoogleDrive)]
+    [InlineData(DestinationType.BackBlaze)]
+    public async Task Cancelled_upload_is_reported_canceled(DestinationType type)
+    {
+        var facade = CloudFacade(type);
+        var file = new FileBackupDetails { LocalFilePath = Path.Combine(Source, "a.txt"), RemoteFilePath = "/Backups/2024-01-04/a.txt" };
+
+        var result = Assert.Single(await facade.UploadBatchAsync(
+            new UploadItem { FileBackupDetailsList = new List<FileBackupDetails> { file }, RetryAttempt = 2 }, new CancellationToken(true)));
+        Assert.Equal(ExecutionStatus.Canceled, result.ExecutionStatus);
+    }
+
+    /// <summary>
+    /// A file one folder deep is verified in that folder, not in the storage's root folder.
+    /// </summary>
+    [Fact]
+    public async Task Google_Drive_verifies_a_file_one_folder_deep()
+    {
+        var facade = CloudFacade(DestinationType.GoogleDrive);
+        var file = new FileBackupDetails { LocalFilePath = Path.Combine(Source, "a.txt"), RemoteFilePath = "/Backups/a.txt" };
+
+        var result = Assert.Single(await facade.UploadBatchAsync(
+            new UploadItem { FileBackupDetailsList = new List<FileBackupDetails> { file }, IsVerifying = true, RetryAttempt = 1 }, CancellationToken.None));
+        Assert.True(result.ExecutionStatus == ExecutionStatus.Success, result.MessageStatus);
     }
 }

@@ -204,12 +204,20 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
             var groupIndex = index;
             _ = Task.Run(async () =>
             {
-                await foreach (var message in NewUploadManyAsync(detailsList, uploadItem, $"Temp-{groupIndex + 1}", cancellationToken))
+                try
                 {
-                    await channel.Writer.WriteAsync(message, cancellationToken);
-                }
+                    await foreach (var message in NewUploadManyAsync(detailsList, uploadItem, $"Temp-{groupIndex + 1}", cancellationToken))
+                    {
+                        await channel.Writer.WriteAsync(message, cancellationToken);
+                    }
 
-                channel.Writer.Complete();
+                    channel.Writer.Complete();
+                }
+                catch (Exception e)
+                {
+                    // The group's error ends the reader's loop and reaches the caller.
+                    channel.Writer.Complete(e);
+                }
             }, cancellationToken);
         }
 
@@ -368,7 +376,16 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
     private async Task<ExecutionStatus> CompareChecksum(string localFilePath, string remoteFilePath, CancellationToken cancellationToken)
     {
         var localChecksum = Utils.CalculateMd5(localFilePath);
-        var remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+        string remoteChecksum;
+        try
+        {
+            remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+        }
+        catch (Exception)
+        {
+            // A remote file that is missing or can't be read was not sent correctly.
+            return ExecutionStatus.Failed;
+        }
 
         return localChecksum == remoteChecksum ? ExecutionStatus.Success : ExecutionStatus.Failed;
     }
@@ -430,7 +447,7 @@ public class ArvanFileTransfer(IExistenceTransfer existenceTransfer, ICreateDire
                 await action();
                 break; // Success, exit the loop
             }
-            catch (Exception) when (attempt < maxAttempts)
+            catch (Exception e) when (attempt < maxAttempts && e is not OperationCanceledException)
             {
             }
 

@@ -226,13 +226,14 @@ namespace EltaZa.Transfer.BackblazeTransfer
                         // directory.
                         await foreach (var file in NewUploadManyAsync(list, uploadItem, $"Temp-{i1 + 1}", cancellationToken))
                             await channel.Writer.WriteAsync(file, cancellationToken);
-                    }
-                    finally
-                    {
-                        // Completing the writer in finally lets the reader's ReadAllAsync loop end
-                        // even if uploading throws. Any exception raised inside the
-                        // fire-and-forget task is not passed on to the caller.
+
                         channel.Writer.Complete(null);
+                    }
+                    catch (Exception e)
+                    {
+                        // Completing the writer with the error lets the reader's ReadAllAsync loop
+                        // end when uploading throws, and passes the error on to the caller.
+                        channel.Writer.Complete(e);
                     }
                 }, cancellationToken);
             }
@@ -422,7 +423,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                 // switch, such as Canceled.
                 var status = ExecutionStatus.Failed;
                 // Each failed attempt waits 30 seconds before the next one. The exception from the
-                // final attempt propagates and is wrapped as PbException.
+                // final attempt propagates and is wrapped as PbException; a cancellation is not.
                 await RetryAttemptAsync(async () =>
                     {
                        
@@ -447,6 +448,10 @@ namespace EltaZa.Transfer.BackblazeTransfer
 
                 
                 return status;
+            }
+            catch (OperationCanceledException)
+            {
+                throw;
             }
             catch (Exception ex)
             {
@@ -683,7 +688,16 @@ namespace EltaZa.Transfer.BackblazeTransfer
         {
             var localChecksum = Utils.CalculateMd5(localFilePath);
 
-            var checksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+            string checksum;
+            try
+            {
+                checksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+            }
+            catch (Exception)
+            {
+                // A remote file that is missing or can't be read was not sent correctly.
+                return ExecutionStatus.Failed;
+            }
 
             // A plain string comparison is used, so it only succeeds if Utils.CalculateMd5 also
             // produces lowercase hex. An unreadable remote stream gives "", which counts as
@@ -737,7 +751,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
 
         /// <summary>
         /// With maxAttempts 0 the action never runs. Exceptions are caught only before the last
-        /// attempt, so the final failure propagates to the caller.
+        /// attempt, so the final failure propagates to the caller; a cancellation propagates at once.
         /// </summary>
         private static async Task RetryAttemptAsync(Func<Task> action, int maxAttempts, TimeSpan delay)
         {
@@ -749,7 +763,7 @@ namespace EltaZa.Transfer.BackblazeTransfer
                     await action();
                     break;
                 }
-                catch (Exception) when (attempt < maxAttempts)
+                catch (Exception e) when (attempt < maxAttempts && e is not OperationCanceledException)
                 {
                     await Task.Delay(delay);
                 }

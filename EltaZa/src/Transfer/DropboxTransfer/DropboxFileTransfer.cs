@@ -166,10 +166,12 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
                     {
                         await channel.Writer.WriteAsync(item, cancellationToken);
                     }
-                }
-                finally
-                {
+
                     channel.Writer.Complete();
+                }
+                catch (Exception e)
+                {
+                    channel.Writer.Complete(e);
                 }
             }, cancellationToken);
         }
@@ -359,6 +361,10 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
             }, retryAttempt, TimeSpan.FromSeconds(30));
             return status;
         }
+        catch (OperationCanceledException)
+        {
+            throw;
+        }
         catch (Exception e)
         {
             throw new PbException(e.Message,
@@ -541,7 +547,16 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
     private async Task<ExecutionStatus> CompareChecksum(string localFilePath, string remoteFilePath, CancellationToken cancellationToken)
     {
         var localChecksum = Utils.CalculateMd5(localFilePath);
-        var remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken, staticToken: "");
+        string remoteChecksum;
+        try
+        {
+            remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken, staticToken: "");
+        }
+        catch (Exception)
+        {
+            // A remote file that is missing or can't be read was not sent correctly.
+            return ExecutionStatus.Failed;
+        }
         return localChecksum == remoteChecksum ? ExecutionStatus.Success : ExecutionStatus.Failed;
     }
     #endregion
@@ -582,7 +597,7 @@ public class DropboxFileTransfer : IBaseTransfer, IChecksumTransfer
                 await action();
                 break;
             }
-            catch (Exception) when (attempt < maxAttempts)
+            catch (Exception e) when (attempt < maxAttempts && e is not OperationCanceledException)
             {
                 await Task.Delay(delay);
             }

@@ -211,14 +211,22 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             var i1 = i;
             _ = Task.Run(async () =>
             {
-                // Each group encrypts into its own Temp-n subfolder, so files with the same name
-                // in different groups do not overwrite each other.
-                await foreach (var item in NewUploadManyAsync(list, uploadItem, $"Temp-{i1 + 1}", cancellationToken))
-                    await channel.Writer.WriteAsync(item, cancellationToken);
+                try
+                {
+                    // Each group encrypts into its own Temp-n subfolder, so files with the same name
+                    // in different groups do not overwrite each other.
+                    await foreach (var item in NewUploadManyAsync(list, uploadItem, $"Temp-{i1 + 1}", cancellationToken))
+                        await channel.Writer.WriteAsync(item, cancellationToken);
 
-                // Completing the writer is what lets ReadAllAsync on this channel finish. Without
-                // it, the outer loop would never move on to the next channel.
-                channel.Writer.Complete();
+                    // Completing the writer is what lets ReadAllAsync on this channel finish. Without
+                    // it, the outer loop would never move on to the next channel.
+                    channel.Writer.Complete();
+                }
+                catch (Exception e)
+                {
+                    // Completing with the group's error ends the reader's loop and passes it on.
+                    channel.Writer.Complete(e);
+                }
             }, cancellationToken);
         }
 
@@ -437,7 +445,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             var folderPathToCreate = string.Join("/", segments.Skip(1));
 
             // An exception from the last attempt is not caught here. It propagates and is rethrown
-            // as PbException below.
+            // as PbException below, unless it is a cancellation.
             await RetryAttemptAsync(async () =>
             {
                 cancellationToken.ThrowIfCancellationRequested();
@@ -456,6 +464,10 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
             }, retryAttempt, TimeSpan.FromSeconds(30));
 
             return status;
+        }
+        catch (OperationCanceledException)
+        {
+            throw;
         }
         catch (Exception exception)
         {
@@ -627,7 +639,16 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
         string remoteFilePath, CancellationToken cancellationToken)
     {
         var localChecksum = Utils.CalculateMd5(localFilePath);
-        var remoteChecksum =await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+        string remoteChecksum;
+        try
+        {
+            remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+        }
+        catch (Exception)
+        {
+            // A remote file that is missing or can't be read was not sent correctly.
+            return ExecutionStatus.Failed;
+        }
 
         // This is an ordinal string comparison, so both checksums must use the same hex format and
         // letter case to match.
@@ -664,7 +685,8 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
 
     /// <summary>
     /// Exceptions from every attempt except the last are swallowed, each followed by the delay. The
-    /// last attempt's exception propagates. With 3 attempts and 30 s, up to 60 s is spent waiting.
+    /// last attempt's exception, or a cancellation, propagates. With 3 attempts and 30 s, up to 60 s
+    /// is spent waiting.
     /// With maxAttempts 0, the action never runs.
     /// </summary>
     private static async Task RetryAttemptAsync(Func<Task> action, int maxAttempts, TimeSpan delay)
@@ -678,7 +700,7 @@ public class FilesIrFileTransfer : IBaseTransfer, IChecksumTransfer
                 await action();
                 break;
             }
-            catch (Exception) when (attempt < maxAttempts)
+            catch (Exception e) when (attempt < maxAttempts && e is not OperationCanceledException)
             {
                 await Task.Delay(delay);
             }

@@ -328,9 +328,9 @@ public class FilesIrManagerTransfer : ICreateDirectoryTransfer, IDeleteTransfer,
     /// <returns>The total space used in bytes.</returns>
     private async Task<long> GetSpaceUsed(bool deletedOnly)
     {
-        // Only the first page of the server's default page size is summed; entries on later pages
-        // are not counted.
-        var url = $"{BaseUrl}/drive/file-entries?deletedOnly={deletedOnly}";
+        // One request with a very large perPage, as the listing methods use, so that every entry
+        // arrives in a single page and is summed.
+        var url = $"{BaseUrl}/drive/file-entries?perPage=1000000&deletedOnly={deletedOnly}";
 
         try
         {

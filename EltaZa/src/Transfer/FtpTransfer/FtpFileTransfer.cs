@@ -175,10 +175,12 @@ namespace EltaZa.Transfer.FtpTransfer
                             if (await UploadOneAsync(fileBackupDetails, uploadItem, $"Temp-{index + 1}", cancellationToken))
                                 await channel.Writer.WriteAsync(fileBackupDetails, cancellationToken);
                         }
-                    }
-                    finally
-                    {
+
                         channel.Writer.Complete();
+                    }
+                    catch (Exception e)
+                    {
+                        channel.Writer.Complete(e);
                     }
                 }, cancellationToken);
             }
@@ -297,6 +299,10 @@ namespace EltaZa.Transfer.FtpTransfer
                 }, retryAttempt, TimeSpan.FromSeconds(30));
                 return status;
             }
+            catch (OperationCanceledException)
+            {
+                throw;
+            }
             catch (Exception e)
             {
                 throw new PbException(e.Message, $"Class:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}");
@@ -368,7 +374,16 @@ namespace EltaZa.Transfer.FtpTransfer
         private async Task<ExecutionStatus> CompareChecksum(string localFilePath, string remoteFilePath, UploadItem uploadItem, CancellationToken cancellationToken)
         {
             var localChecksum = Utils.CalculateMd5(localFilePath);
-            var remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken, uploadItem.DestinationId, uploadItem.StaticToken, uploadItem.ApiBaseUrl);
+            string remoteChecksum;
+            try
+            {
+                remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken, uploadItem.DestinationId, uploadItem.StaticToken, uploadItem.ApiBaseUrl);
+            }
+            catch (Exception)
+            {
+                // A remote file that is missing or can't be read was not sent correctly.
+                return ExecutionStatus.Failed;
+            }
             return localChecksum == remoteChecksum ? ExecutionStatus.Success : ExecutionStatus.Failed;
         }
 
@@ -421,7 +436,7 @@ namespace EltaZa.Transfer.FtpTransfer
                     await action();
                     break;
                 }
-                catch (Exception) when (attempt < maxAttempts)
+                catch (Exception e) when (attempt < maxAttempts && e is not OperationCanceledException)
                 {
                     await Task.Delay(delay);
                 }

@@ -320,12 +320,14 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                         {
                             await channel.Writer.WriteAsync(fileDetails, cancellationToken);
                         }
-                    }
-                    finally
-                    {
-                        // Completes the writer in finally, so the reading loop below ends even if
-                        // the group's upload throws or is cancelled.
+
                         channel.Writer.Complete();
+                    }
+                    catch (Exception e)
+                    {
+                        // Completing with the error ends the reading loop below when the group's
+                        // upload throws or is cancelled, and passes the error on to the caller.
+                        channel.Writer.Complete(e);
                     }
                 }, cancellationToken);
                 channels[i] = channel;
@@ -516,13 +518,22 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
         }
 
         /// <summary>
-        /// Returns Field when the local and remote MD5 checksums differ. A missing remote file or
-        /// checksum throws from GetChecksumFileAsync instead.
+        /// Returns Failed when the local and remote MD5 checksums differ, and when the remote file
+        /// or its checksum can't be read.
         /// </summary>
         private async Task<ExecutionStatus> CompareChecksum(string? localFilePath, string remoteFilePath, CancellationToken cancellationToken)
         {
             var localChecksum = Utils.CalculateMd5(localFilePath);
-            var remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+            string remoteChecksum;
+            try
+            {
+                remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+            }
+            catch (Exception)
+            {
+                // A remote file that is missing or can't be read was not sent correctly.
+                return ExecutionStatus.Failed;
+            }
             return localChecksum == remoteChecksum
                 ? ExecutionStatus.Success
                 : ExecutionStatus.Failed;
@@ -619,7 +630,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                 // Skips index 0 when the path already starts with the root folder, since that
                 // folder was resolved just above.
                 int startIndex = !isDirectoryName ? 1 : 0;
-                if (foldersPathParts.Length > 1)
+                if (foldersPathParts.Length > startIndex)
                 {
                     for (int i = startIndex; i < foldersPathParts.Length; i++)
                     {
@@ -794,7 +805,8 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                             break;
                         case UploadStatus.Failed:
                             status = ExecutionStatus.Failed;
-                            break;
+                            // Thrown so that the attempt is retried; the last one passes it on.
+                            throw result.Exception;
                     }
                 }, retryAttempt,TimeSpan.FromSeconds(30d));
 
@@ -807,6 +819,10 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     "Class:GoogleDriveService\n" +
                     "Method: " + Utils.GetActualAsyncMethodName());
             }
+            catch (OperationCanceledException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 throw new PbException(ex.Message,
@@ -817,7 +833,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
         
         /// <summary>
         /// Runs the action up to maxAttempts times. Failures before the last attempt are swallowed
-        /// after a delay, and a failure on the last attempt propagates. For example, 3 attempts
+        /// after a delay, and a failure on the last attempt, or a cancellation, propagates. For example, 3 attempts
         /// with a 30-second delay can wait 60 seconds in total. With maxAttempts at 0 or below, the
         /// action never runs.
         /// </summary>
@@ -831,7 +847,7 @@ namespace EltaZa.Transfer.GoogleDriveTransfer
                     await action();
                     break;
                 }
-                catch (Exception) when (attempt < maxAttempts)
+                catch (Exception e) when (attempt < maxAttempts && e is not OperationCanceledException)
                 {
                     
                     await Task.Delay(delay);

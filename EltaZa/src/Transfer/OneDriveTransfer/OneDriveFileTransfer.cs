@@ -540,6 +540,10 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
 
             return status;
         }
+        catch (OperationCanceledException)
+        {
+            throw;
+        }
         catch (Exception ex)
         {
             throw new PbException(ex.Message, $"Class:{this.GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}");
@@ -764,7 +768,16 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
         CancellationToken cancellationToken)
     {
         string localChecksum = Utils.CalculateMd5(localFilePath);
-        string remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+        string remoteChecksum;
+        try
+        {
+            remoteChecksum = await GetChecksumFileAsync(remoteFilePath, cancellationToken);
+        }
+        catch (Exception)
+        {
+            // A remote file that is missing or can't be read was not sent correctly.
+            return ExecutionStatus.Failed;
+        }
         return (localChecksum == remoteChecksum) ? ExecutionStatus.Success : ExecutionStatus.Failed;
     }
 
@@ -830,7 +843,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
 
 
     /// <summary>
-    /// A helper retry method. It will attempt to call the provided action and retry if an exception is thrown.
+    /// A helper retry method. It will attempt to call the provided action and retry if an exception other than a cancellation is thrown.
     /// </summary>
     /// <param name="action">The asynchronous operation to perform.</param>
     /// <param name="maxAttempts">Maximum number of attempts.</param>
@@ -845,7 +858,7 @@ public class OneDriveFileTransfer : IBaseTransfer, IChecksumTransfer
                 await action();
                 break;
             }
-            catch (Exception) when (attempt < maxAttempts)
+            catch (Exception e) when (attempt < maxAttempts && e is not OperationCanceledException)
             {
                 await Task.Delay(delay);
             }
