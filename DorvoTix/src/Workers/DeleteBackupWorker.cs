@@ -211,7 +211,7 @@ namespace DorvoTix.Workers
                         // KeepForNumber 3 gives 3 days with "Day" and 21 days otherwise.
                         int addToDate = job.KeepForRule == "Day" ? job.KeepForNumber : job.KeepForNumber * 7;
                         // Only directories are considered, and the first ten characters of
-                        // each name are taken as a date. A folder "05-01-2024 10-00-00" with
+                        // each name are taken as a MM-dd-yyyy date. A folder "05-01-2024 10-00-00" with
                         // addToDate 7 is due once the time reaches the parsed date plus 7
                         // days. A name shorter than ten characters, or one that does not
                         // parse, throws inside the lazy query and ends this destination's
@@ -220,7 +220,7 @@ namespace DorvoTix.Workers
                         .Select(item => new
                         {
                             item,
-                            dateOfDelete = DateTime.Parse(item.Name.Substring(0, 10)).AddDays(addToDate)
+                            dateOfDelete = DateTime.ParseExact(item.Name.Substring(0, 10), "MM-dd-yyyy", CultureInfo.InvariantCulture).AddDays(addToDate)
                         })
                         .Where(p => p.dateOfDelete <= DateTime.Now)
                         .Select(p => p.item);

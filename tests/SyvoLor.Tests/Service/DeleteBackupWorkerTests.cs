@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using DorvoTix;
@@ -54,7 +55,7 @@ public class DeleteBackupWorkerTests : IClassFixture<DovecotServer>
         var tenDaysAgo = DateTime.Now.AddDays(-10);
         var twoDaysAgo = DateTime.Now.AddDays(-2);
         string Folder(DateTime date) => date.ToString("MM-dd-yyyy HH-mm-ss");
-        foreach (var folder in new[] { $"Store/Files/{Folder(tenDaysAgo)}", $"Store/Files/{Folder(twoDaysAgo)}", "Store/Sales/01-01-2020 10-00-00", "Store/Sales/01-02-2020 10-00-00" })
+        foreach (var folder in new[] { $"Store/Files/{Folder(tenDaysAgo)}", $"Store/Files/{Folder(twoDaysAgo)}", "Store/Files/12-13-2020 10-00-00", "Store/Sales/01-01-2020 10-00-00", "Store/Sales/01-02-2020 10-00-00" })
             Directory.CreateDirectory(Path.Combine(account, folder));
 
         await TestDatabase.CreateFreshAsync();
@@ -69,12 +70,15 @@ public class DeleteBackupWorkerTests : IClassFixture<DovecotServer>
             await unitOfWork.SaveAsync();
         }
 
+        // The folder names are month-first whatever the service's culture is.
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-GB");
         try
         {
             using var host = Program.CreateHostBuilder(new string[0]).Build();
             Assert.True(await DeleteOldBackupsAsync(host));
 
-            // One week for Files: the ten-day-old folder and log row go, the two-day-old ones stay.
+            // One week for Files: the older folders and log row go, the two-day-old ones stay.
             Assert.Equal(new[] { Folder(twoDaysAgo) }, Directory.GetDirectories(Path.Combine(account, "Store", "Files")).Select(Path.GetFileName).ToArray());
             using var check = new UnitOfWork();
             Assert.Equal(twoDaysAgo.ToString("MM/dd/yyyy HH:mm:ss"), Assert.Single(await check.JobLogRepository.GetAsync(p => p.JobId == filesJobId)).DateOfEndSendFile);
@@ -83,6 +87,7 @@ public class DeleteBackupWorkerTests : IClassFixture<DovecotServer>
         }
         finally
         {
+            CultureInfo.CurrentCulture = culture;
             Environment.SetEnvironmentVariable("DROPBOX_STUB_ROOT", null);
             Directory.Delete(account, true);
         }
