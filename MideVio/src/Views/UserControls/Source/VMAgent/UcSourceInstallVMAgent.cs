@@ -132,7 +132,7 @@ public partial class UcSourceInstallVMAgent : UserControl
             {
                 var lstAgent = new List<string> { "SyvoLor Agent New", "SyvoLor Agent Old" };
                 _message = null;
-                var tasks = new List<Task>();
+                var tasks = new List<Task<bool>>();
 
                 foreach (var item in lstAgent)
                 {
@@ -140,7 +140,8 @@ public partial class UcSourceInstallVMAgent : UserControl
                     Thread.Sleep(TimeSpan.FromSeconds(4));
                 }
 
-                await Task.WhenAll(tasks);
+                // Installing goes on only when both packages are in place.
+                _isDownloadSuccessfully = (await Task.WhenAll(tasks)).All(downloaded => downloaded);
             }
             catch (Exception exception)
             {
@@ -149,7 +150,7 @@ public partial class UcSourceInstallVMAgent : UserControl
         }).GetAwaiter().GetResult();
     }
 
-    private async Task DownloadItemAsync(string item)
+    private async Task<bool> DownloadItemAsync(string item)
     {
         try
         {
@@ -159,8 +160,7 @@ public partial class UcSourceInstallVMAgent : UserControl
             var appVersionServer = await _mainModel.GetAppVersionFromServer(item);
             if (appVersionServer?.Data == null)
             {
-                _isDownloadSuccessfully = false;
-                return;
+                return false;
             }
             var appVersionLocal =  _settingRepository.GetAppVersionAsync(item).GetAwaiter().GetResult()?.Code;
 
@@ -168,15 +168,13 @@ public partial class UcSourceInstallVMAgent : UserControl
             if (appVersionLocal == appVersionServer.Data.Code &&
                 Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + "//" + destinationDirectoryName))
             {
-                _isDownloadSuccessfully = true;
-                return;
+                return true;
             }
 
             var destination = await _destinationRepository.GetFtpDestinationAsync();
             if (destination == null)
             {
-                _isDownloadSuccessfully = false;
-                return;
+                return false;
             }
 
             var zipFileName = item.Equals("SyvoLor Agent New") ? "PbAgentNew.zip" : "PbAgentOld.zip";
@@ -195,19 +193,21 @@ public partial class UcSourceInstallVMAgent : UserControl
             var res = await _installAgentModel.DownloadFile(transferFacade, localZipFilePath,
                 appVersionServer.Data.DownloadPath ?? throw new Exception(""));
 
-            if (res == ExecutionStatus.Success)
+            if (res != ExecutionStatus.Success)
             {
-                _isDownloadSuccessfully = true;
-                ZipFile.ExtractToDirectory(localZipFilePath, destinationDirectoryPath, true);
+                return false;
             }
 
+            ZipFile.ExtractToDirectory(localZipFilePath, destinationDirectoryPath, true);
             await UpdateAppVersionAsync(appVersionServer);
+            return true;
         }
         catch (Exception exception)
         {
             Logger.Log(LogType.Error,
                 $"Message:{exception.Message}\nClass:{GetType().Name}\nMethod: {Utils.GetActualAsyncMethodName()}", "697c14af-22f8-42d1-8e3e-65e26df90687");
             _message = exception.Message;
+            return false;
         }
     }
 
@@ -405,6 +405,7 @@ public partial class UcSourceInstallVMAgent : UserControl
             if (!isUpdateCheck)
             {
                 message = "Cannot install the agent. Required update KB4474419 is missing.";
+                return string.Empty;
             }
 
             return version;
