@@ -184,6 +184,9 @@ public class SshIssabelBackup : IIppbxBackup
                 var successMsg = "We are completely uploaded and fine";
                 string notAvailableMsg = $@"Can't open '/var/www/backup/{backupFileName}'!" + "\r\n";
                 string ftpUnavailableMsg = "Connection refused";
+                // curl reports every other failure (a timeout, a refused login, an unknown host)
+                // as "curl: (N) ...".
+                string curlErrorMsg = "curl: (";
             
                 using var client = new SshClient(ip, port, userName, password);
                 await client.ConnectAsync(cancellationToken);
@@ -196,13 +199,13 @@ public class SshIssabelBackup : IIppbxBackup
                     stream.WriteLine("\n");
 
                     // Fixed eight-second wait before reading; the read then still blocks until
-                    // success, a missing file or a refused connection shows up.
+                    // success, a missing file, a refused connection or another curl error shows up.
                     await Task.Delay(8000, cancellationToken);
 
-                    var response = await ReadStreamAsync(stream, cancellationToken, successMsg, notAvailableMsg, ftpUnavailableMsg);
+                    var response = await ReadStreamAsync(stream, cancellationToken, successMsg, notAvailableMsg, ftpUnavailableMsg, curlErrorMsg);
 
-                    // Only curl's completion text counts as success; a missing file or a refused
-                    // connection returns false.
+                    // Only curl's completion text counts as success; a missing file, a refused
+                    // connection or another curl error returns false.
                     if (response.Contains(successMsg))
                         return true;
                     return false;
