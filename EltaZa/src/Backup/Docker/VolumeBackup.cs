@@ -72,15 +72,15 @@ namespace EltaZa.Backup.Docker
                 // could return a partial file.
                 client.Containers.WaitContainerAsync(containerResponse.ID).GetAwaiter().GetResult();
 
-                // The archive API returns the file wrapped in a tar stream, so the saved .tar.gz
-                // holds a tar that contains backup.tar.gz.
+                // The archive API returns the file wrapped in a tar stream, so it is saved as a
+                // .tar that contains backup.tar.gz.
                 var archiveResponse = client.Containers.GetArchiveFromContainerAsync(containerResponse.ID,
                     new GetArchiveFromContainerParameters
                     {
                         Path = "/backup.tar.gz"
                     }, false, CancellationToken.None).GetAwaiter().GetResult();
 
-                using (var fileStream = File.Create(Path.Combine(savePath, volumeName + ".tar.gz")))
+                using (var fileStream = File.Create(Path.Combine(savePath, volumeName + ".tar")))
                 {
                     archiveResponse.Stream.CopyToAsync(fileStream).GetAwaiter().GetResult();
                 }

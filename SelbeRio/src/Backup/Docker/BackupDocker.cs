@@ -214,8 +214,8 @@ public class BackupDocker
                     Path = "/backup.tar.gz"
                 }, false, CancellationToken.None).GetAwaiter().GetResult();
 
-            // Download the backup file
-            using (var localFile = File.Create(Path.Combine(savePath, volumeName + ".tar.gz")))
+            // Download the backup file: a tar stream that holds backup.tar.gz
+            using (var localFile = File.Create(Path.Combine(savePath, volumeName + ".tar")))
             {
                 backupFile.Stream.CopyToAsync(localFile).GetAwaiter().GetResult();
             }
